@@ -36,6 +36,7 @@ namespace HQClient
         {
             set
             {
+                showText = value;
                 this.Text = value;
                 // Paints at once on a Graphics made from the control instead of waiting for the
                 // next paint message.

@@ -56,9 +56,9 @@ namespace UtilLog.Log
             {
                 // The folder is created on demand, so deleting it while running only costs a
                 // re-create on the next write.
-                if (!Directory.Exists(filePath))
+                if (!Directory.Exists(EnvironmentUtil.GetFullPath(filePath)))
                 {
-                    Directory.CreateDirectory(filePath);
+                    Directory.CreateDirectory(EnvironmentUtil.GetFullPath(filePath));
                 }
                 string fullFilePath = EnvironmentUtil.GetFullPath(filePath + fileName);
                 // The file is opened in append mode for every entry and closed again, so no handle

@@ -1,4 +1,3 @@
-using ToolsLibrary.Handle;
 using HQClient.PendingHQ;
 
 namespace HQClient.PendingHQ.DataVO
