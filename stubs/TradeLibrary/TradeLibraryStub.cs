@@ -97,7 +97,7 @@ namespace TradeLibrary
         /// 从本程序集所在目录的 TradeData.xml 加载初始数据
         /// </summary>
         public TradeLibraryStub()
-            : this(Path.Combine(Path.GetDirectoryName(typeof(TradeLibraryStub).Assembly.Location), "TradeData.xml"))
+            : this(Path.Combine(Path.GetDirectoryName(new Uri(typeof(TradeLibraryStub).Assembly.CodeBase).LocalPath), "TradeData.xml"))
         {
         }
 

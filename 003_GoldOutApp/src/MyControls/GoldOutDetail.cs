@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 
-using HttpTrade.Gnnt.ISSUE.Lib;
+using HttpTrade.Zenvovel.ISSUE.Lib;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 
 using GoldOutApp.Lib;

@@ -84,7 +84,7 @@ namespace GoldOutApp.MyControls
             }
             catch (Exception ex)
             {
-                HttpTrade.Gnnt.ISSUE.Lib.WriteLog.WriteMsg(ex.ToString());
+                HttpTrade.Zenvovel.ISSUE.Lib.WriteLog.WriteMsg(ex.ToString());
             }
         }
 
@@ -107,7 +107,7 @@ namespace GoldOutApp.MyControls
             }
             catch (Exception ex)
             {
-                HttpTrade.Gnnt.ISSUE.Lib.WriteLog.WriteMsg("填充订货汇总错误" + ex.Message);
+                HttpTrade.Zenvovel.ISSUE.Lib.WriteLog.WriteMsg("填充订货汇总错误" + ex.Message);
             }
         }
 
