@@ -10,7 +10,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml; // 添加引用
 using TradeClientApp.Zenvovel.ISSUE.Library;
-using TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
+using static TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
 using TradeClientApp.Zenvovel.ISSUE.MyControl;
 using TradeClientApp.Zenvovel.ISSUE.Operator;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
@@ -945,7 +945,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
         /// </summary>
         private void toolStripMenuSet_Click(object sender, EventArgs e)
         {
-            UserSet us = new UserSet();
+            OrderSet us = new OrderSet();
             us.TopMost = true;
             us.ShowDialog();
         }
@@ -1195,7 +1195,9 @@ namespace TradeClientApp.Zenvovel.ISSUE
             else
             {
                 e.DrawDefault = true;
-                e.Node.BackColor = Color.FromArgb(235, 243, 246);
+                // Mono repaints the tree on every BackColor assignment, even of the same colour.
+                if (e.Node.BackColor != Color.FromArgb(235, 243, 246))
+                    e.Node.BackColor = Color.FromArgb(235, 243, 246);
             }
         }
 

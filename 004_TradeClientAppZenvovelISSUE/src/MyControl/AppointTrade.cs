@@ -4,12 +4,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Text;
 using System.Drawing;
-using TradeClientApp.Zenvovel.ISSUE.Operator.Query;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Select;
-using OwnDrawControl;
-using TradeClientApp.COM;
 
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 {

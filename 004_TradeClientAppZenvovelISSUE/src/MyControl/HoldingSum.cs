@@ -8,7 +8,6 @@ using System.Threading;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeLibrary;
-using TradeClientApp.Properties;
 
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 {

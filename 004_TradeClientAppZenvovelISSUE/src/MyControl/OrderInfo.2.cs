@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Resources;
 
 using TradeClientApp.Zenvovel.ISSUE.Library;
-using TradeClientApp.Zenvovel.ISSUE.Model;
 using TradeClientApp.Zenvovel.ISSUE.Operator;
 
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl

@@ -9,7 +9,6 @@ using TradeInterface.Zenvovel.ISSUE.DataVO;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using System.Threading;
 using System.Resources;
-using OwnDraw;
 
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 {

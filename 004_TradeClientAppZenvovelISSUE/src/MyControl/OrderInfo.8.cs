@@ -5,11 +5,9 @@ using System.Drawing;
 using System.Resources;
 using System.Drawing.Drawing2D;
 using TradeClientApp.Zenvovel.ISSUE.Library;
-using TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
+using static TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
-using ToolsLibrary.cmd;
-using ToolsLibrary.Db;
 using ToolsLibrary.util;
  
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl

@@ -7,14 +7,10 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using TradeClientApp.Zenvovel.ISSUE.Library;
-using TradeClientApp.Zenvovel.ISSUE.MyClass;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 using OwnDrawControl.Zenvovel.Control.MyNumericUpDown;
 using OwnDrawControl.Zenvovel.Control.MyComboBox;
 using ToolsLibrary.util;
-using Zenvovel.MEBS.PT.Framework.Common;
-using ToolsLibrary.util.administratorSocket;
-using TradeInterface.JHF;
 
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 {

@@ -9,7 +9,6 @@ using System.Resources;
 using System.Collections.Generic;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
-using PluginInterface;
 using TradeClientApp.Zenvovel.ISSUE.MyControlp;
 
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl

@@ -7,17 +7,14 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using TradeInterface.Zenvovel.ISSUE.DataVO;
-using ToolsLibrary.cmd;
-using ToolsLibrary.Db;
 using ToolsLibrary.util;
 
 using TradeClientApp.Zenvovel.ISSUE.Library;
-using TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
+using static TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 using System.Drawing.Drawing2D;
 using System.Threading;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Select;
-using TradeClientApp.Zenvovel.ISSUE.Operator.Order;
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 {
     public partial class PreDelegate : UserControl

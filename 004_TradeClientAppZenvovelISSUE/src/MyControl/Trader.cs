@@ -9,7 +9,6 @@ using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeLibrary;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Select;
-using TradeClientApp.Properties;
 
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 {

@@ -2,7 +2,6 @@ using System.Data;
 using System.Threading;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
-using TradeClientApp.Zenvovel.ISSUE.Service;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 
 namespace TradeClientApp.Zenvovel.ISSUE.Operator.Select
