@@ -292,7 +292,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         {
             if (ConfigPath == null)
             {
-                ConfigPath = AppDomain.CurrentDomain.BaseDirectory + "Config" + Path.DirectorySeparatorChar;
+                ConfigPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config") + Path.DirectorySeparatorChar;
             }
             if (M_ResourceManager == null)
             {
