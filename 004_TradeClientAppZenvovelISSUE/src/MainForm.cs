@@ -442,8 +442,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
                     //显示持仓明细页面
                     treeNodeChange.ChangeToHolding();
                     operationManager.CurrentPage = TreeOperator.Holding;
-                    // This branch checks IsFundInfoRefresh but clears IsHoldingRefresh.
-                    if (Global.IsFundInfoRefresh || Global.treeViewWaitTime >= Tools.StrToInt((string)Global.HTConfig["MaxIdleOnMoudel"], 5))
+                    if (Global.IsHoldingRefresh || Global.treeViewWaitTime >= Tools.StrToInt((string)Global.HTConfig["MaxIdleOnMoudel"], 5))
                     {
                         operationManager.selectHolding.QueryHoldingDetailInfoLoad();
                         Global.IsHoldingRefresh = false;
@@ -542,7 +541,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
 
             // When no input arrives for LockTime minutes, the form locks.
             TimeSpan OverTime = System.DateTime.Now.Subtract(Global.IdleStartTime);
-            if (OverTime.Minutes >= IniData.GetInstance().LockTime)
+            if (OverTime.TotalMinutes >= IniData.GetInstance().LockTime)
             {
                 LockForm(true);
             }
@@ -888,7 +887,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
                 {
                     // The status label is a single line, so the line breaks are replaced before
                     // the text is shown there.
-                    infostr = infostr.Replace("\n", "\0");
+                    infostr = infostr.Replace("\n", " ");
                     info.Text = "信息提示：" + infostr;
                     info.ForeColor = Global.RightColor;
                 }
@@ -1115,7 +1114,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
                 {
                     if (operationManager.CurrentPage != TreeOperator.OrderTwoWay)
                     {
-                        this.treeView.SelectedNode = treeView.Nodes[0];
+                        this.treeView.SelectedNode = treeView.Nodes["Buy"];
                         this.treeView.Select();
                     }
                     else
@@ -1128,7 +1127,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
                 {
                     if (operationManager.CurrentPage != TreeOperator.OrderTwoWay)
                     {
-                        this.treeView.SelectedNode = treeView.Nodes[1];
+                        this.treeView.SelectedNode = treeView.Nodes["Sell"];
                         this.treeView.Select();
                     }
                     else
@@ -1139,17 +1138,17 @@ namespace TradeClientApp.Zenvovel.ISSUE
                 }
                 else if (keyData == Keys.F3)
                 {
-                    this.treeView.SelectedNode = treeView.Nodes[2];
+                    this.treeView.SelectedNode = treeView.Nodes["Revoke"];
                     this.treeView.Select();
                 }
                 else if (keyData == Keys.F6)
                 {
-                    this.treeView.SelectedNode = treeView.Nodes[3];
+                    this.treeView.SelectedNode = treeView.Nodes["TwoWayTrust"] ?? this.treeView.SelectedNode;
                     this.treeView.Select();
                 }
                 else if (keyData == Keys.F4)
                 {
-                    this.treeView.SelectedNode = treeView.Nodes[5].Nodes[0];
+                    this.treeView.SelectedNode = treeView.Nodes["Query"].Nodes[0];
                     this.treeView.Select();
                 }
                 else

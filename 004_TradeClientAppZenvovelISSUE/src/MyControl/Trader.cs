@@ -110,6 +110,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 // on its first column.
                 dataView.Table.DefaultView.Sort = " TradeNo desc ";
                 this.dgTrade.Sort(dgTrade.Columns[0], ListSortDirection.Descending);
+                this.HjF4();//排序后重设合计行样式
             }
         }
         #region 增加合计行
@@ -244,7 +245,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     Global.m_order = " ASC ";
                 }
             }
-
+            this.HjF4();//排序后重设合计行样式
         }
 
         /// <summary>
