@@ -102,6 +102,39 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         #endregion
 
+        #region 撤单结果
+
+        /// <summary>
+        /// 撤单结果标签（撤单的页面创建）
+        /// </summary>
+        protected Label labResult;
+
+        /// <summary>
+        /// 撤单结果（撤单线程调用）
+        /// </summary>
+        protected void ShowResultInvoke(string result)
+        {
+            try
+            {
+                this.Invoke(new Action<string>(ShowResult), result);
+            }
+            catch (Exception ex)
+            {
+                WriteLog.WriteMsg("显示撤单结果错误" + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// 显示撤单结果，有失败的用错误颜色
+        /// </summary>
+        protected void ShowResult(string result)
+        {
+            this.labResult.ForeColor = result.Contains("成功") && !result.Contains("失败") ? Global.RightColor : Global.ErrorColor;
+            this.labResult.Text = result;
+        }
+
+        #endregion
+
         #region 填充
 
         /// <summary>

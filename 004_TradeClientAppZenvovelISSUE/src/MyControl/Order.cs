@@ -16,11 +16,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
     public class Order : GridPage
     {
         /// <summary>
-        /// 撤单结果
-        /// </summary>
-        private Label labResult;
-
-        /// <summary>
         /// 撤单操作类（本页自己的，结果显示在本页）
         /// </summary>
         private RevokeOrder revokeOrder = new RevokeOrder();
@@ -149,30 +144,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 withDrawOrderRequestVOList.Add(Revoke.NewWithDrawRequest(lastRow["OrderNo"]));
             }
             return withDrawOrderRequestVOList;
-        }
-
-        /// <summary>
-        /// 撤单结果（撤单线程调用）
-        /// </summary>
-        private void ShowResultInvoke(string result)
-        {
-            try
-            {
-                this.Invoke(new Action<string>(ShowResult), result);
-            }
-            catch (Exception ex)
-            {
-                WriteLog.WriteMsg("显示撤单结果错误" + ex.Message);
-            }
-        }
-
-        /// <summary>
-        /// 显示撤单结果，有失败的用错误颜色
-        /// </summary>
-        private void ShowResult(string result)
-        {
-            this.labResult.ForeColor = result.Contains("成功") && !result.Contains("失败") ? Global.RightColor : Global.ErrorColor;
-            this.labResult.Text = result;
         }
 
         /// <summary>

@@ -21,7 +21,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private ButtonTemp BtnSelAll;
         private ButtonTemp BtnNoAll;
         private ButtonTemp BtnRevoke;
-        private Label labResult;
         private DataGridViewCheckBoxColumn SelectFlag;
 
         /// <summary>
@@ -116,30 +115,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 return;
             }
             this.revokeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
-        }
-
-        /// <summary>
-        /// 撤单结果（撤单线程调用）
-        /// </summary>
-        private void ShowResultInvoke(string result)
-        {
-            try
-            {
-                this.Invoke(new Action<string>(ShowResult), result);
-            }
-            catch (Exception ex)
-            {
-                WriteLog.WriteMsg("显示撤单结果错误" + ex.Message);
-            }
-        }
-
-        /// <summary>
-        /// 显示撤单结果，有失败的用错误颜色
-        /// </summary>
-        private void ShowResult(string result)
-        {
-            this.labResult.ForeColor = result.Contains("成功") && !result.Contains("失败") ? Global.RightColor : Global.ErrorColor;
-            this.labResult.Text = result;
         }
 
         /// <summary>
