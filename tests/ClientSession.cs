@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 using TradeLibrary;
@@ -27,6 +29,28 @@ namespace Tests
             Global.UserID = userID;
             Global.Password = password;
             return server;
+        }
+
+        // 处理界面消息，直到工作线程 Invoke 的填充完成
+        public static void WaitFor(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        public static string Cell(DataGridView grid, int row, string column)
+        {
+            return Convert.ToString(grid.Rows[row].Cells[column].Value);
         }
     }
 }

@@ -6,6 +6,7 @@ using GoldOutApp;
 using GoldOutApp.Lib;
 using GoldOutApp.MyControls;
 using Xunit;
+using static Tests.ClientSession;
 
 namespace Tests
 {
@@ -15,28 +16,6 @@ namespace Tests
         {
             // 如同程序启动：通过交易服务器替身登录并填充全局变量
             Assert.Equal(0, Program.Logon("1001", "111111").RetCode);
-        }
-
-        // 处理界面消息，直到工作线程 Invoke 的填充完成
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done());
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        private static string Cell(DataGridView grid, int row, string col)
-        {
-            return Convert.ToString(grid.Rows[row].Cells[col].Value);
         }
 
         [Fact]

@@ -11,6 +11,7 @@ using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 using TradeLibrary;
 using Xunit;
+using static Tests.ClientSession;
 
 namespace Tests
 {
@@ -56,22 +57,6 @@ namespace Tests
             IniData.GetInstance().SelFormAutoRrefren = saved.SelFormAutoRrefren;
             IniData.GetInstance().SuccessShowDialog = saved.SuccessShowDialog;
             IniData.GetInstance().BSFormSet = saved.BSFormSet;
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done());
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
         }
 
         private ToolStripItem Item(string name)

@@ -14,6 +14,7 @@ using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 using TradeLibrary;
 using Xunit;
+using static Tests.ClientSession;
 
 namespace Tests
 {
@@ -54,28 +55,6 @@ namespace Tests
         private double Frozen()
         {
             return server.GetFirmInfo("1001").OrderFrozenFund;
-        }
-
-        // 处理界面消息，直到查询线程 Invoke 的填充完成
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done());
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        private static string Cell(DataGridView grid, int row, string column)
-        {
-            return Convert.ToString(grid.Rows[row].Cells[column].Value);
         }
 
         private static int RowOf(DataGridView grid, string column, object value)
