@@ -575,6 +575,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             appointOrder.Number = Int32.Parse(selectdgrow.Cells["OrderQuantity"].Value.ToString());
             appointOrder.BuyOrSell = info.buySell;
             appointOrder.CommodityID = info.CommodityID;
+            appointOrder.CustomerID = info.CustomerID;
             InputWindow InputWindow = new InputWindow(appointOrder, info);
             // After an accepted order the list reloads from the first page.
             if (InputWindow.ShowDialog() == DialogResult.OK)

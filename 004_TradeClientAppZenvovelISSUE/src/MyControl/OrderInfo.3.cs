@@ -432,7 +432,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     MessageForm form = new MessageForm(Global.M_ResourceManager.GetString("TradeStr_ErrorNum"), Global.M_ResourceManager.GetString("TradeStr_ErrorNumInfo"), 1) {
                         StartPosition = FormStartPosition.CenterScreen
                     };
-                    form.Show();
+                    form.ShowDialog();
                     if (form.DialogResult == DialogResult.OK)
                     {
                         form.Dispose();
@@ -538,7 +538,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     MessageForm form = new MessageForm(Global.M_ResourceManager.GetString("TradeStr_ErrorNum"), Global.M_ResourceManager.GetString("TradeStr_ErrorNumInfo"), 1) {
                         StartPosition = FormStartPosition.CenterScreen
                     };
-                    form.Show();
+                    form.ShowDialog();
                     if (form.DialogResult == DialogResult.OK)
                     {
                         form.Dispose();

@@ -23,6 +23,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private void cobComNameB_TextChanged(object sender, EventArgs e)
         {
+            currentComboBox = cobComNameB;
             if (cobComNameB.SelectedItem != null && ((CBListItem)cobComNameB.SelectedItem).Value == cobComNameB.Text)
             {
                 cobComCodeB.Text = ((CBListItem)cobComNameB.SelectedItem).Key;
@@ -91,6 +92,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private void cobComNameS_TextChanged(object sender, EventArgs e)
         {
+            currentComboBox = cobComNameS;
             if (cobComNameS.SelectedItem != null && ((CBListItem)cobComNameS.SelectedItem).Value == cobComNameS.Text)
             {
                 CobComCodeS.Text = ((CBListItem)cobComNameS.SelectedItem).Key;
@@ -744,8 +746,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 refreshGNFlag = false;
                 CommData commData = operationManager.orderOperator.QueryGNCommodityInfo((string)market, currentCobComCode);
                 fillGNText = fillGNInfo;
-                IntPtr handle = this.Handle;
-                if (handle != null)
+                // Reading Handle here would create the window on this pool thread; skip until the UI has it.
+                if (IsHandleCreated)
                 {
                     // The result is marshalled back to the UI thread, since labels may only be
                     // touched from there.

@@ -261,7 +261,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         void lbmain_Click(object sender, EventArgs e)
         {
-            ListBox lb = sender as ListBox;
+            ListBox lb = lbmain;
             if (lbmain.SelectedItems.Count == 0)
             {
                 return;
@@ -305,6 +305,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
         }
         #region 私有函数
+
+        /// <summary>
+        /// 设计时的坐标（宋体9号，6×12）按当前字体换算，与设计器自动缩放后的控件位置一致
+        /// </summary>
+        private Point ScalePoint(int x, int y)
+        {
+            return new Point((int)(x * CurrentAutoScaleDimensions.Width / 6), (int)(y * CurrentAutoScaleDimensions.Height / 12));
+        }
 
         /// <summary>
         /// Moves the left-hand entry controls up by 24 pixels each. The list must stay the same as
@@ -534,9 +542,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.BtnLockNumB.Show();
             radPrePayB.Hide();
             radPrePayS.Hide();
-            // Buy and sell modes both use the same fixed width of 419, and the sell panel stays
-            // hidden.
-            this.Width = 419;
+            // Buy and sell modes both use the same fixed width of 419 (design units), and the sell
+            // panel stays hidden.
+            this.Width = ScalePoint(419, 0).X;
             // The anonymous option is forced on and hidden, so every order from this panel keeps
             // it checked. Its colour follows the mode: red for buy, blue for sell.
             this.checkBox_Anon.Checked = true;
@@ -566,10 +574,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 // These buttons get absolute positions before ControlMoveUp runs. BtnB and
                 // BtnReset are also in ControlMoveUp's list, so they end up 24 pixels above the
                 // values written here, at y = 156.
-                BtnB.Location = new Point(105, 180);
-                BtnReset.Location = new Point(2, 180);
-                BtnResetS.Location = new Point(6, 186);
-                BtnS.Location = new Point(92, 186);
+                BtnB.Location = ScalePoint(105, 180);
+                BtnReset.Location = ScalePoint(2, 180);
+                BtnResetS.Location = ScalePoint(6, 186);
+                BtnS.Location = ScalePoint(92, 186);
 
                 ControlMoveUp();
                 // Cleared here and never set back to true in this class, so ChangeToSellPanel will
@@ -591,7 +599,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             currentCobComCode = cobComCodeB.Text;
             RefreshGN();
 
-            // Only the buy switch sets Global.OrderBuy. ChangeToSellPanel leaves it as it was.
+            // ChangeToSellPanel sets Global.OrderSell the same way, so a saved price lock applies.
             Global.OrderBuy = true;
             DefaultSet();
             // A reset on a tab switch happens only when the ini setting TabClearYN is 1 and this
@@ -627,7 +635,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.BtnLockNumB.Show();
             radPrePayB.Hide();
             radPrePayS.Hide();
-            this.Width = 419;
+            this.Width = ScalePoint(419, 0).X;
 
             // Colouring runs before relabelling in sell mode, the opposite order from buy mode.
             // The two steps set different properties, so the order does not change the result.
@@ -652,10 +660,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             // whichever mode is shown first.
             if (isNeedMoveUp)
             {
-                BtnB.Location = new Point(105, 180);
-                BtnReset.Location = new Point(2, 180);
-                BtnResetS.Location = new Point(6, 186);
-                BtnS.Location = new Point(92, 186);
+                BtnB.Location = ScalePoint(105, 180);
+                BtnReset.Location = ScalePoint(2, 180);
+                BtnResetS.Location = ScalePoint(6, 186);
+                BtnS.Location = ScalePoint(92, 186);
 
                 ControlMoveUp();
                 isNeedMoveUp = false;
@@ -671,6 +679,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             currentCobComCode = cobComCodeB.Text;
             RefreshGN();
 
+            Global.OrderSell = true;
             DefaultSet();
             // Same rule as in ChangeToBuyPanel: no reset on the first show after login, then a
             // reset on each switch while TabClearYN is 1.
