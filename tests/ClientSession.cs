@@ -21,6 +21,8 @@ namespace Tests
         {
             // MainForm 从当前目录读取 ZENVOVEL.xml，与从输出目录启动程序相同
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            // 窗体释放后仍在等待其句柄的工作线程一直占着线程池；Mono 增加线程很慢，预留足够的线程
+            ThreadPool.SetMinThreads(64, 64);
             Global.Initialization();
             TradeLibraryStub server = new TradeLibraryStub();
             Global.TradeLibrary = server;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using TradeClientApp.Zenvovel.ISSUE;
 using TradeClientApp.Zenvovel.ISSUE.Library;
@@ -13,6 +12,7 @@ using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 using TradeLibrary;
 using Xunit;
+using static Tests.ClientSession;
 
 namespace Tests
 {
@@ -29,7 +29,7 @@ namespace Tests
 
         public OrderEntryTests()
         {
-            server = ClientSession.LogOn("1001", "111111");
+            server = LogOn("1001", "111111");
             iniText = File.ReadAllText(Global.ConfigPath + "ISSUE_Trade.ini");
             // 新的操作管理类：回调登记到本测试的下单面板
             OperationManager.GetInstance().DispostOperationManager();
@@ -37,40 +37,17 @@ namespace Tests
             form.FloatFormEvent += delegate { };
             form.Show();
             order = Find<OrderInfo>(form, "OrderInfo");
-            try { WaitFor(() => Text("labOnePriceS") == "380.50"); }
-            catch { int w, c; ThreadPool.GetAvailableThreads(out w, out c); File.AppendAllText("/tmp/h9pool.txt", "CTOR FAIL s1=" + Text("labOnePriceS") + " code=" + Text("cobComCodeB") + " vis=" + order.Visible + " created=" + order.IsHandleCreated + " flag=" + typeof(OrderInfo).GetField("refreshGNFlag", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(order) + " timer=" + order.timerRefreshHQ.Enabled + " avail=" + w + " cur=" + typeof(OrderInfo).GetField("currentCobComCode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(order) + " ci=" + (OperationManager.GetInstance().orderOperator.GetCommodityInfo("600001") != null) + " en=" + Global.ht_EnableCommodityInfo.Count + " all=" + (Global.ht_CommodityInfo == null ? -1 : Global.ht_CommodityInfo.Count) + " hq=" + Global.HTConfig["HqRefreshTime"] + " cnt=" + typeof(OrderInfo).GetField("timerRefreshCount", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(order) + " iv=" + order.timerRefreshHQ.Interval + " srv=" + (Global.TradeLibrary == server) + " mkt=" + Global.MarketID + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.Name + (f.IsDisposed ? "(d)" : ""))) + " de=" + DoEventsMs() + " pool=" + PoolMs() + "\n"); throw; }
+            WaitFor(() => Text("labOnePriceS") == "380.50");
         }
 
         public void Dispose()
         {
             timers.ForEach(t => t.Dispose());
-            int w, c; ThreadPool.GetAvailableThreads(out w, out c); int mw, mc; ThreadPool.GetMaxThreads(out mw, out mc); ThreadPool.GetMinThreads(out int nw, out int nc);
-            File.AppendAllText("/tmp/h9pool.txt", DateTime.Now.ToString("HH:mm:ss") + " avail=" + w + " max=" + mw + " min=" + nw + " threads=" + System.Diagnostics.Process.GetCurrentProcess().Threads.Count + "\n");
             form.Dispose();
             File.WriteAllText(Global.ConfigPath + "ISSUE_Trade.ini", iniText);
             IniData saved = new IniData();
             IniData.GetInstance().DefaultBuyPrice = saved.DefaultBuyPrice;
             IniData.GetInstance().DefaultSellPrice = saved.DefaultSellPrice;
-        }
-
-        private static long PoolMs() { var sw = System.Diagnostics.Stopwatch.StartNew(); var ev = new ManualResetEvent(false); ThreadPool.QueueUserWorkItem(o => ev.Set()); ev.WaitOne(30000); return sw.ElapsedMilliseconds; }
-        private static string DoEventsMs() { string r = ""; for (int i = 0; i < 5; i++) { var sw = System.Diagnostics.Stopwatch.StartNew(); Application.DoEvents(); r += sw.ElapsedMilliseconds + "/"; } return r; }
-
-        // 处理界面消息，直到线程池的结果 Invoke 到界面
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done());
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
         }
 
         private string Text(string name)
