@@ -326,7 +326,8 @@ namespace TradeLibrary
                 if (a == null)
                     return Fail(res, "用户不存在");
                 double bail = a.Lots.Sum(l => l.Margin);
-                double floating = Holdings(a, "").Sum(h => h.FloatingPL);
+                List<HoldingInfo> holdings = Holdings(a, "");
+                double floating = holdings.Sum(h => h.FloatingPL);
                 res.FirmID = a.ID;
                 res.FirmName = a.Name;
                 res.CDS.Add(new Code { CD = a.ID + "00" });
@@ -341,7 +342,7 @@ namespace TradeLibrary
                 res.Fee = Round(a.Fee);
                 res.TransferPL = Round(a.TransferPL);
                 res.CurrentRight = Round(a.Cash + floating);
-                res.MarketValue = Holdings(a, "").Sum(h => h.MarketValue);
+                res.MarketValue = holdings.Sum(h => h.MarketValue);
                 res.UsableFund = Usable(a);
                 res.DesirableFund = Math.Max(0, res.UsableFund);
                 return res;
