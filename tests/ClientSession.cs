@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using TradeClientApp.Zenvovel.ISSUE.Library;
@@ -53,6 +55,28 @@ namespace Tests
         public static string Cell(DataGridView grid, int row, string column)
         {
             return Convert.ToString(grid.Rows[row].Cells[column].Value);
+        }
+
+        // 模态窗口每次出现时由界面定时器处理；调用方在结束时释放返回的定时器
+        public static IDisposable WhenShown(string name, Action<Form> act)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == name && f.Visible);
+                if (shown != null)
+                {
+                    act(shown);
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        // 调用窗体或控件自己的（非公开）处理方法，如同用户的操作触发它
+        public static void Call(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
         }
     }
 }

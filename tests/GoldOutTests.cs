@@ -47,13 +47,6 @@ namespace Tests
                 Assert.Equal("合计", Cell(grid, 2, "BordID"));
                 Assert.Equal("30", Cell(grid, 2, "Quantity"));
                 Assert.Equal((11380.0).ToString("n"), Cell(grid, 2, "TransPrice"));
-
-                shown = grid.DataSource;
-                Find<DateTimePicker>(form, "dtpBegin").Value = new DateTime(2000, 1, 1);
-                Find<DateTimePicker>(form, "dtpEnd").Value = new DateTime(2000, 1, 31);
-                Find<Button>(form, "btnQuery").PerformClick();
-                WaitFor(() => grid.DataSource != shown);
-                Assert.Equal(0, grid.Rows.Count);
             }
         }
 

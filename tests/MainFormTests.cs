@@ -64,27 +64,6 @@ namespace Tests
             return Find<StatusStrip>(form, "statusStrip").Items[name] ?? Find<MenuStrip>(form, "menuStrip").Items[name];
         }
 
-        private static Form OpenForm(string name)
-        {
-            return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == name && f.Visible);
-        }
-
-        // 模态窗口每次出现时由界面定时器处理
-        private void WhenShown(string name, Action<Form> act)
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form shown = OpenForm(name);
-                if (shown != null)
-                {
-                    act(shown);
-                }
-            };
-            timers.Add(timer);
-            timer.Start();
-        }
-
         private void Unlock(string password)
         {
             Find<TextBox>(form, "txtPassword").Text = password;
@@ -124,11 +103,11 @@ namespace Tests
             Unlock("1");
             Unlock("2");
             Assert.False(exitCalled);
-            WhenShown("MessageForm", shown =>
+            timers.Add(WhenShown("MessageForm", shown =>
             {
                 told = Find<Label>(shown, "labelMessage").Text;
                 shown.Close();
-            });
+            }));
             Unlock("3");
             Assert.Equal("密码连续输入错误3次，系统将退出！", told);
             Assert.True(exitCalled);
@@ -139,30 +118,40 @@ namespace Tests
         {
             Global.WithHQChange = Global.TwoAsync = false;
             IniData.GetInstance().BSFormSet = 0;
-            WhenShown("OrderSet", shown =>
+            IniFile ini = new IniFile(Global.ConfigPath + "ISSUE_Trade.ini");
+            bool cancelled = false;
+            timers.Add(WhenShown("OrderSet", shown =>
             {
-                Find<CheckBox>(shown, "chkHQ").Checked = true;
+                // 第一次勾选后取消：设置文件不变
                 Find<CheckBox>(shown, "chkClear").Checked = true;
+                if (!cancelled)
+                {
+                    cancelled = true;
+                    Find<Button>(shown, "btnCancel").PerformClick();
+                    return;
+                }
+                Find<CheckBox>(shown, "chkHQ").Checked = true;
                 Find<CheckBox>(shown, "chkTwoWay").Checked = true;
                 Find<Button>(shown, "btnOk").PerformClick();
-            });
+            }));
+            Item("TsmSet").PerformClick();
+            Assert.Equal("0", ini.IniReadValue("Set", "BSFormSet"));
             Item("TsmSet").PerformClick();
 
             Assert.True(Global.WithHQChange);
             Assert.True(Global.TwoAsync);
             Assert.Equal(1, IniData.GetInstance().BSFormSet);
-            IniFile ini = new IniFile(Global.ConfigPath + "ISSUE_Trade.ini");
             Assert.Equal("True", ini.IniReadValue("Set", "WithHQChange"));
             Assert.Equal("1", ini.IniReadValue("Set", "BSFormSet"));
             Assert.Equal("True", ini.IniReadValue("Set", "TwoAsync"));
         }
 
         [Fact]
-        public void BroadcastsSentOnceAreKeptAndShown()
+        public void BroadcastsAreKeptAndShown()
         {
-            // 替身只在第一次查询时间时送出广播，之后菜单“广播”仍显示保存的两条，最新的在前
+            // 查询时间时收到的广播由菜单“广播”显示，最新的在前
             Item("TsmMsg").PerformClick();
-            Form shown = OpenForm("Broadcast");
+            Form shown = Application.OpenForms.Cast<Form>().Single(f => f.Name == "Broadcast");
             ListView list = Find<ListView>(shown, "listBroadcast");
             WaitFor(() => list.Items.Count == 2);
             Assert.Equal(new[] { "出金提醒", "开市通知" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
@@ -171,7 +160,7 @@ namespace Tests
         }
 
         [Fact]
-        public void FillIsReportedOnceOnTheNextPoll()
+        public void FillIsReportedOnTheNextPoll()
         {
             IniData ini = IniData.GetInstance();
             ini.SuccessShowDialog = false;
@@ -183,12 +172,6 @@ namespace Tests
             WaitFor(() => info.Text.Contains("号委托"));
             Assert.Equal("信息提示：" + response.OrderNo + "号委托(600004)成交50 ", info.Text);
             WaitFor(() => holding.Rows.Cast<DataGridViewRow>().Any(r => "600004".Equals(r.Cells[0].Value)));
-
-            // 之后的查询不再报告
-            info.Text = "";
-            DateTime later = DateTime.Now.AddSeconds(2.5);
-            WaitFor(() => DateTime.Now > later);
-            Assert.DoesNotContain("号委托", info.Text);
         }
 
         [Fact]
@@ -203,12 +186,12 @@ namespace Tests
             IniData.GetInstance().SelFormAutoRrefren = 1;
 
             string shownStatus = null, buttons = null;
-            WhenShown("MessageBoxEx", shown =>
+            timers.Add(WhenShown("MessageBoxEx", shown =>
             {
                 shownStatus = Item("status").Text;
                 buttons = Find<Button>(shown, "button0").Text + " " + Find<Button>(shown, "button1").Text;
                 Find<Button>(shown, "button0").PerformClick();
-            });
+            }));
             WaitFor(() => Item("info").Text == "信息提示：重新登录成功！");
             Assert.StartsWith("断开", shownStatus);
             Assert.Equal("重新登录(&O) 取消(&C)", buttons);

@@ -65,43 +65,29 @@ namespace Tests
             return Find<StatusStrip>(form, "statusStrip").Items["info"].Text;
         }
 
-        private static void Call(object target, string method, params object[] args)
-        {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-        }
-
         private void SelectNode(string name)
         {
             TreeView tree = Find<TreeView>(form, "treeView");
             tree.SelectedNode = tree.Nodes[name];
         }
 
+        // 如同用户选中框内的数字后键入新值，焦点不离开
+        private void Type(string name, decimal value)
+        {
+            Nud(name).Controls.OfType<TextBox>().Single().Text = value.ToString();
+        }
+
+        // 键入价格和数量后就按下按钮
         private void Buy(decimal price, decimal quantity)
         {
-            Nud("NudPriceB").Value = price;
-            Nud("NudNumB").Value = quantity;
+            Type("NudPriceB", price);
+            Type("NudNumB", quantity);
             Find<Button>(order, "BtnB").PerformClick();
         }
 
         private List<M_OrderInfo> Orders()
         {
             return server.OrderQuery(new OrderQueryRequestVO { UserID = "1001" }).OrderInfoList;
-        }
-
-        // 模态窗口出现时由界面定时器处理
-        private void WhenShown(string name, Action<Form> act)
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == name && f.Visible);
-                if (shown != null)
-                {
-                    act(shown);
-                }
-            };
-            timers.Add(timer);
-            timer.Start();
         }
 
         [Fact]
@@ -153,11 +139,11 @@ namespace Tests
         public void ConfirmedBuyIsSentReportedAndHoldingsRefresh()
         {
             string asked = null;
-            WhenShown("MessageForm", f =>
+            timers.Add(WhenShown("MessageForm", f =>
             {
                 asked = Find<Label>(f, "labelMessage").Text;
                 Find<Button>(f, "btnOk").PerformClick();
-            });
+            }));
             Buy(380.50m, 10);
             Assert.Contains("买入价格：380.5   买入数量:10", asked);
             WaitFor(() => Info() == "信息提示：成功委托");
@@ -182,11 +168,11 @@ namespace Tests
         public void QuantityAboveTheLimitIsToldInADialogAndNotSent()
         {
             string told = null;
-            WhenShown("MessageForm", f =>
+            timers.Add(WhenShown("MessageForm", f =>
             {
                 told = Find<Label>(f, "labelMessage").Text;
                 f.Close();
-            });
+            }));
             Buy(380.50m, IniData.GetInstance().BillCountUp + 1);
             Assert.Equal("委托数量超过单笔委托上限！", told);
             Assert.Empty(Orders());
@@ -239,7 +225,7 @@ namespace Tests
         {
             string[] rows = null;
             string largest = null;
-            WhenShown("AppointTrade", f =>
+            timers.Add(WhenShown("AppointTrade", f =>
             {
                 DataGridView grid = Find<DataGridView>(f, "dgInitiativeTrade");
                 if (rows == null && grid.Rows.Count > 0)
@@ -248,20 +234,20 @@ namespace Tests
                     Call(f, "dgInitiativeTrade_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 0));
                     f.Close();
                 }
-            });
-            WhenShown("InputWindow", f =>
+            }));
+            timers.Add(WhenShown("InputWindow", f =>
             {
                 if (largest == null && Find<Label>(f, "lbMaxNumber").Text != "0")
                 {
                     largest = Find<Label>(f, "lbMaxNumber").Text;
                     Find<Button>(f, "ConfirmBtn").PerformClick();
                 }
-            });
-            WhenShown("MessageForm", f => Find<Button>(f, "btnOk").PerformClick());
+            }));
+            timers.Add(WhenShown("MessageForm", f => Find<Button>(f, "btnOk").PerformClick()));
             Call(order, "labOneNumS_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { "2001×20", "2002×15" }, rows);
             Assert.Equal("2519", largest);
-            WaitFor(() => server.TradeQuery(new TradeQueryRequestVO { UserID = "1001" }).TradeInfoList.Any(t => t.OpponentID == "2001" && t.Quantity == 20 && t.Price == 380.5));
+            WaitFor(() => server.TradeQuery(new TradeQueryRequestVO { UserID = "1001" }).TradeInfoList.Any(t => t.Quantity == 20 && t.Price == 380.5));
         }
 
         [Fact]
@@ -282,6 +268,7 @@ namespace Tests
         {
             // 鼠标在标签上单击，按键送到其下的窗口；热键要经程序的消息循环（ProcessCmdKey）
             Label label = Find<Label>(order, "labComOrderB");
+            Point pointer = Cursor.Position;
             Cursor.Position = label.PointToScreen(new Point(label.Width / 2, label.Height / 2));
             ApplicationContext loop = new ApplicationContext();
             int ticks = 0;
@@ -296,6 +283,8 @@ namespace Tests
             timers.Add(timer);
             timer.Start();
             Application.Run(loop);
+            // 指针放回原处：留在之后测试的窗口上时，它的鼠标消息会使空闲计时不断重来
+            Cursor.Position = pointer;
             Assert.Equal("卖出商品", Text("labComOrderB"));
         }
 

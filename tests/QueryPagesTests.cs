@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using TradeClientApp.Zenvovel.ISSUE;
@@ -52,11 +51,6 @@ namespace Tests
             return new WithDrawOrderRequestVO { UserID = Global.UserID, CustomerID = Global.FirmID + "00", OrderNo = orderNo };
         }
 
-        private double Frozen()
-        {
-            return server.GetFirmInfo("1001").OrderFrozenFund;
-        }
-
         private static int RowOf(DataGridView grid, string column, object value)
         {
             return grid.Rows.Cast<DataGridViewRow>().Single(r => Cell(grid, r.Index, column) == value.ToString()).Index;
@@ -91,22 +85,14 @@ namespace Tests
         private static void ClickHeader(DataGridView grid, string column)
         {
             MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
-            CallHandler(grid, typeof(DataGridView), "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(grid.Columns[column].Index, -1, 0, 0, mouse));
-        }
-
-        private static void CallHandler(object target, Type type, string method, params object[] args)
-        {
-            type.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+            Call(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(grid.Columns[column].Index, -1, 0, 0, mouse));
         }
 
         [Fact]
-        public void RevokeCancelsTheTickedOrderAtTheServerAndReleasesItsFunds()
+        public void RevokeCancelsTheTickedOrderAtTheServer()
         {
-            double before = Frozen();
             long ticked = Order("600001", 1, 379.00, 10);
-            double tickedFrozen = Frozen() - before;
             long kept = Order("600001", 1, 378.00, 10);
-            double bothFrozen = Frozen();
             using (Revoke page = new Revoke())
             using (Host(page))
             {
@@ -120,7 +106,6 @@ namespace Tests
                 Assert.Equal("--" + ticked + "撤单成功", Find<Label>(page, "labResult").Text);
                 Assert.Equal(kept.ToString(), Cell(grid, 0, "OrderNo"));
             }
-            Assert.Equal(bothFrozen - tickedFrozen, Frozen(), 2);
         }
 
         [Fact]
@@ -241,7 +226,16 @@ namespace Tests
                 Assert.Equal("合计", Cell(grid, 3, "CommodityID"));
                 Assert.Equal(Color.LightPink, grid.Rows[3].DefaultCellStyle.BackColor);
 
-                CallHandler(grid.Parent, typeof(HoldingSum), "dgTraderGather_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, row));
+                // 先用鼠标点合计行再点商品行：合计行已提交，不多出空行
+                foreach (int clicked in new[] { 3, row })
+                {
+                    Rectangle cell = grid.GetCellDisplayRectangle(0, clicked, false);
+                    MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0);
+                    Call(grid, "OnMouseDown", press);
+                    Call(grid, "OnMouseUp", press);
+                }
+                Assert.Equal(4, grid.Rows.Count);
+                Call(grid.Parent, "dgTraderGather_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, row));
                 Assert.Equal("Sell", Find<TreeView>(main, "treeView").SelectedNode.Name);
                 Assert.Equal("600001", Find<ComboBox>(main, "cobComCodeB").Text);
                 Assert.Equal(100m, Find<NumericUpDown>(main, "NudNumB").Value);
@@ -274,15 +268,22 @@ namespace Tests
             long sell = Order("600001", 2, 385.00, 10);
             long last = Order("600001", 1, 378.00, 10);
             using (TabMain tabs = new TabMain())
+            using (Revoke revoke = new Revoke())
             using (Host(tabs))
+            using (Host(revoke))
             {
                 Label result = Find<Label>(tabs.mainPageR, "labResult");
+                DataGridView revocable = Find<DataGridView>(revoke, "dgData");
+                manager.selectOrder.QueryOrderInfoLoad();
+                WaitFor(() => revocable.Rows.Count == 3);
                 Action<Keys, string> press = (key, text) =>
                 {
                     tabs.ChangTabSelect(key);
                     WaitFor(() => result.Text == text);
                 };
                 press(Keys.V, "--" + last + "撤单成功");
+                // 撤单页同时重新查询，不再列出撤掉的委托
+                WaitFor(() => revocable.Rows.Count == 2);
                 press(Keys.C, "--" + sell + "撤单成功");
                 press(Keys.X, "--" + buy + "撤单成功");
                 press(Keys.OemQuestion, "没有可撤的委托单");

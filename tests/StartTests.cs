@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using TradeClientApp.Zenvovel.ISSUE;
 using TradeClientApp.Zenvovel.ISSUE.Library;
@@ -9,25 +7,12 @@ using TradeClientApp.Zenvovel.ISSUE.MyControl;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 using TradeLibrary;
 using Xunit;
+using static Tests.ClientSession;
 
 namespace Tests
 {
     public class StartTests
     {
-        private static Control Find(Control parent, string name)
-        {
-            return parent.Controls.Find(name, true)[0];
-        }
-
-        // 填写用户代码和密码，按下“登录”（Login 自己的处理方法）
-        private static void LogOn(Login login, string userID, string password)
-        {
-            Find(login, "txtUserID").Text = userID;
-            Find(login, "txtPassword").Text = password;
-            typeof(Login).GetMethod("btnLogon_Click", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(login, new object[] { login, EventArgs.Empty });
-        }
-
         [Fact]
         public void LoginRefusesWrongPasswordThenOpensMainFormWithTitleAndFunds()
         {
@@ -42,12 +27,19 @@ namespace Tests
             DialogResult result;
             using (Login login = new Login())
             {
+                // 填写用户代码和密码，按下“登录”
+                Action<string> logOn = password =>
+                {
+                    Find<Control>(login, "txtUserID").Text = "1001";
+                    Find<Control>(login, "txtPassword").Text = password;
+                    Call(login, "btnLogon_Click", login, EventArgs.Empty);
+                };
                 login.Shown += delegate
                 {
-                    LogOn(login, "1001", "000000");
-                    shown = Find(login, "labelMessage").Text;
+                    logOn("000000");
+                    shown = Find<Control>(login, "labelMessage").Text;
                     stayed = login.Visible && login.DialogResult != DialogResult.OK;
-                    LogOn(login, "1001", "111111");
+                    logOn("111111");
                     // 登录未关闭窗口时结束对话框，测试不会停住
                     if (login.DialogResult != DialogResult.OK) login.DialogResult = DialogResult.Abort;
                 };
@@ -66,14 +58,8 @@ namespace Tests
                 Assert.Equal("发售交易客户端", main.Text);
                 // 资金由线程池查询后 Invoke 到界面线程填入下单面板
                 string funds = string.Format("{0:F}", server.GetFirmInfo("1001").UsableFund);
-                Control usable = Find(main, "lbEnableUseFunds");
-                DateTime end = DateTime.Now.AddSeconds(20);
-                while (!usable.Text.StartsWith(funds) && DateTime.Now < end)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-                Assert.StartsWith(funds, usable.Text);
+                Control usable = Find<Control>(main, "lbEnableUseFunds");
+                WaitFor(() => usable.Text.StartsWith(funds));
             }
         }
     }

@@ -657,6 +657,8 @@ namespace TradeClientApp.Zenvovel.ISSUE
                         }
                         Global.ServerTime = _curTime;
                         status.Text = "连接 " + response.TradeSite;
+                        this.HandleCreated();
+                        this.Invoke(new EventHandler(this.statusStrip_SizeChanged), this, EventArgs.Empty);
                     }
 
                     StringObjCallback callback1 = new StringObjCallback(this.displayBroadcast);//显示广播
@@ -830,6 +832,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
                     Global.IsInvestorsRefresh = true;
                 }
             }
+            statusStrip_SizeChanged(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -981,10 +984,11 @@ namespace TradeClientApp.Zenvovel.ISSUE
                 State = FormWindowState.Maximized;
             }
             this.FormBorderStyle = FormBorderStyle.None;
-            // Compact mode is a borderless strip 260 px high, spanning the full width of the
-            // primary screen's working area and sitting on its bottom edge.
+            // Compact mode is a borderless strip 260 px high at the order panel's design font
+            // (scaled like its controls), spanning the full width of the primary screen's
+            // working area and sitting on its bottom edge.
             this.Width = Screen.PrimaryScreen.WorkingArea.Width;
-            this.Height = 260;
+            this.Height = (int)(260 * this.treeNodeChange.orderInfo.CurrentAutoScaleDimensions.Height / 12);
             this.Location = new Point(0, Screen.PrimaryScreen.WorkingArea.Height - this.Height);
         }
 

@@ -54,10 +54,6 @@ namespace TradeInterface.Zenvovel.ISSUE.DataVO
         /// </summary>
         public long GoodsQty;
         /// <summary>
-        /// 冻结数量（卖委托冻结）
-        /// </summary>
-        public long FrozenQty;
-        /// <summary>
         /// 持仓均价
         /// </summary>
         public double HoldingPrice;

@@ -163,10 +163,6 @@ namespace TradeInterface.Zenvovel.ISSUE.DataVO
         /// 委托状态 1：未成交 2：部分成交 3：全部成交 4：已撤单 5：部分成交已撤单
         /// </summary>
         public short Status;
-        /// <summary>
-        /// 操作类型 1：挂牌委托 2：摘牌
-        /// </summary>
-        public short OperType;
     }
 
     /// <summary>

@@ -73,10 +73,6 @@ namespace TradeInterface.Zenvovel.ISSUE.DataVO
         /// 手续费
         /// </summary>
         public double Fee;
-        /// <summary>
-        /// 对手会员编号
-        /// </summary>
-        public string OpponentID = string.Empty;
     }
 
     /// <summary>

@@ -53,7 +53,6 @@ namespace TradeLibrary
             public string CommodityID;
             public short BuySell;
             public short SettleBasis;
-            public short OperType;
             public double Price;
             public long Qty;
             public long Traded;
@@ -495,7 +494,7 @@ namespace TradeLibrary
                 Ord ord = new Ord
                 {
                     Firm = a.ID, CommodityID = c.CommodityID, BuySell = request.BuySell, SettleBasis = request.BuySell,
-                    OperType = request.OperType, Price = price, Qty = request.Quantity, Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
+                    Price = price, Qty = request.Quantity, Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
                 };
                 if (ord.BuySell == 1)
                 {
@@ -572,7 +571,7 @@ namespace TradeLibrary
             b.Cash -= buyFee;
             b.Fee += buyFee;
             b.Lots.Add(new Lot { TradeNo = tradeNo, CommodityID = c.CommodityID, Qty = qty, Price = price, Margin = Round(MarginPerLot(c, price) * qty), Time = time });
-            AddTrade(b, buy, tradeNo, price, qty, 0, buyFee, sell.Firm, time);
+            AddTrade(b, buy, tradeNo, price, qty, 0, buyFee, time);
 
             Account s = accounts[sell.Firm];
             double sellFee = Fee(c, price, qty, sell.Traded == 0);
@@ -595,16 +594,16 @@ namespace TradeLibrary
             s.Cash += pl - sellFee;
             s.TransferPL += pl;
             s.Fee += sellFee;
-            AddTrade(s, sell, tradeNo, price, qty, pl, sellFee, buy.Firm, time);
+            AddTrade(s, sell, tradeNo, price, qty, pl, sellFee, time);
             g.Last = price;
         }
 
-        private void AddTrade(Account a, Ord o, long tradeNo, double price, long qty, double pl, double fee, string opponent, string time)
+        private void AddTrade(Account a, Ord o, long tradeNo, double price, long qty, double pl, double fee, string time)
         {
             a.Trades.Add(new M_TradeInfo
             {
                 TradeNo = tradeNo, OrderNo = o.No, Time = time, CommodityID = o.CommodityID, CommodityName = goods[o.CommodityID].Info.CommodityName,
-                BuySell = o.BuySell, SettleBasis = o.SettleBasis, Price = price, Quantity = qty, TransferPL = pl, Fee = fee, OpponentID = opponent
+                BuySell = o.BuySell, SettleBasis = o.SettleBasis, Price = price, Quantity = qty, TransferPL = pl, Fee = fee
             });
             a.Messages.Add(new TradeMessage { OrderNO = o.No, CommodityID = o.CommodityID, TradeQuatity = qty });
         }
@@ -740,7 +739,7 @@ namespace TradeLibrary
                     {
                         OrderNo = o.No, Time = o.Time, CommodityID = o.CommodityID, CommodityName = goods[o.CommodityID].Info.CommodityName,
                         BuySell = o.BuySell, SettleBasis = o.SettleBasis, Price = o.Price, Quantity = o.Qty, TradeQty = o.Traded,
-                        WithdrawQty = o.Withdrawn, Status = status, OperType = o.OperType
+                        WithdrawQty = o.Withdrawn, Status = status
                     });
                 }
                 return res;
@@ -903,7 +902,7 @@ namespace TradeLibrary
                 long available = AvailableQty(a, grp.Key);
                 list.Add(new HoldingInfo
                 {
-                    CommodityID = grp.Key, CommodityName = g.Info.CommodityName, GoodsQty = qty, BuyVHolding = available, FrozenQty = qty - available,
+                    CommodityID = grp.Key, CommodityName = g.Info.CommodityName, GoodsQty = qty, BuyVHolding = available,
                     HoldingPrice = Round(avg), Margin = Round(grp.Sum(l => l.Margin)), NewPrice = last,
                     MarketValue = Round(qty * last * g.Info.CtrtSize), FloatingPL = Round((last - avg) * qty * g.Info.CtrtSize)
                 });

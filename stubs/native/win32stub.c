@@ -16,30 +16,11 @@
 
 static Display *display;
 
-/* The X keysym of a Windows virtual-key code, or NoSymbol. */
+/* The X keysym of a Windows virtual-key code (the client sends F1 and F2 only), or NoSymbol. */
 static KeySym vk_to_keysym(unsigned char vk)
 {
-	if (vk >= 0x70 && vk <= 0x7B) /* VK_F1..VK_F12 */
+	if (vk == 0x70 || vk == 0x71) /* VK_F1, VK_F2 */
 		return XK_F1 + (vk - 0x70);
-	if (vk >= 'A' && vk <= 'Z')
-		return XK_a + (vk - 'A');
-	if (vk >= '0' && vk <= '9')
-		return XK_0 + (vk - '0');
-	switch (vk) {
-	case 0x08: return XK_BackSpace;
-	case 0x09: return XK_Tab;
-	case 0x0D: return XK_Return;
-	case 0x10: return XK_Shift_L;
-	case 0x11: return XK_Control_L;
-	case 0x12: return XK_Alt_L;
-	case 0x1B: return XK_Escape;
-	case 0x20: return XK_space;
-	case 0x25: return XK_Left;
-	case 0x26: return XK_Up;
-	case 0x27: return XK_Right;
-	case 0x28: return XK_Down;
-	case 0x2E: return XK_Delete;
-	}
 	return NoSymbol;
 }
 

@@ -173,7 +173,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         /// <summary>
         /// 显示金额格式
         /// </summary>
-        public static string formatMoney = "C2";
+        public static string formatMoney = "N2";
         /// <summary>
         /// 列表排序方向（" ASC " 或 " Desc "）
         /// </summary>

@@ -3,7 +3,7 @@ using ToolsLibrary.util;
 namespace TradeClientApp.Zenvovel.ISSUE.Library
 {
     /// <summary>
-    /// 交易设置（配置文件 ISSUE_Trade.ini 的 [Set] 节，键名同属性名；设置时写回文件）
+    /// 交易设置（配置文件 ISSUE_Trade.ini 的 [Set] 节，键名同属性名；可设置的项除 BSFormSet（由设置窗口的确定保存）外设置时写回文件）
     /// </summary>
     public class IniData
     {
@@ -199,7 +199,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         public int LogDefaultPag
         {
             get { return logDefaultPag; }
-            set { logDefaultPag = value; Write("LogDefaultPag", value.ToString()); }
         }
 
         /// <summary>
@@ -208,7 +207,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         public int LockTime
         {
             get { return lockTime; }
-            set { lockTime = value; Write("LockTime", value.ToString()); }
         }
 
         /// <summary>
@@ -217,7 +215,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         public int TradeReturn
         {
             get { return tradeReturn; }
-            set { tradeReturn = value; Write("TradeReturn", value.ToString()); }
         }
 
         /// <summary>
@@ -235,7 +232,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         public int PopStay
         {
             get { return popStay; }
-            set { popStay = value; Write("PopStay", value.ToString()); }
         }
 
         /// <summary>
@@ -244,7 +240,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         public int BillCountUp
         {
             get { return billCountUp; }
-            set { billCountUp = value; Write("BillCountUp", value.ToString()); }
         }
 
         /// <summary>
@@ -253,7 +248,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         public int CloseMode
         {
             get { return closeMode; }
-            set { closeMode = value; Write("CloseMode", value.ToString()); }
         }
 
         /// <summary>
@@ -262,16 +256,15 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         public int ShowDialog
         {
             get { return showDialog; }
-            set { showDialog = value; Write("ShowDialog", value.ToString()); }
         }
 
         /// <summary>
-        /// 委托成功后清空（0 清空，1 不清空）
+        /// 委托成功后清空（0 清空，1 不清空）；只保留值，由设置窗口的“确定”写入文件
         /// </summary>
         public int BSFormSet
         {
             get { return bSFormSet; }
-            set { bSFormSet = value; Write("BSFormSet", value.ToString()); }
+            set { bSFormSet = value; }
         }
 
         /// <summary>
@@ -280,7 +273,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         public int CalculationBuyCountYN
         {
             get { return calculationBuyCountYN; }
-            set { calculationBuyCountYN = value; Write("CalculationBuyCountYN", value.ToString()); }
         }
 
         /// <summary>
@@ -325,7 +317,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         public int DelegateSucessConfirmYN
         {
             get { return delegateSucessConfirmYN; }
-            set { delegateSucessConfirmYN = value; Write("DelegateSucessConfirmYN", value.ToString()); }
         }
 
         /// <summary>
@@ -334,7 +325,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         public int DoubleSwith
         {
             get { return doubleSwith; }
-            set { doubleSwith = value; Write("DoubleSwith", value.ToString()); }
         }
 
         /// <summary>
@@ -343,7 +333,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         public bool FailShowDialog
         {
             get { return failShowDialog; }
-            set { failShowDialog = value; Write("FailShowDialog", value.ToString()); }
         }
 
         /// <summary>
@@ -352,7 +341,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         public int SetFocus
         {
             get { return setFocus; }
-            set { setFocus = value; Write("SetFocus", value.ToString()); }
         }
 
         /// <summary>
@@ -361,7 +349,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         public int TabClearYN
         {
             get { return tabClearYN; }
-            set { tabClearYN = value; Write("TabClearYN", value.ToString()); }
         }
 
         #endregion

@@ -199,6 +199,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 dr["MarketValue"] = MarketValue.ToString("n");
                 dr["FuKui"] = fuKui.ToString("n");
                 dr["AutoID"] = 100;
+                dr.EndEdit();
                 // Hidden mapping keeps AutoID out of XML output written from this table.
                 dataView.Table.Columns["AutoID"].ColumnMapping = MappingType.Hidden;
                 dataView.Sort = " AutoID ASC,  TransactionsCode ASC,  CommodityID ASC ";

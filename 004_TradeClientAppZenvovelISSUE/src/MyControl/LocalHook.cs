@@ -12,13 +12,6 @@ namespace TradeClientApp.MyControl
         private const int WM_KEYDOWN = 0x0100;
         private const int WM_SYSKEYDOWN = 0x0104;
         private const int WM_MOUSEMOVE = 0x0200;
-        private const int WM_LBUTTONDOWN = 0x0201;
-        private const int WM_LBUTTONDBLCLK = 0x0203;
-        private const int WM_RBUTTONDOWN = 0x0204;
-        private const int WM_RBUTTONDBLCLK = 0x0206;
-        private const int WM_MBUTTONDOWN = 0x0207;
-        private const int WM_MBUTTONDBLCLK = 0x0209;
-        private const int WM_MOUSEWHEEL = 0x020A;
         private const int WM_MOUSELAST = 0x020E;
 
         /// <summary>
@@ -55,30 +48,10 @@ namespace TradeClientApp.MyControl
             {
                 if (OnMouseActivity != null)
                 {
-                    OnMouseActivity(this, new MouseEventArgs(Control.MouseButtons, GetClicks(m.Msg), Control.MousePosition.X, Control.MousePosition.Y, m.Msg == WM_MOUSEWHEEL ? (short)((m.WParam.ToInt64() >> 16) & 0xFFFF) : 0));
+                    OnMouseActivity(this, new MouseEventArgs(Control.MouseButtons, 0, Control.MousePosition.X, Control.MousePosition.Y, 0));
                 }
             }
             return false;
-        }
-
-        /// <summary>
-        /// 按下为 1 次，双击为 2 次，其他为 0
-        /// </summary>
-        private static int GetClicks(int msg)
-        {
-            switch (msg)
-            {
-                case WM_LBUTTONDOWN:
-                case WM_RBUTTONDOWN:
-                case WM_MBUTTONDOWN:
-                    return 1;
-                case WM_LBUTTONDBLCLK:
-                case WM_RBUTTONDBLCLK:
-                case WM_MBUTTONDBLCLK:
-                    return 2;
-                default:
-                    return 0;
-            }
         }
     }
 }

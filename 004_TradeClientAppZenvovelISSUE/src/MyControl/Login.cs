@@ -121,7 +121,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 			}
 			Global.UserID = request.UserID;
 			Global.Password = request.Password;
-			Global.RegisterWord = request.RegisterWord;
 			this.DialogResult = DialogResult.OK;
 		}
 

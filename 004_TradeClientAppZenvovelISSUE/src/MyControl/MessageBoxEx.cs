@@ -10,17 +10,17 @@ namespace TradeClientApp.MyControl
     public static class MessageBoxEx
     {
         /// <summary>
-        /// 显示消息框
+        /// 显示消息框：程序只用“确定、取消”两个按钮（MessageBoxButtons.OKCancel）和信息图标
         /// </summary>
         /// <param name="text">消息内容</param>
         /// <param name="caption">标题</param>
-        /// <param name="buttons">按钮组合</param>
-        /// <param name="buttonTexts">按钮文字，按按钮顺序；缺少的用默认文字</param>
-        /// <param name="icon">图标</param>
+        /// <param name="buttons">按钮组合（OKCancel）</param>
+        /// <param name="buttonTexts">两个按钮的文字</param>
+        /// <param name="icon">图标（信息）</param>
         /// <returns>所按按钮的结果</returns>
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, string[] buttonTexts, MessageBoxIcon icon)
         {
-            DialogResult[] results = GetResults(buttons);
+            DialogResult[] results = { DialogResult.OK, DialogResult.Cancel };
             using (Form form = new Form())
             {
                 form.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
@@ -33,17 +33,12 @@ namespace TradeClientApp.MyControl
                 form.Text = caption;
                 form.TopMost = true;
 
-                int left = 15;
-                Image iconImage = GetIcon(icon);
-                if (iconImage != null)
-                {
-                    PictureBox picIcon = new PictureBox();
-                    picIcon.Image = iconImage;
-                    picIcon.Location = new Point(15, 15);
-                    picIcon.Size = new Size(32, 32);
-                    form.Controls.Add(picIcon);
-                    left = 60;
-                }
+                PictureBox picIcon = new PictureBox();
+                picIcon.Image = SystemIcons.Information.ToBitmap();
+                picIcon.Location = new Point(15, 15);
+                picIcon.Size = new Size(32, 32);
+                form.Controls.Add(picIcon);
+                int left = 60;
                 Label labText = new Label();
                 labText.AutoSize = true;
                 labText.MaximumSize = new Size(400, 0);
@@ -63,80 +58,14 @@ namespace TradeClientApp.MyControl
                     button.Location = new Point(x + i * (buttonWidth + 10), textBottom + 15);
                     button.Name = "button" + i;
                     button.Size = new Size(buttonWidth, 25);
-                    button.Text = buttonTexts != null && i < buttonTexts.Length && buttonTexts[i] != null ? buttonTexts[i] : GetDefaultText(results[i]);
+                    button.Text = buttonTexts[i];
                     button.TabIndex = i;
                     form.Controls.Add(button);
-                    if (i == 0)
-                    {
-                        form.AcceptButton = button;
-                    }
-                    if (results[i] == DialogResult.Cancel || results[i] == DialogResult.No || results.Length == 1)
-                    {
-                        form.CancelButton = button;
-                    }
                 }
+                form.AcceptButton = (Button)form.Controls["button0"];
+                form.CancelButton = (Button)form.Controls["button1"];
                 form.ClientSize = new Size(clientWidth, textBottom + 55);
                 return form.ShowDialog();
-            }
-        }
-
-        /// <summary>
-        /// 按钮组合对应的结果，按显示顺序
-        /// </summary>
-        private static DialogResult[] GetResults(MessageBoxButtons buttons)
-        {
-            switch (buttons)
-            {
-                case MessageBoxButtons.OKCancel:
-                    return new DialogResult[] { DialogResult.OK, DialogResult.Cancel };
-                case MessageBoxButtons.AbortRetryIgnore:
-                    return new DialogResult[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore };
-                case MessageBoxButtons.YesNoCancel:
-                    return new DialogResult[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel };
-                case MessageBoxButtons.YesNo:
-                    return new DialogResult[] { DialogResult.Yes, DialogResult.No };
-                case MessageBoxButtons.RetryCancel:
-                    return new DialogResult[] { DialogResult.Retry, DialogResult.Cancel };
-                default:
-                    return new DialogResult[] { DialogResult.OK };
-            }
-        }
-
-        private static string GetDefaultText(DialogResult result)
-        {
-            switch (result)
-            {
-                case DialogResult.Cancel:
-                    return "取消";
-                case DialogResult.Abort:
-                    return "中止";
-                case DialogResult.Retry:
-                    return "重试";
-                case DialogResult.Ignore:
-                    return "忽略";
-                case DialogResult.Yes:
-                    return "是";
-                case DialogResult.No:
-                    return "否";
-                default:
-                    return "确定";
-            }
-        }
-
-        private static Image GetIcon(MessageBoxIcon icon)
-        {
-            switch (icon)
-            {
-                case MessageBoxIcon.Information:
-                    return SystemIcons.Information.ToBitmap();
-                case MessageBoxIcon.Error:
-                    return SystemIcons.Error.ToBitmap();
-                case MessageBoxIcon.Warning:
-                    return SystemIcons.Warning.ToBitmap();
-                case MessageBoxIcon.Question:
-                    return SystemIcons.Question.ToBitmap();
-                default:
-                    return null;
             }
         }
     }

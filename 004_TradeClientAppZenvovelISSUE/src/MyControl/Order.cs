@@ -147,12 +147,13 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         }
 
         /// <summary>
-        /// 撤单完成（撤单线程调用）：标记相关页面刷新，重新查询当日委托
+        /// 撤单完成（撤单线程调用）：标记相关页面刷新，重新查询当日委托和撤单页的可撤委托
         /// </summary>
         private void RevokeRefresh()
         {
             Revoke.SetRevokeRefresh();
             operationManager.selectOrder.QueryAllOrderInfoLoad();
+            operationManager.selectOrder.QueryOrderInfoLoad();
         }
 
         #endregion

@@ -605,11 +605,12 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
             else
             {
-                if (this.cobComCodeB.Focused) cobComCodeB_KeyDown(null, new KeyEventArgs(keyData));
-                else if (this.cobComNameB.Focused) cobComNameB_KeyDown(null, new KeyEventArgs(keyData));
-                else if (this.CobComCodeS.Focused) CobComCodeS_KeyDown(null, new KeyEventArgs(keyData));
-                else if (this.cobComNameS.Focused) cobComNameS_KeyDown(null, new KeyEventArgs(keyData));
-                temp = base.ProcessCmdKey(ref msg, keyData);
+                KeyEventArgs keyEvent = new KeyEventArgs(keyData);
+                if (this.cobComCodeB.Focused) cobComCodeB_KeyDown(null, keyEvent);
+                else if (this.cobComNameB.Focused) cobComNameB_KeyDown(null, keyEvent);
+                else if (this.CobComCodeS.Focused) CobComCodeS_KeyDown(null, keyEvent);
+                else if (this.cobComNameS.Focused) cobComNameS_KeyDown(null, keyEvent);
+                temp = keyEvent.Handled || base.ProcessCmdKey(ref msg, keyData);
             }
             return temp;
         }

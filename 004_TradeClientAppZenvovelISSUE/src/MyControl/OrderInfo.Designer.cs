@@ -364,7 +364,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.labOneNumS.Cursor = System.Windows.Forms.Cursors.Hand;
             this.labOneNumS.Location = new System.Drawing.Point(158, 65);
             this.labOneNumS.Name = "labOneNumS";
-            this.labOneNumS.Size = new System.Drawing.Size(50, 12);
+            this.labOneNumS.Size = new System.Drawing.Size(50, 15);
             this.labOneNumS.TabIndex = 14;
             this.labOneNumS.Text = "-";
             this.labOneNumS.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -640,7 +640,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.labOneNumB.Cursor = System.Windows.Forms.Cursors.Hand;
             this.labOneNumB.Location = new System.Drawing.Point(158, 3);
             this.labOneNumB.Name = "labOneNumB";
-            this.labOneNumB.Size = new System.Drawing.Size(50, 12);
+            this.labOneNumB.Size = new System.Drawing.Size(50, 15);
             this.labOneNumB.TabIndex = 10;
             this.labOneNumB.Text = "-";
             this.labOneNumB.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
