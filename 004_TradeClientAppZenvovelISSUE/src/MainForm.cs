@@ -656,9 +656,12 @@ namespace TradeClientApp.Zenvovel.ISSUE
                             _curTime = DateTime.Now;
                         }
                         Global.ServerTime = _curTime;
-                        status.Text = "连接 " + response.TradeSite;
-                        this.HandleCreated();
-                        this.Invoke(new EventHandler(this.statusStrip_SizeChanged), this, EventArgs.Empty);
+                        if (status.Text != "连接 " + response.TradeSite)
+                        {
+                            status.Text = "连接 " + response.TradeSite;
+                            this.HandleCreated();
+                            this.Invoke(new EventHandler(this.statusStrip_SizeChanged), this, EventArgs.Empty);
+                        }
                     }
 
                     StringObjCallback callback1 = new StringObjCallback(this.displayBroadcast);//显示广播

@@ -61,9 +61,15 @@ namespace TradeClientApp.MyControl
                     button.Text = buttonTexts[i];
                     button.TabIndex = i;
                     form.Controls.Add(button);
+                    if (i == 0)
+                    {
+                        form.AcceptButton = button;
+                    }
+                    else
+                    {
+                        form.CancelButton = button;
+                    }
                 }
-                form.AcceptButton = (Button)form.Controls["button0"];
-                form.CancelButton = (Button)form.Controls["button1"];
                 form.ClientSize = new Size(clientWidth, textBottom + 55);
                 return form.ShowDialog();
             }
