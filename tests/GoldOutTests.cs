@@ -68,12 +68,14 @@ namespace Tests
                 form.Controls.Add(outGrid);
                 form.Show();
                 DataGridView grid = Find<DataGridView>(outGrid, "dgvData");
-                // 填充两次：第二次先去掉旧的合计行再合计
+                // 填充两次，如同每次查询得到新的表：第二次的表带着上次的合计行，先去掉再合计
                 for (int i = 0; i < 2; i++)
                 {
-                    Thread worker = new Thread(() => outGrid.FillOutGoldInfo(ds));
+                    DataSet data = ds;
+                    Thread worker = new Thread(() => outGrid.FillOutGoldInfo(data));
                     worker.Start();
                     WaitFor(() => !worker.IsAlive);
+                    ds = ds.Copy();
                 }
                 Assert.Equal(3, grid.Rows.Count);
                 Assert.Equal("合计", Cell(grid, 2, "BordID"));

@@ -83,8 +83,8 @@ namespace Tests
             Unlock("111111");
             Assert.True(panelMain.Visible);
 
-            // 无操作超过 LockTime 分钟后自动锁定
-            Global.IdleStartTime = DateTime.Now.AddMinutes(-IniData.GetInstance().LockTime);
+            // 无操作超过 LockTime（30）分钟后自动锁定：按总分钟数，整一小时也算
+            Global.IdleStartTime = DateTime.Now.AddHours(-1);
             WaitFor(() => !panelMain.Visible);
         }
 

@@ -371,6 +371,26 @@ namespace Tests
         }
 
         [Fact]
+        public void DataForClosedPagesDoesNotHoldTheQueryThread()
+        {
+            FundInfo funds = new FundInfo();
+            Trader trader = new Trader();
+            TraderSum sum = new TraderSum();
+            funds.Dispose();
+            trader.Dispose();
+            sum.Dispose();
+            // 页面关闭后才到达的查询结果：填充方法返回，不再等待已释放页面的句柄
+            Thread[] workers = new Action[]
+            {
+                () => funds.FillFundsInfo(new FirmInfoResponseVO()),
+                () => trader.FillTradeInfo(new DataSet()),
+                () => sum.FillTradeSumInfo(new DataSet()),
+            }.Select(fill => new Thread(() => fill()) { IsBackground = true }).ToArray();
+            Array.ForEach(workers, w => w.Start());
+            Assert.All(workers, w => Assert.True(w.Join(5000)));
+        }
+
+        [Fact]
         public void RevokeResultNamesTheOrdersThatSucceededAndFailed()
         {
             long resting = Order("600001", 1, 379.00, 10);

@@ -658,9 +658,8 @@ namespace TradeClientApp.Zenvovel.ISSUE
                         Global.ServerTime = _curTime;
                         if (status.Text != "连接 " + response.TradeSite)
                         {
-                            status.Text = "连接 " + response.TradeSite;
                             this.HandleCreated();
-                            this.Invoke(new EventHandler(this.statusStrip_SizeChanged), this, EventArgs.Empty);
+                            this.Invoke(new MethodInvoker(() => { status.Text = "连接 " + response.TradeSite; statusStrip_SizeChanged(this, EventArgs.Empty); }));
                         }
                     }
 
@@ -698,7 +697,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
                             StringObjCallback callback2 = new StringObjCallback(this.displayTradeInfo);
                             this.Invoke(callback2, info);
                         }
-                        if (response.TradeMessageList[0].OrderNO > 0)
+                        if (response.TradeMessageList != null && response.TradeMessageList.Count > 0 && response.TradeMessageList[0].OrderNO > 0)
                         {
                             Global.IsRefrshOrderInfoBuffer = true;
                             Global.IsRefrshTradeInfoBuffer = true;
@@ -1197,6 +1196,8 @@ namespace TradeClientApp.Zenvovel.ISSUE
                 }
                 e.Graphics.FillRectangle(backColrSel, e.Bounds);
                 e.Graphics.DrawString(nodeStr, nodeFont, foreColrSel, e.Bounds);
+                backColrSel.Dispose();
+                foreColrSel.Dispose();
             }
             else
             {

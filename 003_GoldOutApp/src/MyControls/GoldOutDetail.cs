@@ -318,6 +318,7 @@ namespace GoldOutApp.MyControls
                 // "1,234.50" under an English culture.
                 rowView["TransPrice"] = money.ToString("n");
                 rowView["AutoID"] = 100;
+                rowView.EndEdit();
                 dataView.Table.Columns["AutoID"].ColumnMapping = MappingType.Hidden;
             }
         }
@@ -338,9 +339,10 @@ namespace GoldOutApp.MyControls
         /// </summary>
         public void HandleCreated()
         {
-            // This polls every 100 ms and returns only once the handle exists. Call it from worker
-            // threads only, because handle creation needs the UI thread.
-            while (!this.IsHandleCreated)
+            // This polls every 100 ms and returns once the handle exists or the control is
+            // disposed. Call it from worker threads only, because handle creation needs the UI
+            // thread.
+            while (!this.IsHandleCreated && !this.IsDisposed)
                 System.Threading.Thread.Sleep(100);
         }
         #endregion

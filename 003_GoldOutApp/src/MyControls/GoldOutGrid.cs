@@ -174,6 +174,7 @@ namespace GoldOutApp.MyControls
                 // "300.50".
                 rowView["TransPrice"] = money.ToString("n");
                 rowView["AutoID"] = 100;
+                rowView.EndEdit();
                 dataView.Table.Columns["AutoID"].ColumnMapping = MappingType.Hidden;
             }
         }
@@ -185,7 +186,8 @@ namespace GoldOutApp.MyControls
         /// </summary>
         public void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            // Ends when the control is disposed; Invoke then throws into the caller's catch.
+            while (!this.IsHandleCreated && !this.IsDisposed)
                 System.Threading.Thread.Sleep(100);
         }
         #endregion

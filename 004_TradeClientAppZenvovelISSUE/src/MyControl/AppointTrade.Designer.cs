@@ -16,6 +16,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                operationManager.selectHolding.orderQueryNewCallBack -= OrderQueryNewInfo;
+            }
             base.Dispose(disposing);
         }
 

@@ -90,6 +90,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             btnToPrevious.Enabled = true;
             btnToNext.Enabled = true;
             btnToEnd.Enabled = true;
+            btnToJump.Enabled = true;
             // lb_AllPage must hold an integer. FillAppointTrade writes it just before calling
             // this.
             if (Convert.ToInt32(lb_AllPage.Text) <= 1)
@@ -165,9 +166,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         //请求接收,代理方法中的一部分
         private void HandleCreated()
         {
-            // Blocks the calling thread in 100 ms steps until the handle exists. Because the
-            // constructor creates the handle, this normally returns at once.
-            while (!this.IsHandleCreated)
+            // Blocks the calling thread in 100 ms steps until the handle exists or the form is
+            // disposed. Because the constructor creates the handle, this normally returns at once.
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 System.Threading.Thread.Sleep(100);
             }
@@ -374,7 +375,12 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private void btnToJump_Click(object sender, EventArgs e)
         {
-            info.StartNum = Convert.ToInt32(txbCurPage.Text);
+            int curPage;
+            if (!Int32.TryParse(txbCurPage.Text, out curPage))
+            {
+                return;
+            }
+            info.StartNum = curPage;
             operationManager.selectHolding.QueryOrderNewInfoLoad(info);
         }
 
@@ -463,7 +469,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 this.btn_BuySell.BackgroundImage = this.btn_zixuan.BackgroundImage = this.btn_Close.BackgroundImage;
                 this.btn_BuySell.ForeColor = this.btn_zixuan.ForeColor = this.btn_Close.ForeColor;
                 this.btn_Close.ForeColor = Color.White;
-                this.btn_zixuan.BackgroundImage = (Image)Global.M_ResourceManager.GetObject("TradeImg_btn_select");
+                this.btn_Close.BackgroundImage = (Image)Global.M_ResourceManager.GetObject("TradeImg_btn_select");
             }
             // The static copy is cleared on close. Close also raises FormClosing, which clears it
             // again.
@@ -508,7 +514,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 this.btn_BuySell.BackgroundImage = this.btn_zixuan.BackgroundImage = this.btn_Close.BackgroundImage;
                 this.btn_BuySell.ForeColor = this.btn_zixuan.ForeColor = this.btn_Close.ForeColor;
                 this.btn_Close.ForeColor = Color.White;
-                this.btn_zixuan.BackgroundImage = (Image)Global.M_ResourceManager.GetObject("TradeImg_btn_select");
+                this.btn_Close.BackgroundImage = (Image)Global.M_ResourceManager.GetObject("TradeImg_btn_select");
             }
             infosStatic = null;
         }

@@ -22,10 +22,15 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         }
         private void BtnSure_Click(object sender, EventArgs e)
         {
-            this.isOk = true;
             if (txtPositionsName.Text == "")
             {
                 MessageBox.Show("仓位名称不能为空", "提示", MessageBoxButtons.OK);
+                return;
+            }
+            // Entries are split on spaces, so a name may not hold one.
+            if (txtPositionsName.Text.Contains(" "))
+            {
+                MessageBox.Show("仓位名称不能包含空格", "提示", MessageBoxButtons.OK);
                 return;
             }
             for (int i = 0; i < Global.list.Count; i++)
@@ -49,9 +54,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 MessageBox.Show("请输入仓位比例分母部分", "提示", MessageBoxButtons.OK);
                 return;
             }
-            // Non-numeric denominator text makes double.Parse throw. The numerator is never parsed
-            // and is stored as typed.
-            if (double.Parse(txtBig.Text) == 0)
+            // Both parts must be numbers: the order panel parses them when the ratio is picked.
+            double num, big;
+            if (!double.TryParse(txtNum.Text, out num) || !double.TryParse(txtBig.Text, out big))
+            {
+                MessageBox.Show("仓位比例必须是数字", "提示", MessageBoxButtons.OK);
+                return;
+            }
+            if (big == 0)
             {
                 MessageBox.Show("仓位比例分母部分不能为零", "提示", MessageBoxButtons.OK);
                 return;
@@ -87,7 +97,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 root.AppendChild(xePosition);
                 xmlDoc.Save(strPath);
                 // The dialog closes only after a successful save; every failed check leaves it
-                // open.
+                // open and isOk false.
+                this.isOk = true;
                 this.Close();
             }
         }

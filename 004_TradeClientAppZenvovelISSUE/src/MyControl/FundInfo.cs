@@ -91,9 +91,13 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             // A 1x15 image list is the usual WinForms way to force a ListView row height. Here it
             // makes every row 15 px tall, and the 1 px width keeps the icon area almost invisible.
-            // A new list is assigned on every refresh.
+            // A new list is assigned on every refresh and the previous one is disposed.
             ImageList image = new ImageList();
             image.ImageSize = new System.Drawing.Size(1, 15);
+            if (lstVFunds.SmallImageList != null)
+            {
+                lstVFunds.SmallImageList.Dispose();
+            }
             lstVFunds.SmallImageList = image;
             // The codes are joined with '/' and keep a trailing separator. For example, codes A
             // and B give "A/B/". With no codes the string stays empty, and the "Code" entry below
@@ -956,27 +960,31 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         }
 
         /// <summary>
-        /// This blocks the calling thread, polling every 100 ms until the window handle exists. It
-        /// has no timeout, so if the handle is never created, the caller waits forever. It must not
-        /// be called on the UI thread before the handle exists.
+        /// This blocks the calling thread, polling every 100 ms until the window handle exists or
+        /// the panel is disposed (Invoke then throws into the caller's catch). It must not be
+        /// called on the UI thread before the handle exists.
         /// </summary>
         public void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 Thread.Sleep(100);
             }
         }
 
         /// <summary>
-        /// Only the designer container is disposed here. The ListView is disposed through the
-        /// Controls collection by the base class.
+        /// The designer container is disposed here and the fund-info callback is removed. The
+        /// ListView is disposed through the Controls collection by the base class.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                operationManager.selectFundsInfo.firmInfoCallBack -= FillFundsInfo;
             }
             base.Dispose(disposing);
         }

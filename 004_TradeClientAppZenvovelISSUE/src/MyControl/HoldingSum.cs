@@ -446,7 +446,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             try
             {
                 // Double-clicking the totals row does nothing. A header double-click (RowIndex -1)
-                // throws and is swallowed by the empty catch.
+                // throws and is logged by the catch.
                 if (dgTraderGather[0, e.RowIndex].Value.ToString().Trim() == "合计")
                     return;
                 string merGoodsId = SetValue(e);
@@ -478,7 +478,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 }
                 operationManager.orderOperator.setOrderInfo(ht);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                WriteLog.WriteMsg(ex.ToString());
+            }
         }
 
         #endregion

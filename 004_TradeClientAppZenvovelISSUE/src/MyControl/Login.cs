@@ -60,7 +60,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 			try
 			{
 				Control c = obj as Control;
-				ControlPaint.DrawBorder(c.CreateGraphics(), c.ClientRectangle, color, ButtonBorderStyle.Solid);
+				using (Graphics graphics = c.CreateGraphics())
+				{
+					ControlPaint.DrawBorder(graphics, c.ClientRectangle, color, ButtonBorderStyle.Solid);
+				}
 			}
 			catch { }
 		}
@@ -69,9 +72,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 		{
 			try
 			{
-				Graphics graPanel = (obj as Control).CreateGraphics();
-				Pen pc = new Pen(color, 1);
-				graPanel.DrawArc(pc, rec, startAngle, sweepAngle);
+				using (Graphics graPanel = (obj as Control).CreateGraphics())
+				using (Pen pc = new Pen(color, 1))
+				{
+					graPanel.DrawArc(pc, rec, startAngle, sweepAngle);
+				}
 			}
 			catch { }
 		}

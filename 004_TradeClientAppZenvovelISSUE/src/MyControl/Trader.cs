@@ -107,9 +107,12 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 this.DataViewAddSum(dataView.Table.DefaultView);
                 this.dgTrade.DataSource = dataView.Table;
                 // Newest trades first by TradeNo in the view, then the grid is sorted descending
-                // on its first column.
+                // on its TradeNo column, where one is configured.
                 dataView.Table.DefaultView.Sort = " TradeNo desc ";
-                this.dgTrade.Sort(dgTrade.Columns[0], ListSortDirection.Descending);
+                if (dgTrade.Columns.Contains("TradeNo"))
+                {
+                    this.dgTrade.Sort(dgTrade.Columns["TradeNo"], ListSortDirection.Descending);
+                }
                 this.HjF4();//排序后重设合计行样式
             }
         }
@@ -171,6 +174,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 // Data rows leave AutoID as DBNull, which sorts before any number in ascending
                 // order, so 1000000 keeps the totals row last under "AutoID ASC".
                 dr["AutoID"] = 1000000;
+                dr.EndEdit();
                 dataView.Table.Columns["AutoID"].ColumnMapping = MappingType.Hidden;
                 this.HjF4();
             }
@@ -207,7 +211,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         public void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            // Ends when the panel is disposed; Invoke then throws into FillTradeInfo's catch.
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 System.Threading.Thread.Sleep(100);
             }
@@ -336,6 +341,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 {
                     components.Dispose();
                 }
+                operationManager.selectTrade.tradeCallBack -= FillTradeInfo;
             }
             base.Dispose(disposing);
         }

@@ -10,6 +10,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                operationManager.selectTrade.tradeSumCallBack -= FillTradeSumInfo;
+            }
             base.Dispose(disposing);
         }
 

@@ -110,8 +110,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         public void HandleCreated()
         {
-            // Blocks the calling thread in 100 ms steps with no timeout until the handle exists.
-            while (!this.IsHandleCreated)
+            // Blocks the calling thread in 100 ms steps with no timeout until the handle exists
+            // or the control is disposed (Invoke then throws into FillTradeSumInfo's catch).
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 System.Threading.Thread.Sleep(100);
             }
