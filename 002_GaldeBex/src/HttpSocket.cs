@@ -18,7 +18,7 @@ namespace GaldeBex
 		private string url=string.Empty;				//要访问的url,绝对地址
 		private string requestHeader=string.Empty;		//http请求头
 		private string responseHeader=string.Empty;	//http响应头
-		private int maxHeaderSize=1024;				//http响应头的最大尺寸
+		private int maxHeaderSize=1024;				//http响应头缓冲区的初始尺寸，不够时加倍
 		private int receiveBufferSize=8192;				//针对socket的receiveBufferSize默认8K，若该值小于或等于0，则使用默认值
 		private Socket socket;							//连接的socket
 		private int contentLength;						//响应实体的总长度
@@ -71,7 +71,7 @@ namespace GaldeBex
 		{
 			host=uri.Host;
 			port=uri.Port;
-			downLoadObject=uri.LocalPath;
+			downLoadObject=uri.PathAndQuery;
 		}
 		#region 获取网络文件字节数组或者文件内容字符串
 		
@@ -83,8 +83,14 @@ namespace GaldeBex
 			socket=GetSocket(host,port);															//获取一个连接到指定Url的socket
 			// from=-1 skips the Range line, and empty cookie and referer add no header lines.
 			requestHeader=FormatRequestHeader(host,downLoadObject,"","",-1,-1);						//格式化http请求
-			SendRequest(requestHeader);																//发起http请求
-			GetServerState(responseHeader);														//获取服务器状态
+			string state=SendRequest(requestHeader)?GetServerState(responseHeader):string.Empty;	//发起http请求并获取服务器状态
+			// A failed send or a status other than 2xx closes the socket and throws, so an error
+			// or redirect page is not taken for the file.
+			if(!state.StartsWith("2"))
+			{
+				Close();
+				throw new Exception("http请求失败，服务器状态："+state);
+			}
 			try
 			{
 				// A missing or non-numeric Content-Length lands in the catch and leaves
@@ -214,8 +220,8 @@ namespace GaldeBex
 		private string FormatRequestHeader(string host,string downLoadObject,string cookie,string referer,long from,long to)
 		{
 			StringBuilder requestHeader=new StringBuilder();
-			// The request line uses uri.LocalPath, so any query string in the url is not sent.
-			requestHeader.AppendFormat("GET {0} HTTP/1.1\r\n",downLoadObject).AppendFormat("Host:{0}\r\n",host);
+			// HTTP/1.0 keeps the server from answering with a chunked body, which is not decoded here.
+			requestHeader.AppendFormat("GET {0} HTTP/1.0\r\n",downLoadObject).AppendFormat("Host:{0}\r\n",host);
 			if(referer!=null && !referer.Equals(""))
 			{
 				requestHeader.AppendFormat("Referer:{0}\r\n",referer);
@@ -277,8 +283,7 @@ namespace GaldeBex
 		private string GetResponseHeader()
 		{
 			// Bytes are read one at a time so no body byte is consumed with the header; a header
-			// longer than maxHeaderSize (1024) stops the loop, and the rest is left in the socket
-			// as if it were body.
+			// longer than the buffer doubles the buffer.
 			Byte[] httpHeader=new byte[maxHeaderSize];
 			int bytes=0;
 			if(socket!=null && socket.Connected )
@@ -286,10 +291,11 @@ namespace GaldeBex
 				bool headDone=false;
 				byte[] buffer=new byte[1];
 				int bytesRead=0;
-				while(!headDone && bytes<maxHeaderSize)
+				while(!headDone)
 				{
 					bytesRead=socket.Receive(buffer,buffer.Length,SocketFlags.None);
                     if(bytesRead<=0) break;
+					if(bytes==httpHeader.Length) Array.Resize(ref httpHeader,bytes*2);
 					httpHeader[bytes]=buffer[0];
 					// The header ends when the last four bytes read are \r\n\r\n; bytes>=3 keeps
 					// the look-back inside the array, e.g. at bytes=3 it checks indexes 0..3.
@@ -316,8 +322,8 @@ namespace GaldeBex
 		private string GetServerState(string responseHeader)
 		{
 				// Characters 9..11 hold the status code, e.g. "HTTP/1.1 200 OK" gives "200"; a
-				// header shorter than 12 characters throws.
-				return responseHeader.Substring(9,3);
+				// header shorter than 12 characters gives "".
+				return responseHeader.Length<12?string.Empty:responseHeader.Substring(9,3);
 		}
 		/// <summary>
 		/// 获取响应头中各种响应属性的方法，例如属性类型有：Content-Length等
@@ -335,13 +341,13 @@ namespace GaldeBex
 			if(pos!=-1)
 			{
 				pos=pos+session.Length;
-				// Skips two characters after the name, assuming a colon and one space, e.g.
-				// "Content-Length: 512" gives "512".
-				pos=pos+2;
+				// Skips the colon after the name; the value is trimmed, e.g. "Content-Length: 512"
+				// and "Content-Length:512" both give "512".
+				pos=pos+1;
 				// With no \r\n after the value endPos is -1 and Substring throws; a header ended
 				// by \r\n\r\n always has one.
 				int endPos=responseHeader.IndexOf("\r\n",pos,responseHeader.Length-pos);
-				fieldValue=responseHeader.Substring(pos,endPos-pos);
+				fieldValue=responseHeader.Substring(pos,endPos-pos).Trim();
 			}
 			return fieldValue;
 		}
@@ -385,9 +391,9 @@ namespace GaldeBex
 		/// </summary>
 		public void Close()
 		{
-			if(socket!=null && socket.Connected)
+			if(socket!=null)
 			{
-				socket.Shutdown(SocketShutdown.Both);
+				if(socket.Connected) socket.Shutdown(SocketShutdown.Both);
 				socket.Close();
 			}
 		}

@@ -19,7 +19,7 @@ namespace GaldeBex.HttpUpdate
 		private string url=string.Empty;				//要访问的url,绝对地址
 		private string requestHeader=string.Empty;		//http请求头
 		private string responseHeader=string.Empty;	//http响应头
-		private int maxHeaderSize=1024;				//http响应头的最大尺寸
+		private int maxHeaderSize=1024;				//http响应头缓冲区的初始尺寸，不够时加倍
 		private int receiveBufferSize=8192;				//针对socket的receiveBufferSize默认8K，若该值小于或等于0，则使用默认值
 		private TcpClient tcpClient;					//连接的socket
 		private int contentLength;						//响应实体的总长度
@@ -83,7 +83,7 @@ namespace GaldeBex.HttpUpdate
 		{
 			host=uri.Host;
 			port=uri.Port;
-			downLoadObject=uri.LocalPath;
+			downLoadObject=uri.PathAndQuery;
 		}
 		#region 获取网络文件字节数组或者文件内容字符串
 		
@@ -94,8 +94,14 @@ namespace GaldeBex.HttpUpdate
 		{
 			tcpClient=GetTcpClient(host,port);														//获取一个与主机建立连接的TcpClient
 			requestHeader=FormatRequestHeader(host,downLoadObject,"","",-1,-1);						//格式化http请求
-			SendRequest(requestHeader);																//发起http请求
-			GetServerState(responseHeader);														//获取服务器状态
+			string state=SendRequest(requestHeader)?GetServerState(responseHeader):string.Empty;	//发起http请求并获取服务器状态
+			// A failed send or a status other than 2xx closes the connection and throws, so an
+			// error or redirect page is not taken for the file.
+			if(!state.StartsWith("2"))
+			{
+				Close();
+				throw new Exception("http请求失败，服务器状态："+state);
+			}
 			try
 			{
 				// int.Parse fails on a missing field (empty string) or a value over int.MaxValue,
@@ -199,6 +205,7 @@ namespace GaldeBex.HttpUpdate
 			}
 			catch(Exception e)
 			{
+				s.Close();
 				// Only the message is kept; the original exception type and stack trace are lost.
 				throw new Exception(e.Message);
 			}
@@ -221,8 +228,8 @@ namespace GaldeBex.HttpUpdate
 		private string FormatRequestHeader(string host,string downLoadObject,string cookie,string referer,long from,long to)
 		{
 			StringBuilder requestHeader=new StringBuilder();
-			// LocalPath drops the query string from the url.
-			requestHeader.AppendFormat("GET {0} HTTP/1.1\r\n",downLoadObject).AppendFormat("Host:{0}\r\n",host);
+			// HTTP/1.0 keeps the server from answering with a chunked body, which is not decoded here.
+			requestHeader.AppendFormat("GET {0} HTTP/1.0\r\n",downLoadObject).AppendFormat("Host:{0}\r\n",host);
 			if(referer!=null && !referer.Equals(""))
 			{
 				requestHeader.AppendFormat("Referer:{0}\r\n",referer);
@@ -284,8 +291,7 @@ namespace GaldeBex.HttpUpdate
 		private string GetResponseHeader()
 		{
 			// Reading one byte per call stops exactly at the blank line, leaving the body in the
-			// stream for later reads; a header past 1024 bytes is cut off and its rest read as
-			// body.
+			// stream for later reads; a header past the buffer doubles the buffer.
 			Byte[] httpHeader=new byte[maxHeaderSize];								//用于存储响应头数据的字节数组
 			int bytes=0;															//指向响应头字节数
 			if(tcpClient.Connected )												//若已经连接
@@ -293,12 +299,16 @@ namespace GaldeBex.HttpUpdate
 				bool headDone=false;												//文件头是否已完成
 				byte[] buffer=new byte[1];											//缓冲器
 				int bytesRead=0;													//本次访问读取的字节数
-				while(!headDone && bytes<maxHeaderSize)								//未读完文件头 并 未读完最大头尺寸 则一直读文件头
+				while(!headDone)													//未读完文件头则一直读文件头
 				{
 					bytesRead=tcpClient.GetStream().Read(buffer,0,buffer.Length);	//从客户端响应流中读取响应数据到缓冲器
 					if(bytesRead<=0)												//连接已关闭则跳出循环
 					{
 						break;
+					}
+					if(bytes==httpHeader.Length)
+					{
+						Array.Resize(ref httpHeader,bytes*2);
 					}
 					httpHeader[bytes]=buffer[0];									//将缓冲区的数据存储到字节数组中
 					//最后读到的4个字节为\r\n\r\n时响应头结束
@@ -327,7 +337,7 @@ namespace GaldeBex.HttpUpdate
 			//字符 在该http响应头中的0-9指下标。
 			//第9-11位，即该http响应头中的第10-12个字符才是http相应状态码。
 			//比如HTTP/1.1 200 OK，则返回200
-			return responseHeader.Substring(9,3);
+			return responseHeader.Length<12?string.Empty:responseHeader.Substring(9,3);
 		}
 		/// <summary>
 		/// 获取响应头中各种响应属性的方法，例如属性类型有：Content-Length等
@@ -343,10 +353,10 @@ namespace GaldeBex.HttpUpdate
 			if(pos!=-1)															//找到
 			{
 				pos=pos+session.Length;											//对应的响应类型值
-				pos=pos+2;														//越过“：”，到应答头的值
+				pos=pos+1;														//越过“：”，到应答头的值
 				// If no \r\n follows the value, endPos is -1 and Substring throws.
 				int endPos=responseHeader.IndexOf("\r\n",pos,responseHeader.Length-pos);//该部分的响应头值结束
-				fieldValue=responseHeader.Substring(pos,endPos-pos);			//获取该响应头值
+				fieldValue=responseHeader.Substring(pos,endPos-pos).Trim();		//获取该响应头值
 			}
 			return fieldValue;
 		}
@@ -389,7 +399,7 @@ namespace GaldeBex.HttpUpdate
 		/// </summary>
 		public void Close()
 		{
-			if(tcpClient!=null && tcpClient.Connected)
+			if(tcpClient!=null)
 			{
 				tcpClient.Close();
 			}
