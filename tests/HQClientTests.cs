@@ -30,6 +30,22 @@ namespace Tests
         }
 
         [Fact]
+        public void MoreMyCommodityDeletesEveryGroupOfTheType()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            MoreMyCommodity my = new MoreMyCommodity(dir);
+            my.WriteBreedCommodity();
+            my.AddBreedCommodity("1", new List<string> { "AU;黄金" });
+            my.AddBreedCommodity("2", new List<string> { "CU;铜" });
+            my.AddBreedCommodity("2;有色", new List<string> { "AL;铝" });
+            my.DeletDate("2");
+
+            Assert.Equal(new[] { "1" }, my.GetBreedIDCommodity().Keys);
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
         public void MyLableGrowsToTheWrappedLines()
         {
             string text = "这是一段很长的行情提示文字，MyLable 会按控件宽度把它折成多行，并按行数调整自己的高度。";

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml;
 using System.IO;
 using System.Windows.Forms;
@@ -83,8 +84,6 @@ namespace HQClient.zenvovel.CommonData
                         for (int i = 0; i < infoList.Count; i++)
                         {
                             XmlElement test = xmlDoc.CreateElement("Commodity");
-                            // Entries are stored whole, unlike the matching-group path in
-                            // AddBreedCommodity.
                             test.InnerText = infoList[i];
                             xmlItem.AppendChild(test);
                         }
@@ -94,6 +93,7 @@ namespace HQClient.zenvovel.CommonData
                 }
                 catch (Exception ex)
                 {
+                    throw;
                 }
             }
         }
@@ -123,11 +123,8 @@ namespace HQClient.zenvovel.CommonData
 
                     for (int i = 0; i < infoList.Count; i++)
                     {
-                        // Each entry needs at least one ';', or info[1] throws. Only the first two
-                        // parts are kept, so "a;b;c" is saved as "a;b".
-                        string[] info = infoList[i].Split(new char[] { ';' });
                         XmlElement test = xmlDoc.CreateElement("Commodity");
-                        test.InnerText = info[0] + ";" + info[1];
+                        test.InnerText = infoList[i];
                         valueElem.AppendChild(test);
                     }
 
@@ -159,7 +156,8 @@ namespace HQClient.zenvovel.CommonData
                         xmlDoc.Load(xmlName);
 
                         XmlNode xmlElem = xmlDoc.SelectSingleNode("MyCommodityList");
-                        foreach (XmlNode xmlNode in xmlElem.ChildNodes)
+                        // A copy of the list, so removing a group does not end the loop early.
+                        foreach (XmlNode xmlNode in xmlElem.ChildNodes.Cast<XmlNode>().ToList())
                         {
                             // Only the part of Type before the first ';' is compared.
                             string[] xmlValue = xmlNode.Attributes["Type"].Value.ToString().Split(new char[] { ';' });
@@ -173,6 +171,7 @@ namespace HQClient.zenvovel.CommonData
                 }
                 catch (Exception ex)
                 {
+                    throw;
                 }
             }
         }
