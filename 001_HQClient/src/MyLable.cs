@@ -40,7 +40,10 @@ namespace HQClient
                 this.Text = value;
                 // Paints at once on a Graphics made from the control instead of waiting for the
                 // next paint message.
-                this.OnPaint(new PaintEventArgs(this.CreateGraphics(), this.ClientRectangle));
+                using (Graphics g = this.CreateGraphics())
+                {
+                    this.OnPaint(new PaintEventArgs(g, this.ClientRectangle));
+                }
             }
             get
             {
@@ -156,6 +159,8 @@ namespace HQClient
                 }
                 // Height = (glyph height + lineDistance) × showLine, e.g. (12 + 1) × 4 = 52.
                 this.Height = (int)Convert.ToInt16((stringSize.Height + lineDistance) * showLine);
+                stringColor.Dispose();
+                formart.Dispose();
             }
             catch (Exception ex)
             {

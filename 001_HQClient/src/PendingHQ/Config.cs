@@ -85,10 +85,11 @@ namespace HQClient.PendingHQ
                     if (ht["IsTip"].ToString() == "1")
                     {
                         IsTip = true;
-                        // TipCount is read only when IsTip is "1". If the TipCount key is absent,
-                        // the Hashtable returns null and ToString throws, so IsShowHQ,
-                        // IsShowTopHQ, IsShowInHQ and BSLevel are not loaded.
-                        TipCount = Tools.StrToInt(ht["TipCount"].ToString());
+                        // TipCount is read only when IsTip is "1".
+                        if (ht.Contains("TipCount"))
+                        {
+                            TipCount = Tools.StrToInt(ht["TipCount"].ToString());
+                        }
                     }
                     else
                     {

@@ -95,7 +95,7 @@ namespace HQClient.zenvovel.util
             // compare would put "12" first.
             int comResult = int.Parse(x.remark).CompareTo(int.Parse(y.remark));
             if (comResult != 0) return comResult;
-            else return int.Parse(x.desc) < int.Parse(y.desc) ? -1 : 1;
+            else return int.Parse(x.desc).CompareTo(int.Parse(y.desc));
 
         }
 

@@ -103,9 +103,8 @@ namespace HQClient.zenvovel.util
                         for (int i = 0; i < list.Count; i++)
                         {
                             IdentificationInfoVO identificationInfoVO = list[i];
-                            // A duplicate kDate within one list throws here, and the commodity is
-                            // then not added to the cache.
-                            mapIdentificationInfo.Add(identificationInfoVO.kDate, identificationInfoVO);
+                            // Within one list a later duplicate wins, as in the update branch.
+                            mapIdentificationInfo[identificationInfoVO.kDate] = identificationInfoVO;
                         }
                         // An entry for a commodity is created only when its list holds at least
                         // one marker.

@@ -32,7 +32,8 @@ namespace HQClient.zenvovel.util
             // found when the client is started from its install folder.
             document.Load(Environment.CurrentDirectory + this.name);
             XmlNode node = document.SelectSingleNode("specialCommdity");
-            XmlNodeList childNodes = node.ChildNodes;
+            // Only element children are groups; comments and other nodes are skipped.
+            XmlNodeList childNodes = node.SelectNodes("*");
             if (node.ChildNodes.Count > 0)
             {
                 foreach (XmlNode node2 in childNodes)

@@ -24,9 +24,7 @@ namespace HQClient.zenvovel.DataVO.RequestData
 
         public override void SendRequestVO(OutputStreamConvert outer)
         {
-            // The count goes through a byte cast, which keeps it unchanged only for 255 entries or
-            // fewer.
-            outer.WriteJavaInt((byte)(billDataList.Count));
+            outer.WriteJavaInt(billDataList.Count);
             for (int i = 0; i < billDataList.Count; i++)
             {
                 BillDataListReqVO billDataVO = billDataList[i];

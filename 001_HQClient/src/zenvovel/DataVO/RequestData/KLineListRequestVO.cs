@@ -23,9 +23,7 @@ namespace HQClient.zenvovel.DataVO.RequestData
 
         public override void SendRequestVO(OutputStreamConvert outer)
         {
-            // The count goes through a byte cast, which keeps it unchanged only for 255 entries or
-            // fewer.
-            outer.WriteJavaInt((byte)(kLineList.Count));
+            outer.WriteJavaInt(kLineList.Count);
             for (int i = 0; i < kLineList.Count; i++)
             {
                 KLineListReqVO data = kLineList[i];

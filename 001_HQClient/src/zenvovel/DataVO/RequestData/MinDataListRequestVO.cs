@@ -25,9 +25,7 @@ namespace HQClient.zenvovel.DataVO.RequestData
 
         public override void SendRequestVO(OutputStreamConvert outer)
         {
-            // The count goes through a byte cast, which keeps it unchanged only for 255 entries or
-            // fewer.
-            outer.WriteJavaInt((byte)(minDataList.Count));
+            outer.WriteJavaInt(minDataList.Count);
             for (int i = 0; i < minDataList.Count; i++)
             {
                 MinDataListReqVO data = minDataList[i];

@@ -37,7 +37,7 @@ namespace HQClient.zenvovel.DataVO.ResponseData
                 // The time string must be all digits. An empty or non-numeric value makes
                 // Convert.ToInt64 throw and ends the parse.
                 long timel = Convert.ToInt64(time);
-                quoteVO.tradeDate = Convert.ToInt32(timel / 100000000000);
+                quoteVO.tradeDate = Convert.ToInt32(timel / 1000000);
                 quoteVO.time = Common.yyyyMMddHHmmssToDateTime(time);
                 quoteVO.yesterdayClosePrice = reader.ReadJavaFloat();
                 quoteVO.openPrice = reader.ReadJavaFloat();
@@ -49,10 +49,8 @@ namespace HQClient.zenvovel.DataVO.ResponseData
                 quoteVO.curAmount = reader.ReadJavaLong();
                 quoteVO.consignRate = reader.ReadJavaFloat();
                 quoteVO.amountRate = reader.ReadJavaFloat();
-                // Two floats are read into balancePrice and the second replaces the first. Both
-                // reads are needed to keep the stream aligned.
                 quoteVO.balancePrice = reader.ReadJavaFloat();
-                quoteVO.balancePrice = reader.ReadJavaFloat();
+                quoteVO.AveragePrice = reader.ReadJavaFloat();
                 quoteVO.reserveCount = reader.ReadJavaLong();
                 quoteVO.yesterBalancePrice = reader.ReadJavaFloat();
                 quoteVO.yesterAveragePrice = reader.ReadJavaFloat();

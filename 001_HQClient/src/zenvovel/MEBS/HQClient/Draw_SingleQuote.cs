@@ -24,12 +24,13 @@ namespace HQClient.zenvovel.MEBS.HQClient
         public static int fontGap = 2;
         /// <summary>
         /// The title and labels are drawn even when product is null; only the value column needs
-        /// it. The pen, brush and base font are released in the finally block.
+        /// it. The pen, brush and fonts are released in the finally block.
         /// </summary>
         internal void Paint(Graphics g, Rectangle rc, ProductData product, CommodityInfo commodityInfo, HQClientMain hqClientMain)
         {
             HQForm hqForm = hqClientMain.m_hqForm;
             Font baseFont = new Font("楷体_GB2312", 26, FontStyle.Bold);
+            Font aFont = baseFont;
             SolidBrush brush = new SolidBrush(Global.RHColor.clProductName);
             Pen pen = new Pen(Global.RHColor.clGrid);
             try
@@ -66,12 +67,13 @@ namespace HQClient.zenvovel.MEBS.HQClient
                     code = "";
                 }
                 //计算合适的字体大小
-                Font aFont = baseFont;
                 // Name and code are measured together, so the font shrinks one point at a time
                 // until both fit on one row, and never below 1.
                 while (fontSize > 1 && g.MeasureString(value + code, aFont).Width > rc.Width)
                 {
                     fontSize--;
+                    if (aFont != baseFont)
+                        aFont.Dispose();
                     aFont = new Font("楷体_GB2312", fontSize, FontStyle.Bold);
                 }
                 // Row height follows the shrunk font, so the frame and labels start right below
@@ -102,6 +104,8 @@ namespace HQClient.zenvovel.MEBS.HQClient
                 }
                 yTop += rowHeight;
 
+                if (aFont != baseFont)
+                    aFont.Dispose();
                 aFont = baseFont;
                 pen.Color = Global.RHColor.clGrid;
                 //画边框
@@ -236,6 +240,10 @@ namespace HQClient.zenvovel.MEBS.HQClient
                 yTop += rowHeight;
 
                 //开盘
+                if (yTop + rowHeight > rc.Y + rc.Height)
+                {
+                    return;
+                }
                 if (product.realData != null && product.realData.openPrice > 0f)
                 {
                     value = M_Common.FloatToString(product.realData.openPrice, precision);
@@ -251,6 +259,10 @@ namespace HQClient.zenvovel.MEBS.HQClient
                 yTop += rowHeight;
 
                 //最高
+                if (yTop + rowHeight > rc.Y + rc.Height)
+                {
+                    return;
+                }
                 if (product.realData != null && product.realData.highPrice > 0f)
                 {
                     value = M_Common.FloatToString(product.realData.highPrice, precision);
@@ -266,6 +278,10 @@ namespace HQClient.zenvovel.MEBS.HQClient
                 yTop += rowHeight;
 
                 //最低
+                if (yTop + rowHeight > rc.Y + rc.Height)
+                {
+                    return;
+                }
                 if (product.realData != null && product.realData.lowPrice > 0f)
                 {
                     value = M_Common.FloatToString(product.realData.lowPrice, precision);
@@ -281,6 +297,10 @@ namespace HQClient.zenvovel.MEBS.HQClient
                 yTop += rowHeight;
 
                 //量比
+                if (yTop + rowHeight > rc.Y + rc.Height)
+                {
+                    return;
+                }
                 if (product.realData != null && product.realData.amountRate > 0f)
                 {
                     // Always two decimals and the volume colour, regardless of commodity
@@ -431,6 +451,8 @@ namespace HQClient.zenvovel.MEBS.HQClient
             {
                 pen.Dispose();
                 brush.Dispose();
+                if (aFont != baseFont)
+                    aFont.Dispose();
                 baseFont.Dispose();
             }
         }
