@@ -251,6 +251,60 @@ namespace Tests
         }
 
         [Fact]
+        public void OrderQueryJumpsToTheTypedPageAndIgnoresAnEmptyBox()
+        {
+            // 2001 再挂 7 笔卖单：600001 共 11 笔卖单，两页
+            for (int i = 0; i < 7; i++)
+            {
+                server.Order(new OrderRequestVO { UserID = "2001", CommodityID = "600001", BuySell = 2, Price = 383 + i, Quantity = 1, OperType = 1 });
+            }
+            AppointTradeInfo info = new AppointTradeInfo { UserID = "1001", CustomerID = "100100", CommodityID = "600001", buySell = 2, StartNum = 1, RecordCount = 10 };
+            using (AppointTrade dialog = new AppointTrade(info, false, ""))
+            {
+                dialog.Show();
+                DataGridView grid = Find<DataGridView>(dialog, "dgInitiativeTrade");
+                TextBox page = Find<TextBox>(dialog, "txbCurPage");
+                Button jump = Find<Button>(dialog, "btnToJump");
+                WaitFor(() => Find<Label>(dialog, "lb_AllPage").Text == "2" && jump.Enabled);
+                page.Text = "";
+                jump.PerformClick();
+                Assert.Equal(1, info.StartNum);
+                page.Text = "2";
+                jump.PerformClick();
+                WaitFor(() => grid.Rows.Count == 1);
+            }
+        }
+
+        [Fact]
+        public void CustomRatioIsRefusedUnlessItIsANumber()
+        {
+            string custom = File.ReadAllText(Global.ConfigPath + "ISSUE_Custom.xml");
+            int shown = 0;
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
+            closer.Tick += delegate
+            {
+                // 提示框（MessageBox）出现一次记一次并关闭
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                {
+                    shown++;
+                    f.Close();
+                }
+            };
+            closer.Start();
+            timers.Add(closer);
+            using (CustomAdd add = new CustomAdd())
+            {
+                add.Show();
+                Find<TextBox>(add, "txtPositionsName").Text = "三成";
+                Find<TextBox>(add, "txtNum").Text = "3";
+                Find<TextBox>(add, "txtBig").Text = "十";
+                Find<Button>(add, "BtnSure").PerformClick();
+                Assert.Equal(1, shown);
+            }
+            Assert.Equal(custom, File.ReadAllText(Global.ConfigPath + "ISSUE_Custom.xml"));
+        }
+
+        [Fact]
         public void RefreshButtonShowsTheServersFunds()
         {
             // 挂出的买单冻结资金
