@@ -165,6 +165,45 @@ namespace Tests
         }
 
         [Fact]
+        public void OrderForACommodityNotEnabledIsToldItDoesNotExist()
+        {
+            // 商品在商品列表中，但没有启用（没有商品信息）
+            object name = Global.ht_EnableCommodityInfo["600004"];
+            Global.ht_EnableCommodityInfo.Remove("600004");
+            try
+            {
+                Find<ComboBox>(order, "cobComCodeB").Text = "600004";
+                Buy(86.50m, 5);
+                Assert.Equal("信息提示：输入的商品不存在！", Info());
+                Assert.Empty(Orders());
+            }
+            finally
+            {
+                Global.ht_EnableCommodityInfo["600004"] = name;
+            }
+        }
+
+        [Fact]
+        public void CodeSetBeforeThePanelHasAWindowShowsTheCommodity()
+        {
+            // 面板还没有窗口句柄时代码框就改变，界面线程不能等待句柄
+            string shown = null;
+            System.Threading.Thread thread = new System.Threading.Thread(() =>
+            {
+                using (OrderInfo panel = new OrderInfo())
+                {
+                    panel.setStatusStrip = (text, color, display) => shown = text;
+                    Find<ComboBox>(panel, "cobComCodeB").Text = "600004";
+                }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(5000));
+            Assert.Equal("商品名称:紫砂壶  价格区间:77.4 – 94.6", shown);
+        }
+
+        [Fact]
         public void QuantityAboveTheLimitIsToldInADialogAndNotSent()
         {
             string told = null;
@@ -176,6 +215,50 @@ namespace Tests
             Buy(380.50m, IniData.GetInstance().BillCountUp + 1);
             Assert.Equal("委托数量超过单笔委托上限！", told);
             Assert.Empty(Orders());
+        }
+
+        [Fact]
+        public void PrePayOrdersAreCountedAndTheMaximumStopsTheNextHoweverItsMessageCloses()
+        {
+            timers.Add(WhenShown("MessageForm", f =>
+            {
+                if (Find<Label>(f, "labelMessage").Text == "超过最大预埋委托数量")
+                    f.Close();
+                else
+                    Find<Button>(f, "btnOk").PerformClick();
+            }));
+            XmlDataSet saved = new XmlDataSet(Global.ConfigPath + Global.UserID + Global.PreDelegateXml);
+            int max = Global.PreOrderMaxCount;
+            order.ChangeToPrePay();
+            Buy(380.50m, 10);
+            // 只有一条预埋委托时没有合计行
+            WaitFor(() => Global.PreOrderCount == 1);
+            // 已到上限：提示未经确认就关掉，下一条也不写入
+            Global.PreOrderMaxCount = 1;
+            try
+            {
+                Buy(380.50m, 10);
+            }
+            finally
+            {
+                Global.PreOrderMaxCount = max;
+            }
+            Assert.Equal(1, saved.GetDataSetByXml().Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void ClickOnTheOpponentListsSelectHeaderKeepsTheTicks()
+        {
+            using (OrderTitleMessage dialog = new OrderTitleMessage(new OrderOpponentInfo { commodityID = "600001", marketID = Global.MarketID, price = 380.50, count = 35, buySell = 1 }))
+            {
+                dialog.Show();
+                DataGridView grid = Find<DataGridView>(dialog, "dgvShowTradeInfo");
+                WaitFor(() => grid.Rows.Count == 2);
+                Func<object[]> ticks = () => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value).ToArray();
+                object[] before = ticks();
+                Call(dialog, "dgvShowTradeInfo_CellContentClick", grid, new DataGridViewCellEventArgs(0, -1));
+                Assert.Equal(before, ticks());
+            }
         }
 
         [Fact]

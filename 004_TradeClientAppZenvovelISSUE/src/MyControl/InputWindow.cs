@@ -130,17 +130,24 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 				return;
 			}
 
-            LargestTradeNum = operationManager.orderOperator.CalculatLargestTradeNum(commodityInfo, (Double)hashInput["numericPrice"],
-                (short)hashInput["B_SType"], (short)hashInput["O_LType"], 0, Global.MarketID, (string)hashInput["tbTranc_comboTranc"]);//委托方式
-           	
-            this.MaxTradeNum = LargestTradeNum;
-			numericQtyInfoInput = new NumericQtyInfoInputCallback(NumericQtyInfo);
-			// Blocks this pool thread, polling every 100 ms, because Invoke throws while the form
-			// has no handle.
-			HandleCreated();
-            // Invoke is synchronous, so the worker returns only after the UI thread has updated
-            // the controls.
-            this.Invoke(numericQtyInfoInput, new object[]{ commodityInfo, LargestTradeNum,times });
+            try
+            {
+                LargestTradeNum = operationManager.orderOperator.CalculatLargestTradeNum(commodityInfo, (Double)hashInput["numericPrice"],
+                    (short)hashInput["B_SType"], (short)hashInput["O_LType"], 0, Global.MarketID, (string)hashInput["tbTranc_comboTranc"]);//委托方式
+
+                this.MaxTradeNum = LargestTradeNum;
+                numericQtyInfoInput = new NumericQtyInfoInputCallback(NumericQtyInfo);
+                // Blocks this pool thread, polling every 100 ms, because Invoke throws while the form
+                // has no handle. A dialog disposed meanwhile makes Invoke throw into the catch.
+                HandleCreated();
+                // Invoke is synchronous, so the worker returns only after the UI thread has updated
+                // the controls.
+                this.Invoke(numericQtyInfoInput, new object[]{ commodityInfo, LargestTradeNum,times });
+            }
+            catch (Exception ex)
+            {
+                WriteLog.WriteMsg("查询可摘牌数量错误" + ex.Message);
+            }
 		}
         private delegate void NumericQtyInfoInputCallback(CommodityInfo commodityInfo,long TradeNum, long ltimes);
 
@@ -172,7 +179,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
 		private void HandleCreated()
 		{
-			while (this.IsHandleCreated == false)
+			while (this.IsHandleCreated == false && !this.IsDisposed)
 			{
 				Thread.Sleep(100);
 			}

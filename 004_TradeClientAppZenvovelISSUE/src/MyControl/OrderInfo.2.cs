@@ -483,7 +483,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             {
                 Control c = (Control)obj;
 
-                System.Windows.Forms.ControlPaint.DrawBorder(c.CreateGraphics(), c.ClientRectangle, color, System.Windows.Forms.ButtonBorderStyle.Solid);
+                using (Graphics g = c.CreateGraphics())
+                    System.Windows.Forms.ControlPaint.DrawBorder(g, c.ClientRectangle, color, System.Windows.Forms.ButtonBorderStyle.Solid);
             }
             catch (Exception)
             {

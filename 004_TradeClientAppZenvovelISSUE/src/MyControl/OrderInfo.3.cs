@@ -54,6 +54,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 // Insert throws if the strip holds fewer than seven items.
                 this.contextMenuStripNumS.Items.Insert(7 + i, tsmItem);
                 this.ListItemS.Add(tsmItem);
+                this.contextMenuStripNumS.ItemClicked -= new ToolStripItemClickedEventHandler(this.contextMenuStripNumS_ItemClicked);
                 this.contextMenuStripNumS.ItemClicked += new ToolStripItemClickedEventHandler(this.contextMenuStripNumS_ItemClicked);
             }
         }
@@ -96,6 +97,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 tsmItem.Text = Global.list[i].Split(new char[] { ' ' })[0] + "  (" + Global.list[i].Split(new char[] { ' ' })[1] + ")";
                 this.contextMenuStripNum.Items.Insert(7 + i, tsmItem);
                 this.ListItem.Add(tsmItem);
+                this.contextMenuStripNum.ItemClicked -= new ToolStripItemClickedEventHandler(this.conMenStripNum_ItemClicked);
                 this.contextMenuStripNum.ItemClicked += new ToolStripItemClickedEventHandler(this.conMenStripNum_ItemClicked);
             }
         }
@@ -368,10 +370,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void OperateWithMouseDown(Button button)
         {
             button.BackgroundImage.RotateFlip(RotateFlipType.Rotate180FlipX);
-            // Red moves by one and stays within 0 to 255, so FromArgb never receives an
-            // out-of-range value. A red of 0 becomes 1 on press and returns to 0 on release. The
-            // three-argument FromArgb also sets alpha to 255.
-            if (button.ForeColor.R < 0xff)
+            // Red moves by one and stays within 0 to 255: an even red goes up and an odd red
+            // down, so the same step on release brings it back. A red of 255 becomes 254 on press
+            // and returns to 255 on release. The three-argument FromArgb also sets alpha to 255.
+            if (button.ForeColor.R % 2 == 0)
             {
                 button.ForeColor = Color.FromArgb(button.ForeColor.R + 1, (int) button.ForeColor.G, (int) button.ForeColor.B);
             }
@@ -384,7 +386,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void OperateWithMouseUp(Button button)
         {
             button.BackgroundImage.RotateFlip(RotateFlipType.Rotate180FlipX);
-            if (button.ForeColor.R < 1)
+            if (button.ForeColor.R % 2 == 0)
             {
                 button.ForeColor = Color.FromArgb(button.ForeColor.R + 1, (int) button.ForeColor.G, (int) button.ForeColor.B);
             }
@@ -437,6 +439,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     {
                         form.Dispose();
                     }
+                    return;
                 }
                 OrderConfig order = new OrderConfig();
                 order.commodityID = this.cobComCodeB.Text;
@@ -543,6 +546,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     {
                         form.Dispose();
                     }
+                    return;
                 }
                 OrderConfig order = new OrderConfig();
                 order.commodityID = this.CobComCodeS.Text;

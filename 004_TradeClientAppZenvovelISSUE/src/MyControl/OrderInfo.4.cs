@@ -131,11 +131,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 		private void GetComS(object o)
 		{
             CommodityInfo T = operationManager.orderOperator.GetCommodityInfo((string)o);
-            // The delegate is kept in a shared field and set just before Invoke, so the sell and
-            // buy lookups each point it at their own handler.
-            commdityInfo = CommdityInfoS;
+            // Each lookup keeps its own delegate, so a buy lookup running at the same time cannot
+            // send this result to the buy handler.
+            CommdityInfoCallback commdityInfo = CommdityInfoS;
             HandleCreated();
-            this.Invoke(commdityInfo, new object[] { T });
+            if (!this.IsDisposed) this.Invoke(commdityInfo, new object[] { T });
 		}
 
 		private void CommdityInfoS(CommodityInfo commodityInfo)
@@ -177,18 +177,17 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 		private void GetCom(object o)
 		{
 			CommodityInfo T = operationManager.orderOperator.GetCommodityInfo((string)o);
-            // Called from cobComCodeB_TextChanged on the UI thread as well; there Invoke runs the
-            // handler directly on that thread.
-            commdityInfo = CommdityInfo;
+            // Runs on a pool thread only; cobComCodeB_TextChanged calls the handler itself.
+            CommdityInfoCallback commdityInfo = CommdityInfo;
             HandleCreated();
-			this.Invoke(commdityInfo, new object[] { T });
+			if (!this.IsDisposed) this.Invoke(commdityInfo, new object[] { T });
 		}
 
         private void HandleCreated()
         {
             // Control.Invoke needs a window handle. This worker-thread wait polls every 100 ms
-            // until the handle exists and blocks for as long as it never does.
-            while (!this.IsHandleCreated)
+            // until the handle exists, or until the control is disposed.
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 Thread.Sleep(100);
             }
@@ -359,7 +358,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             // The maximum is only computed when the price is within the range and the setting is
             // 0. Otherwise maxnum stays 0, which the handler still shows as the reference
             // quantity.
-            if (Convert.ToDouble(NudPriceS.Value) <= info.SpreadUp && Convert.ToDouble(NudPriceS.Value) >= info.SpreadDown && IniData.GetInstance().CalculationBuyCountYN == 0)   //用来启用自动计算开仓可买数量
+            if ((double)hashtable["numericPrice"] <= info.SpreadUp && (double)hashtable["numericPrice"] >= info.SpreadDown && IniData.GetInstance().CalculationBuyCountYN == 0)   //用来启用自动计算开仓可买数量
             {
                 maxnum = operationManager.orderOperator.CalculatLargestTradeNum(info, (double)hashtable["numericPrice"], (short)hashtable["B_SType"], (short)hashtable["O_LType"], 0, Global.MarketID, (string)hashtable["tbTranc_comboTranc"]);
                 // Cached for use outside this reply; it is only updated when a calculation
@@ -367,9 +366,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 maxNumberR = maxnum;
             }
 
-            numericQtyInfo = NumericQtyInfoS;
+            NumericQtyInfoCallback numericQtyInfo = NumericQtyInfoS;
             HandleCreated();
-			this.Invoke(numericQtyInfo, new object[] { info, maxnum, time });
+			if (!this.IsDisposed) this.Invoke(numericQtyInfo, new object[] { info, maxnum, time });
 
 		}
 
@@ -493,14 +492,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 			{
 				return;
 			}
-            if (Convert.ToDouble(NudPriceB.Value) <= info.SpreadUp && Convert.ToDouble(NudPriceB.Value) >= info.SpreadDown && IniData.GetInstance().CalculationBuyCountYN == 0)   //用来启用自动计算开仓可买数量
+            if ((double)hashtable["numericPrice"] <= info.SpreadUp && (double)hashtable["numericPrice"] >= info.SpreadDown && IniData.GetInstance().CalculationBuyCountYN == 0)   //用来启用自动计算开仓可买数量
             {
                 maxnum = operationManager.orderOperator.CalculatLargestTradeNum(info, (double)hashtable["numericPrice"], (short)hashtable["B_SType"], (short)hashtable["O_LType"], 0, Global.MarketID, (string)hashtable["tbTranc_comboTranc"]);
                 maxNumberL = maxnum;
             }
-            numericQtyInfo = NumericQtyInfo;
+            NumericQtyInfoCallback numericQtyInfo = NumericQtyInfo;
             HandleCreated();
-			this.Invoke(numericQtyInfo, new object[] { info, maxnum, time });
+			if (!this.IsDisposed) this.Invoke(numericQtyInfo, new object[] { info, maxnum, time });
 		}
 
 		private void NumericQtyInfo(CommodityInfo commodityInfo, long TradeNum, long ltimes)
@@ -618,7 +617,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
 			//加载双边报价商品名称
 			currentCobComCode = (sender as ComboBox).Text;
-			GetComS(currentCobComCode);
+			CommdityInfoS(operationManager.orderOperator.GetCommodityInfo(currentCobComCode));
 
 			RefreshGN();
 			timerRefreshCount = 0;
@@ -818,7 +817,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
 			//加载双边报价商品名称
 			currentCobComCode = (sender as ComboBox).Text;
-			GetCom(currentCobComCode);
+			CommdityInfo(operationManager.orderOperator.GetCommodityInfo(currentCobComCode));
 
 			RefreshGN();
 			timerRefreshCount = 0;

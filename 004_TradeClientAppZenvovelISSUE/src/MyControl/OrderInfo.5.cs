@@ -787,7 +787,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.labFiveRatioB.Visible = true;        
             string text = commData.CommodityName.Trim();
             CommodityInfo commodityInfo = operationManager.orderOperator.GetCommodityInfo(this.currentCobComCode);
-            if (this.commdityInfo == null)
+            if (commodityInfo == null)
                 commodityInfo = new CommodityInfo();
             // Two decimals are shown when the tick (Spread) is below 1, and whole numbers
             // otherwise.

@@ -358,6 +358,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             // string.
             AppointTrade appointForm = new AppointTrade(this.appointTradeInfo, false, labOnePriceS.Text);
             appointForm.ShowDialog();
+            appointForm.Dispose();
         }
 
         private void labOneNumB_Click(object sender, EventArgs e)
@@ -370,6 +371,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.appointTradeInfo.RecordCount = 10;
             AppointTrade appointForm = new AppointTrade(this.appointTradeInfo, false, labOnePriceB.Text);
             appointForm.ShowDialog();
+            appointForm.Dispose();
         }
 
         private void labTwoNumB_Click(object sender, EventArgs e)
@@ -657,6 +659,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.appointTradeInfo.RecordCount = 10;
             AppointTrade appointForm = new AppointTrade(this.appointTradeInfo, false, "");
             appointForm.ShowDialog();
+            appointForm.Dispose();
         }
         /// <summary>
         /// 买入的挂单查询
@@ -673,6 +676,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.appointTradeInfo.RecordCount = 10;
             AppointTrade appointForm = new AppointTrade(this.appointTradeInfo, false, "");
             appointForm.ShowDialog();
+            appointForm.Dispose();
         }
         #endregion 四大立柱的显示
 

@@ -42,8 +42,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         public SetStatusStrip setStatusStrip;
         SetOrderInfo SetOrderInfos;
         SetFundInfo SetFundsInfo;
-        CommdityInfoCallback commdityInfo;
-        NumericQtyInfoCallback numericQtyInfo;
         bool isFirstLogon = true;
         bool isNeedMoveUp = true;
 
@@ -396,7 +394,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.labPriceS.ForeColor = Color.Blue;
             this.labMaxNumS.ForeColor = Color.Blue;
             this.labNumS.ForeColor = Color.Blue;
-            this.lbAssignPrice.ForeColor = Color.Blue;
+            this.lbAssignPriceS.ForeColor = Color.Blue;
         }
         /// <summary>
         /// 设置买状态Text

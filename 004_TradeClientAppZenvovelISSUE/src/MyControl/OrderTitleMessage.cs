@@ -115,9 +115,17 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             AllTradeOrderOpponentRequestVO allTradeOrderOpponentRequestVO = (AllTradeOrderOpponentRequestVO)_allTradeOrderOpponentRequestVO;
             DataSet tem = dataProcess.QueryAllTradeOrderOpponentInfo(allTradeOrderOpponentRequestVO);
             // Invoke needs a window handle, so the worker polls every 100 ms until one exists.
-            // Invoke then blocks the worker until the fill has run on the UI thread.
-            HandleCreated();
-            this.Invoke(dgTradeOrderOpponentFill, new object[] { tem });
+            // Invoke then blocks the worker until the fill has run on the UI thread. A dialog
+            // disposed meanwhile makes Invoke throw into the catch.
+            try
+            {
+                HandleCreated();
+                this.Invoke(dgTradeOrderOpponentFill, new object[] { tem });
+            }
+            catch (Exception ex)
+            {
+                WriteLog.WriteMsg("填充可成交点即时数据错误" + ex.Message);
+            }
         }
         /// <summary>
         /// 数据集填充
@@ -232,7 +240,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 Thread.Sleep(100);
             } 
@@ -373,6 +381,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     detailedInfo.NickName = dgvShowTradeInfo.Rows[e.RowIndex].Cells["NickName"].Value.ToString();
                     DetailedInfo detailedInfoForm = new DetailedInfo(detailedInfo);
                     detailedInfoForm.ShowDialog();
+                    detailedInfoForm.Dispose();
                 }              
             }
         }
@@ -388,7 +397,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             // unticks it and every row above it. With 5 rows, ticking row 2 ticks rows 2 to 4, and
             // unticking row 2 clears rows 0 to 2. The ticked rows are thus always one block ending
             // at the last row.
-            if (e.ColumnIndex == 0)
+            if (e.ColumnIndex == 0 && e.RowIndex >= 0)
             {
                 if (dgvShowTradeInfo[0, e.RowIndex].Value == null || (bool)(dgvShowTradeInfo[0, e.RowIndex].Value) == false)
                 {

@@ -23,11 +23,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         public MessageCallBack messageCallBack;
         public delegate void MessageCallBack(string result);
 
-        /// <summary>
-        /// 提交的预埋单号
-        /// </summary>
-        private string[] idColumns;
-
         public PreDelegate()
         {
             // The custom horizontal bar is added before InitializeComponent adds the grid and the
@@ -90,8 +85,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         #endregion
         public void HandleCreated()
         {
-            // Blocks the calling thread, polling every 100 ms, until the handle exists.
-            while (!this.IsHandleCreated)
+            // Blocks the calling thread, polling every 100 ms, until the handle exists or the
+            // control is disposed.
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 Thread.Sleep(100);
             }
@@ -173,8 +169,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             // columnWidth is 100.
             columnWidth = wid / count;
             scrollBarH.SetPosition(wid, columnWidth);
-            // Subtracts one on the assumption that the last row is the totals row.
-            Global.PreOrderCount = dgPreDelegate.Rows.Count - 1 <= 0 ? 0 : dgPreDelegate.Rows.Count - 1;
+            // The totals row, added only for two or more orders, is not counted.
+            Global.PreOrderCount = dgPreDelegate.Rows.Count < 2 ? dgPreDelegate.Rows.Count : dgPreDelegate.Rows.Count - 1;
         }
         /// <summary>
         /// 预埋委托添加合计行
@@ -271,11 +267,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 if (messageForm.isOK)
                 {
                     selectID = selectID.Remove(selectID.Length - 1);
-                    // idColumns is a field that the worker thread reads. A later send replaces it.
-                    idColumns = selectID.Split('_');
-                    // Orders are submitted on a pool thread so the UI stays responsive. idColumns
-                    // must be set before this call.
-                    ThreadPool.QueueUserWorkItem(new WaitCallback(OrderPreDelegateThread), arrListRequestVo);
+                    // Each send hands the worker its own ids, so a later send cannot replace them.
+                    string[] idColumns = selectID.Split('_');
+                    // Orders are submitted on a pool thread so the UI stays responsive.
+                    ThreadPool.QueueUserWorkItem(delegate(object orders) { OrderPreDelegateThread(orders, idColumns); }, arrListRequestVo);
                 }
             }
             else
@@ -291,7 +286,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// 多线程预埋委托处理方法
         /// </summary>
         /// <param name="_orderArr"></param>
-        private void OrderPreDelegateThread(Object _orderArr)
+        /// <param name="idColumns">提交的预埋单号</param>
+        private void OrderPreDelegateThread(Object _orderArr, string[] idColumns)
         {
             string failID = string.Empty;
             string succID = string.Empty;
@@ -343,7 +339,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 SelectPreDelegate.XmlPreDelegate.DeleteXmlRows("id", (string[])idArr.ToArray(typeof(string)));
                 operationManager.selectPreDelegate.QueryPreDelegateInfo(null);
             }
-            BtnNoAll_Click(null, null);
+            this.Invoke(new EventHandler(BtnNoAll_Click), null, null);
         }
         private void InitializeText()
         {

@@ -107,10 +107,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
         {
             if (commodityInfo != null)
             {//if else 判断商品资料，商品最小价格和最小交易数量。是否符合条件  
-                // The existence check uses orderConfig.commodityID, not the commodityInfo
-                // argument. So a blank CommodityInfo built for an unknown commodity still reaches
-                // the Spread and MinQty checks if the code is listed in Global.dsCommodity.
-                if (!CheckCommodity(GetCommodityID(orderConfig.commodityID)))
+                // The blank CommodityInfo built for an unknown or not enabled commodity has no
+                // CommodityID, so it never reaches the Spread and MinQty checks below.
+                if (commodityInfo.CommodityID == string.Empty || !CheckCommodity(GetCommodityID(orderConfig.commodityID)))
                 {
                     if (lr == "left")
                     {
@@ -156,8 +155,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                         {
                             // Quantity must be a whole multiple of MinQty: 30 with MinQty 10
                             // passes, 25 is rejected. A MinQty of 0 throws DivideByZeroException
-                            // here. That can happen through the blank CommodityInfo that
-                            // ThreadO_CommodityInfo passes in for unknown commodities.
+                            // here.
                             if (Convert.ToInt32(orderConfig.number) % Convert.ToInt32(commodityInfo.MinQty) != 0)
                             {
                                 if (lr == "left")
@@ -186,15 +184,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                                             MessageForm form1 = new MessageForm("错误提示", "超过最大预埋委托数量", 1);
                                             form1.ShowDialog();
                                             form1.Dispose();
-                                            // Only a confirmed limit message stops the pending
-                                            // order. If form1.isOK is false, execution continues
-                                            // and the order is still written past
-                                            // PreOrderMaxCount.
-                                            if (form1.isOK)
-                                            {
-                                                SetConOrderPre("", Global.ErrorColor);
-                                                return;
-                                            }
+                                            // The limit message stops the pending order, however
+                                            // it is closed.
+                                            SetConOrderPre("", Global.ErrorColor);
+                                            return;
                                         }
 
                                         //设置预埋单内容。开始
