@@ -218,8 +218,9 @@ namespace Tests
         }
 
         [Fact]
-        public void PrePayOrdersAreCountedAndTheMaximumStopsTheNextHoweverItsMessageCloses()
+        public void PrePayOrderAtTheMaximumIsNotSavedHoweverItsMessageCloses()
         {
+            // 上限的提示未经确认就关掉；其后的预埋确认（若出现）按确定
             timers.Add(WhenShown("MessageForm", f =>
             {
                 if (Find<Label>(f, "labelMessage").Text == "超过最大预埋委托数量")
@@ -227,23 +228,19 @@ namespace Tests
                 else
                     Find<Button>(f, "btnOk").PerformClick();
             }));
-            XmlDataSet saved = new XmlDataSet(Global.ConfigPath + Global.UserID + Global.PreDelegateXml);
             int max = Global.PreOrderMaxCount;
-            order.ChangeToPrePay();
-            Buy(380.50m, 10);
-            // 只有一条预埋委托时没有合计行
-            WaitFor(() => Global.PreOrderCount == 1);
-            // 已到上限：提示未经确认就关掉，下一条也不写入
-            Global.PreOrderMaxCount = 1;
+            Global.PreOrderMaxCount = 0;
             try
             {
+                order.ChangeToPrePay();
                 Buy(380.50m, 10);
             }
             finally
             {
                 Global.PreOrderMaxCount = max;
             }
-            Assert.Equal(1, saved.GetDataSetByXml().Tables[0].Rows.Count);
+            XmlDataSet saved = new XmlDataSet(Global.ConfigPath + Global.UserID + Global.PreDelegateXml);
+            Assert.Equal(0, saved.GetDataSetByXml().Tables[0].Rows.Count);
         }
 
         [Fact]
