@@ -376,15 +376,20 @@ namespace Tests
             FundInfo funds = new FundInfo();
             Trader trader = new Trader();
             TraderSum sum = new TraderSum();
-            funds.Dispose();
-            trader.Dispose();
-            sum.Dispose();
+            HoldingSum holding = new HoldingSum();
+            InvestorsInfor investor = new InvestorsInfor();
+            foreach (Control page in new Control[] { funds, trader, sum, holding, investor })
+            {
+                page.Dispose();
+            }
             // 页面关闭后才到达的查询结果：填充方法返回，不再等待已释放页面的句柄
             Thread[] workers = new Action[]
             {
                 () => funds.FillFundsInfo(new FirmInfoResponseVO()),
                 () => trader.FillTradeInfo(new DataSet()),
                 () => sum.FillTradeSumInfo(new DataSet()),
+                () => holding.FillHoldingInfo(new DataSet()),
+                () => investor.FillInvestorInfo(new InvestorInfoResponseVO()),
             }.Select(fill => new Thread(() => fill()) { IsBackground = true }).ToArray();
             Array.ForEach(workers, w => w.Start());
             Assert.All(workers, w => Assert.True(w.Join(5000)));

@@ -144,7 +144,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             try
             {
-                while (!this.IsHandleCreated)
+                // 页面释放后不再等待，Invoke 抛出的异常记入日志
+                while (!this.IsHandleCreated && !this.IsDisposed)
                 {
                     Thread.Sleep(100);
                 }

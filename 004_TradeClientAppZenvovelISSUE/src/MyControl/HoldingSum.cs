@@ -292,9 +292,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         public void HandleCreated()
         {
-            // Polls on the calling thread. If this runs on the UI thread before the handle exists,
-            // it never returns.
-            while (!this.IsHandleCreated)
+            // Polls on the calling thread until the handle exists or the control is disposed. If
+            // this runs on the UI thread before the handle exists, it never returns.
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 System.Threading.Thread.Sleep(100);
             }

@@ -197,8 +197,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 		}
 		public void HandleCreated()
 		{
-			// Polls every 100 ms, blocking the calling thread.
-			while (this.IsHandleCreated == false)
+			// Polls every 100 ms, blocking the calling thread, until the handle exists or the
+			// control is disposed.
+			while (this.IsHandleCreated == false && !this.IsDisposed)
 			{
 				System.Threading.Thread.Sleep(100);
 			}
