@@ -21,13 +21,13 @@ namespace TradeInterface.Zenvovel.ISSUE.DataVO
         /// <summary>
         /// 市场信息列表
         /// </summary>
-        public List<MarkeInfo> MarkeInfoList = new List<MarkeInfo>();
+        public List<MarketInfo> MarketInfoList = new List<MarketInfo>();
     }
 
     /// <summary>
     /// 市场信息
     /// </summary>
-    public class MarkeInfo
+    public class MarketInfo
     {
         /// <summary>
         /// 市场代码
