@@ -39,7 +39,7 @@ namespace UtilLog.Log
             {
                 // The enum member's name selects the XML section, so renaming a member changes
                 // which settings are read.
-                Configuration config = new Configuration(EnvironmentUtil.GetFullPath(Constans.UTILLOG_XMLNAME));
+                Configuration config = new Configuration(EnvironmentUtil.GetFullPath(Constants.UTILLOG_XMLNAME));
                 System.Collections.Hashtable hashTable = config.GetSection(logIdentity.ToString());
 
                 if (hashTable == null || hashTable.Count < 0) return;
@@ -61,8 +61,8 @@ namespace UtilLog.Log
                 {
                     // Both values are reset together when either is missing, so a path is never
                     // paired with a default name or the reverse.
-                    filePath = Constans.UTILLOG_FILEPATH;
-                    fileName = Constans.UTILLOG_FILENAME;
+                    filePath = Constants.UTILLOG_FILEPATH;
+                    fileName = Constants.UTILLOG_FILENAME;
                 }
 
                 //log文件类型
@@ -84,7 +84,7 @@ namespace UtilLog.Log
                 // rather than stacking another.
                 baseFileName = fileName;
                 //获取文件在特定格式下的名称
-                fileName = GetFileFormateName(elogType);
+                fileName = GetFileFormatName(elogType);
 
 
                 writeLog = new WriteLog(filePath, fileName);
@@ -148,12 +148,12 @@ namespace UtilLog.Log
         /// </summary>
         /// <param name="type">日志文件的类型</param>
         /// <returns>按特定格式分类的log文件的名称</returns>
-        private string GetFileFormateName(ELogType type)
+        private string GetFileFormatName(ELogType type)
         {
             //当前系统日期
             DateTime sysDateTime = DateTime.Now;
             //log文件类型格式
-            string formateStr = "";
+            string formatStr = "";
             //特定格式下的log文件名称
             string retFileName = "";
 
@@ -162,8 +162,8 @@ namespace UtilLog.Log
                 //每天写一个log文件
                 case ELogType.Day:
                     {
-                        formateStr = "yyyyMMdd'.log'";
-                        retFileName = sysDateTime.ToString(formateStr);
+                        formatStr = "yyyyMMdd'.log'";
+                        retFileName = sysDateTime.ToString(formatStr);
                     }
                     break;
                 //每周写一个log文件
@@ -171,23 +171,23 @@ namespace UtilLog.Log
                     {
                         DateTime first = GetFirstDayofWeek(sysDateTime);
                         DateTime last = GetLastDayofWeek(sysDateTime);
-                        formateStr = "yyyyMMdd";
+                        formatStr = "yyyyMMdd";
                         // e.g. base "SysLog" in that week gives "SysLog20150629-20150705.log".
-                        retFileName = string.Format("{0}-{1}.log", first.ToString(formateStr), last.ToString(formateStr));
+                        retFileName = string.Format("{0}-{1}.log", first.ToString(formatStr), last.ToString(formatStr));
                     }
                     break;
                 //每月写一个log文件
                 case ELogType.Month:
                     {
-                        formateStr = "yyyyMM'.log'";
-                        retFileName = sysDateTime.ToString(formateStr);
+                        formatStr = "yyyyMM'.log'";
+                        retFileName = sysDateTime.ToString(formatStr);
                     }
                     break;
                 //每年写一个log文件
                 case ELogType.Year:
                     {
-                        formateStr = "yyyy'.log'";
-                        retFileName = sysDateTime.ToString(formateStr);
+                        formatStr = "yyyy'.log'";
+                        retFileName = sysDateTime.ToString(formatStr);
                     }
                     break;
             }
@@ -225,7 +225,7 @@ namespace UtilLog.Log
             if (DateTime.Now.Date != createFileTime.Date)
             {
                 createFileTime = DateTime.Now;
-                fileName = GetFileFormateName(elogType);
+                fileName = GetFileFormatName(elogType);
 
                 writeLog.FileName = this.fileName;
             }
