@@ -68,7 +68,7 @@ namespace UtilLog.Log
                 //log文件类型
                 if (hashTable.ContainsKey("LogType"))
                 {
-                    elogType = (ELogType)ToolsLibrary.util.Tools.StrToInt(hashTable["LogType"].ToString(), 2);
+                    elogType = (ELogType)ToolsLibrary.util.Tools.StrToInt(hashTable["LogType"].ToString(), (int)ELogType.Month);
                 }
 
                 //写log级别
@@ -76,7 +76,7 @@ namespace UtilLog.Log
                 {
                     // Without a LogLevel key the field stays at its default, Fatal, so only Fatal
                     // messages are written.
-                    eLogLevel = (ELogLevel)ToolsLibrary.util.Tools.StrToInt(hashTable["LogLevel"].ToString(), 3);
+                    eLogLevel = (ELogLevel)ToolsLibrary.util.Tools.StrToInt(hashTable["LogLevel"].ToString(), (int)ELogLevel.Info);
                 }
 
 
