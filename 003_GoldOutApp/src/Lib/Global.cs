@@ -53,7 +53,7 @@ namespace GoldOutApp.Lib
         /// <summary>
         /// 屏幕高度
         /// </summary>
-        public static int screenHight = 760;
+        public static int screenHeight = 760;
         /// <summary>
         /// 全局的支持项的容器
         /// </summary>

@@ -46,12 +46,12 @@ namespace GoldOutApp.Lib
             m_htItemInfo.Add("TransPrice", new ColItemInfo(Global.M_ResourceManager.GetString("TradeStr_TransPrice"), 90, Global.formatMoney, 0));
 
             //填充配置文件中的列名
-            string[] entrusts = Global.ToTraditionalChinese((string)Global.HTConfig["TransferAfName"]).Split(';');
+            string[] entries = Global.ToTraditionalChinese((string)Global.HTConfig["TransferAfName"]).Split(';');
             // Entries are in "key:title" form separated by ';'. Entries without exactly one ':' or
             // with an empty title are skipped, and unknown keys are ignored.
-            foreach (string entrust in entrusts)
+            foreach (string entry in entries)
             {
-                string[] items = entrust.Split(':');
+                string[] items = entry.Split(':');
                 if (items.Length == 2 && items[1].Length > 0)
                 {
                     ColItemInfo colItem = (ColItemInfo)m_htItemInfo[items[0]];
