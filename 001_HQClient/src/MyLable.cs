@@ -103,20 +103,20 @@ namespace HQClient
                 // label 100 wide gives 2.5, which becomes 2.
                 showLine = Convert.ToInt16(stringSize.Width / this.Width);
 
-                string aa = (stringSize.Width / this.Width).ToString();
+                string ratio = (stringSize.Width / this.Width).ToString();
                 // A ratio with a fractional part becomes the ceiling plus one, so 2.5 gives 3 and
                 // then 4 lines. A whole ratio such as "2" keeps the rounded value.
-                if (IsInteger(aa))
+                if (IsInteger(ratio))
                 {
-                    double f = Convert.ToDouble(aa);
+                    double f = Convert.ToDouble(ratio);
                     double f1 = Math.Ceiling(f);        //向上取整求得行数
                     showLine = Convert.ToInt32(f1) + 1;
                 }
                 this.AutoSize = false;
                 float stringX = 0;        //绘图的X及Y坐标
-                StringFormat formart = new StringFormat();
+                StringFormat format = new StringFormat();
 
-                int destart = 1;
+                int cutIndex = 1;
                 int lineCount = text.Length;
                 for (int i = 0; i < lineCount; i++)
                 {
@@ -126,20 +126,20 @@ namespace HQClient
                     // that still fits the width.
                     for (; j < text.Length; j++)
                     {
-                        string txt4 = text.Substring(0, j);
-                        string txt5 = text.Substring(0, j + 1);
+                        string prefix = text.Substring(0, j);
+                        string longerPrefix = text.Substring(0, j + 1);
 
                         // The prefix first contains the newline when j is one past it, so the
                         // newline stays at the end of the piece drawn.
-                        if (txt4.Contains("\n"))
+                        if (prefix.Contains("\n"))
                         {
                             showLine += 1;
-                            destart = j;
+                            cutIndex = j;
                             break;
                         }
-                        if (g.MeasureString(txt4, Font).Width <= Width && g.MeasureString(txt5, Font).Width > Width)
+                        if (g.MeasureString(prefix, Font).Width <= Width && g.MeasureString(longerPrefix, Font).Width > Width)
                         {
-                            destart = j;
+                            cutIndex = j;
                             break;
                         }
 
@@ -150,17 +150,17 @@ namespace HQClient
                         string txt7 = text;
                         // Y = i × glyph height + i × LineDistance. With height 12 and distance 1,
                         // line i=2 sits at 24 + 2 = 26.
-                        e.Graphics.DrawString(txt7, stringFont, stringColor, stringX, Convert.ToInt16(stringSize.Height * i) + i * LineDistance, formart);
+                        e.Graphics.DrawString(txt7, stringFont, stringColor, stringX, Convert.ToInt16(stringSize.Height * i) + i * LineDistance, format);
                         break;
                     }
-                    string txt = text.Substring(0, destart);
-                    text = text.Substring(destart);
-                    e.Graphics.DrawString(txt, stringFont, stringColor, stringX, Convert.ToInt16(stringSize.Height * i) + i * LineDistance, formart);
+                    string txt = text.Substring(0, cutIndex);
+                    text = text.Substring(cutIndex);
+                    e.Graphics.DrawString(txt, stringFont, stringColor, stringX, Convert.ToInt16(stringSize.Height * i) + i * LineDistance, format);
                 }
                 // Height = (glyph height + lineDistance) × showLine, e.g. (12 + 1) × 4 = 52.
                 this.Height = (int)Convert.ToInt16((stringSize.Height + lineDistance) * showLine);
                 stringColor.Dispose();
-                formart.Dispose();
+                format.Dispose();
             }
             catch (Exception ex)
             {

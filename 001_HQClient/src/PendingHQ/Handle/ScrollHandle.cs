@@ -11,8 +11,8 @@ namespace HQClient.PendingHQ.Handle
         /// <summary>
         /// 设置滚动条样式
         /// </summary>
-        /// <param name="dgv"></param>
-        public static void SetScrollVStyle(OwnDrawControl.Zenvovel.Control.MyPanel.PendingPanel dgv)
+        /// <param name="panel"></param>
+        public static void SetScrollVStyle(OwnDrawControl.Zenvovel.Control.MyPanel.PendingPanel panel)
         {
             // Builds a vertical-only skin for the order panel; callers pass the panel whose
             // background the bar should blend into.
@@ -24,14 +24,14 @@ namespace HQClient.PendingHQ.Handle
             myStyle.ScrollBarBackImage = new Bitmap((Image)Config.resourceManager.GetObject("ScrollBar"));
             myStyle.ScrollBarBackImageOver = new Bitmap((Image)Config.resourceManager.GetObject("ScrollBar"));
             myStyle.ScrollBackImage = null;
-            myStyle.ScrollBackColor = dgv.BackColor;
+            myStyle.ScrollBackColor = panel.BackColor;
             myStyle.OtherColor = Color.Transparent;
 
             // The 12-pixel width goes through ControlLayout.ResizeX so the bar scales with the
             // screen's layout.
             myStyle.ScrollWidth = ControlLayout.ResizeX(12);
 
-            dgv.SetScrollVStyle(myStyle);
+            panel.SetScrollVStyle(myStyle);
         }
     }
 }

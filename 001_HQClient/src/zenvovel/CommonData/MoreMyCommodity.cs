@@ -83,9 +83,9 @@ namespace HQClient.zenvovel.CommonData
                         xmlItem.SetAttribute("Type", breedID.ToString());
                         for (int i = 0; i < infoList.Count; i++)
                         {
-                            XmlElement test = xmlDoc.CreateElement("Commodity");
-                            test.InnerText = infoList[i];
-                            xmlItem.AppendChild(test);
+                            XmlElement commodity = xmlDoc.CreateElement("Commodity");
+                            commodity.InnerText = infoList[i];
+                            xmlItem.AppendChild(commodity);
                         }
                         xmlElem.AppendChild(xmlItem);
                         xmlDoc.Save(xmlName);
@@ -123,9 +123,9 @@ namespace HQClient.zenvovel.CommonData
 
                     for (int i = 0; i < infoList.Count; i++)
                     {
-                        XmlElement test = xmlDoc.CreateElement("Commodity");
-                        test.InnerText = infoList[i];
-                        valueElem.AppendChild(test);
+                        XmlElement commodity = xmlDoc.CreateElement("Commodity");
+                        commodity.InnerText = infoList[i];
+                        valueElem.AppendChild(commodity);
                     }
 
                     xmlDoc.Save(xmlName);

@@ -36,9 +36,9 @@ namespace HQClient.zenvovel.util
             XmlNodeList childNodes = node.SelectNodes("*");
             if (node.ChildNodes.Count > 0)
             {
-                foreach (XmlNode node2 in childNodes)
+                foreach (XmlNode groupNode in childNodes)
                 {
-                    XmlElement element = (XmlElement) node2;
+                    XmlElement element = (XmlElement) groupNode;
                     this.classID = element.GetAttribute("cc_classid");
                     this.className = element.GetAttribute("cc_classname");
                     // Groups without child elements get no button.
@@ -46,10 +46,10 @@ namespace HQClient.zenvovel.util
                     {
                         for (int i = 0; i < element.ChildNodes.Count; i++)
                         {
-                            XmlNode node3 = element.ChildNodes[i];
-                            if (node3.InnerText != null)
+                            XmlNode codeNode = element.ChildNodes[i];
+                            if (codeNode.InnerText != null)
                             {
-                                this.classcode = node3.InnerText;
+                                this.classcode = codeNode.InnerText;
                             }
                             // The list accumulates codes from every group, not per group.
                             this.specoalCommdityList.Add(this.classcode);
