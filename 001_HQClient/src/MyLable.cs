@@ -147,10 +147,9 @@ namespace HQClient
                     // No cut point was found, so the rest fits and is drawn as the last line.
                     if (j == text.Length)
                     {
-                        string txt7 = text;
                         // Y = i × glyph height + i × LineDistance. With height 12 and distance 1,
                         // line i=2 sits at 24 + 2 = 26.
-                        e.Graphics.DrawString(txt7, stringFont, stringColor, stringX, Convert.ToInt16(stringSize.Height * i) + i * LineDistance, format);
+                        e.Graphics.DrawString(text, stringFont, stringColor, stringX, Convert.ToInt16(stringSize.Height * i) + i * LineDistance, format);
                         break;
                     }
                     string txt = text.Substring(0, cutIndex);
@@ -158,7 +157,7 @@ namespace HQClient
                     e.Graphics.DrawString(txt, stringFont, stringColor, stringX, Convert.ToInt16(stringSize.Height * i) + i * LineDistance, format);
                 }
                 // Height = (glyph height + lineDistance) × showLine, e.g. (12 + 1) × 4 = 52.
-                this.Height = (int)Convert.ToInt16((stringSize.Height + lineDistance) * showLine);
+                this.Height = Convert.ToInt16((stringSize.Height + lineDistance) * showLine);
                 stringColor.Dispose();
                 format.Dispose();
             }

@@ -28,7 +28,6 @@ namespace HQClient.zenvovel.MEBS.HQClient
         /// </summary>
         internal void Paint(Graphics g, Rectangle rc, ProductData product, CommodityInfo commodityInfo, HQClientMain hqClientMain)
         {
-            HQForm hqForm = hqClientMain.m_hqForm;
             Font baseFont = new Font("楷体_GB2312", 26, FontStyle.Bold);
             Font aFont = baseFont;
             SolidBrush brush = new SolidBrush(Global.RHColor.clProductName);
