@@ -12,7 +12,7 @@ namespace HQClient.PendingHQ
         /// This is built in the static initializer, so a failure here surfaces when Config is first
         /// touched, outside InitConfig's catch.
         /// </summary>
-        static internal ResourceManager resourceManager = ResourceManager.CreateFileBasedResourceManager("Zenvovel.PEND.ch", XmlParse.GetXmlFullPath("Modules/PENDModule/Config/"), null);
+        static internal ResourceManager resourceManager = ResourceManager.CreateFileBasedResourceManager("Zenvovel.PEND.ch", XmlParse.GetXmlFullPath(Constant.CONFIGPATH), null);
 
         static internal string PendingOwnComm = string.Empty;
 
@@ -49,7 +49,7 @@ namespace HQClient.PendingHQ
             // later keys keep their defaults.
             try
             {
-                config = new ToolsLibrary.XmlUtil.Configuration(XmlParse.GetXmlFullPath("Modules/PENDModule/Config/PendingConfig.xml"));
+                config = new ToolsLibrary.XmlUtil.Configuration(XmlParse.GetXmlFullPath(Constant.CONFIGPATH + Constant.PENDINGCONFIG));
                 System.Collections.Hashtable ht = config.GetSection("PendingConfig");
                 if (ht.Contains("PendingOwnComm"))
                 {
