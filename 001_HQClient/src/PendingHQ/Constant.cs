@@ -4,11 +4,11 @@ namespace HQClient.PendingHQ
     {
        
         //文件存放路径
-        public const string CONFIGPATH  = "Modules/PENDModule/Config/";
         /// <summary>
         /// CONFIGPATH and CONFIG_PATH hold the same folder; a change to one should be matched in
         /// the other.
         /// </summary>
+        public const string CONFIGPATH  = "Modules/PENDModule/Config/";
         public const string CONTROLSTYLEXML = "PendingControlConfig.xml";
         public const string CONTROLSTYLEXMLALL = "PendingControlConfigAll.xml";
         public const string PENDINGCONFIG = "PendingConfig.xml";
