@@ -129,13 +129,13 @@ namespace GaldeBex
 				throw new Exception("没有建立连接，请检查在获取网络文件数据之前是否先调用getResponse（）方法请求http响应！");
 			}
 			int total=0,left=size,recvBytes=0;
-			byte[] recvDates=new byte[size];
+			byte[] recvData=new byte[size];
 			while(total<size)
 			{
 				// Receive may return fewer bytes than asked, so the offset and remaining count are
 				// advanced until size bytes arrive or the peer closes; a short read leaves the
 				// tail of the array zero.
-				recvBytes=socket.Receive(recvDates,total,left,SocketFlags.None);
+				recvBytes=socket.Receive(recvData,total,left,SocketFlags.None);
 				if(recvBytes==0)
 				{
 					break;
@@ -143,7 +143,7 @@ namespace GaldeBex
 				total+=recvBytes;
 				left-=recvBytes;
 			}
-			return recvDates;
+			return recvData;
 		}
 		/// <summary>
 		/// 如果缓冲区中没有数据就接收之，否则直接返回响应的数据流
@@ -328,19 +328,19 @@ namespace GaldeBex
 		/// <summary>
 		/// 获取响应头中各种响应属性的方法，例如属性类型有：Content-Length等
 		/// </summary>
-		/// <param name="session">响应属性类型，例如Content-Length</param>
+		/// <param name="fieldName">响应属性类型，例如Content-Length</param>
 		/// <param name="responseHeader">http响应头</param>
 		/// <returns>响应属性值</returns>
-		private string GetField(string session,string responseHeader)
+		private string GetField(string fieldName,string responseHeader)
 		{
 			string fieldValue=string.Empty;
 			int pos=-1;
 			// The match is a plain substring search from index 0, so the first occurrence of the
 			// name anywhere in the header wins, including inside another header's text.
-			pos=responseHeader.IndexOf(session,0,responseHeader.Length-1);
+			pos=responseHeader.IndexOf(fieldName,0,responseHeader.Length-1);
 			if(pos!=-1)
 			{
-				pos=pos+session.Length;
+				pos=pos+fieldName.Length;
 				// Skips the colon after the name; the value is trimmed, e.g. "Content-Length: 512"
 				// and "Content-Length:512" both give "512".
 				pos=pos+1;
@@ -364,7 +364,7 @@ namespace GaldeBex
 				throw new Exception("没有建立连接，请检查在获取网络文件数据之前是否先调用getResponse（）方法请求http响应！");
 			}
 			int total=0;
-			MemoryStream sendFileStream=new MemoryStream();		//要接收的文件流
+			MemoryStream fileStream=new MemoryStream();		//要接收的文件流
 			byte[] buffer=new byte[1024];						//一次接收的数据
 			int recvBytes=0;									//实际接收到的字节数
 			do
@@ -381,10 +381,10 @@ namespace GaldeBex
 				{
 					break;
 				}
-				sendFileStream.Write(buffer,0,recvBytes);
+				fileStream.Write(buffer,0,recvBytes);
 			}
 			while(total!=contentLength);
-			return sendFileStream.ToArray();
+			return fileStream.ToArray();
 		}
 		/// <summary>
 		/// http访问结束后关闭流和连接

@@ -140,12 +140,12 @@ namespace GaldeBex.HttpUpdate
 				throw new Exception("没有建立连接，请检查在获取网络文件数据之前是否先调用getResponse（）方法请求http响应！");
 			}
 			int total=0,left=size,recvBytes=0;
-			byte[] recvDates=new byte[size];
+			byte[] recvData=new byte[size];
 			while(total<size)
 			{
 				// Read can return fewer bytes than requested, so the loop advances by what
 				// arrived; if the server closes early the remaining bytes stay zero.
-				recvBytes=tcpClient.GetStream().Read(recvDates,total,left);
+				recvBytes=tcpClient.GetStream().Read(recvData,total,left);
 				if(recvBytes==0)
 				{
 					break;
@@ -153,7 +153,7 @@ namespace GaldeBex.HttpUpdate
 				total+=recvBytes;
 				left-=recvBytes;
 			}
-			return recvDates;
+			return recvData;
 		}
 		/// <summary>
 		/// 如果缓冲区中没有数据就接收之，否则直接返回响应的数据流
@@ -342,17 +342,17 @@ namespace GaldeBex.HttpUpdate
 		/// <summary>
 		/// 获取响应头中各种响应属性的方法，例如属性类型有：Content-Length等
 		/// </summary>
-		/// <param name="session">响应属性类型，例如Content-Length</param>
+		/// <param name="fieldName">响应属性类型，例如Content-Length</param>
 		/// <param name="responseHeader">http响应头</param>
 		/// <returns>响应属性值</returns>
-		private string GetField(string session,string responseHeader)
+		private string GetField(string fieldName,string responseHeader)
 		{
 			string fieldValue=string.Empty;
 			int pos=-1;
-			pos=responseHeader.IndexOf(session,0,responseHeader.Length-1);		//找到对应的响应类型
+			pos=responseHeader.IndexOf(fieldName,0,responseHeader.Length-1);		//找到对应的响应类型
 			if(pos!=-1)															//找到
 			{
-				pos=pos+session.Length;											//对应的响应类型值
+				pos=pos+fieldName.Length;											//对应的响应类型值
 				pos=pos+1;														//越过“：”，到应答头的值
 				// If no \r\n follows the value, endPos is -1 and Substring throws.
 				int endPos=responseHeader.IndexOf("\r\n",pos,responseHeader.Length-pos);//该部分的响应头值结束
@@ -373,7 +373,7 @@ namespace GaldeBex.HttpUpdate
 				throw new Exception("没有建立连接，请检查在获取网络文件数据之前是否先调用getResponse（）方法请求http响应！");
 			}
 			int total=0;
-			MemoryStream sendFileStream=new MemoryStream();		//要接收的文件流
+			MemoryStream fileStream=new MemoryStream();		//要接收的文件流
 			byte[] buffer=new byte[1024];						//一次接收的数据
 			int recvBytes=0;									//实际接收到的字节数
 			do
@@ -389,10 +389,10 @@ namespace GaldeBex.HttpUpdate
 				{
 					break;
 				}
-				sendFileStream.Write(buffer,0,recvBytes);
+				fileStream.Write(buffer,0,recvBytes);
 			}
 			while(total!=contentLength);
-			return sendFileStream.ToArray();
+			return fileStream.ToArray();
 		}
 		/// <summary>
 		/// 关闭连接
