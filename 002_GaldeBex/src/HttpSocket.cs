@@ -260,8 +260,7 @@ namespace GaldeBex
 			{
 				return false;
 			}
-			Byte[] requestByteArray=new byte[1024];
-			requestByteArray=System.Text.Encoding.Default.GetBytes(requestHeader);
+			Byte[] requestByteArray=System.Text.Encoding.Default.GetBytes(requestHeader);
 			try
 			{
 				socket.Send(requestByteArray,requestByteArray.Length,SocketFlags.None);

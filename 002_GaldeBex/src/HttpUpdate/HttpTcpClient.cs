@@ -266,10 +266,9 @@ namespace GaldeBex.HttpUpdate
 			{
 				return false;
 			}
-			Byte[] requestByteArray=new byte[1024];
 			// The header is encoded with the system default code page, which matches ASCII for the
 			// fixed header text.
-			requestByteArray=System.Text.Encoding.Default.GetBytes(requestHeader);
+			Byte[] requestByteArray=System.Text.Encoding.Default.GetBytes(requestHeader);
 			try
 			{
 				tcpClient.GetStream().Write(requestByteArray,0,requestByteArray.Length);
