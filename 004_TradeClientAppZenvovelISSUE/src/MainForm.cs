@@ -685,11 +685,11 @@ namespace TradeClientApp.Zenvovel.ISSUE
                                 {
                                     if (response.TradeMessageList[nIndex].CommodityID == "")
                                     {
-                                        info += "" + response.TradeMessageList[nIndex].OrderNO + "号委托成交" + response.TradeMessageList[nIndex].TradeQuantity + "\n";
+                                        info += "" + response.TradeMessageList[nIndex].OrderNO + "号委托成交" + response.TradeMessageList[nIndex].TradeQuatity + "\n";
                                     }
                                     else
                                     {
-                                        info += "" + response.TradeMessageList[nIndex].OrderNO + "号委托(" + response.TradeMessageList[nIndex].CommodityID + ")成交" + response.TradeMessageList[nIndex].TradeQuantity + "\n";
+                                        info += "" + response.TradeMessageList[nIndex].OrderNO + "号委托(" + response.TradeMessageList[nIndex].CommodityID + ")成交" + response.TradeMessageList[nIndex].TradeQuatity + "\n";
                                     }
                                 }
                                 this.QueryOrderNewInfoLoad();

@@ -64,7 +64,7 @@ namespace TradeInterface.Zenvovel.ISSUE.DataVO
         /// <summary>
         /// 成交数量
         /// </summary>
-        public long TradeQuantity;
+        public long TradeQuatity;
     }
 
     /// <summary>

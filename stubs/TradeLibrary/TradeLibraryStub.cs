@@ -605,7 +605,7 @@ namespace TradeLibrary
                 TradeNo = tradeNo, OrderNo = o.No, Time = time, CommodityID = o.CommodityID, CommodityName = goods[o.CommodityID].Info.CommodityName,
                 BuySell = o.BuySell, SettleBasis = o.SettleBasis, Price = price, Quantity = qty, TransferPL = pl, Fee = fee
             });
-            a.Messages.Add(new TradeMessage { OrderNO = o.No, CommodityID = o.CommodityID, TradeQuantity = qty });
+            a.Messages.Add(new TradeMessage { OrderNO = o.No, CommodityID = o.CommodityID, TradeQuatity = qty });
         }
 
         /// <summary>
