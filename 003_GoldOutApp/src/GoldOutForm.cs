@@ -91,7 +91,7 @@ namespace GoldOutApp
                 HttpTrade.Zenvovel.ISSUE.Lib.WriteLog.WriteMsg("市场详细信息查询错误：" + resVO.RetMessage);
             }
 
-            List<TradeInterface.Zenvovel.ISSUE.DataVO.MarketInfo> marketInfoList = resVO.MarketInfoList;
+            List<TradeInterface.Zenvovel.ISSUE.DataVO.MarkeInfo> marketInfoList = resVO.MarkeInfoList;
             for (int i = 0; i < marketInfoList.Count; i++)
             {
                 // Hashtable.Add throws ArgumentException if two markets share a MarketID.
@@ -107,7 +107,7 @@ namespace GoldOutApp
             {
                 foreach (DictionaryEntry de in Global.MarketHT)
                 {
-                    TradeInterface.Zenvovel.ISSUE.DataVO.MarketInfo mkInfo = (TradeInterface.Zenvovel.ISSUE.DataVO.MarketInfo)de.Value;
+                    TradeInterface.Zenvovel.ISSUE.DataVO.MarkeInfo mkInfo = (TradeInterface.Zenvovel.ISSUE.DataVO.MarkeInfo)de.Value;
                     if (mkInfo != null)
                     {
                         Global.MarketID = mkInfo.MarketID;

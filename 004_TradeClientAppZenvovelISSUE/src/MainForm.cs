@@ -289,7 +289,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
             {
                 foreach (DictionaryEntry item in Global.MarketHT)
                 {
-                    TradeInterface.Zenvovel.ISSUE.DataVO.MarketInfo market = (TradeInterface.Zenvovel.ISSUE.DataVO.MarketInfo)item.Value;
+                    TradeInterface.Zenvovel.ISSUE.DataVO.MarkeInfo market = (TradeInterface.Zenvovel.ISSUE.DataVO.MarkeInfo)item.Value;
                     if (market != null)
                     {
                         Global.MarketID = market.MarketID;

@@ -21,13 +21,13 @@ namespace TradeInterface.Zenvovel.ISSUE.DataVO
         /// <summary>
         /// 市场信息列表
         /// </summary>
-        public List<MarketInfo> MarketInfoList = new List<MarketInfo>();
+        public List<MarkeInfo> MarkeInfoList = new List<MarkeInfo>();
     }
 
     /// <summary>
     /// 市场信息
     /// </summary>
-    public class MarketInfo
+    public class MarkeInfo
     {
         /// <summary>
         /// 市场代码

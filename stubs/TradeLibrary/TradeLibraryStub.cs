@@ -308,7 +308,7 @@ namespace TradeLibrary
                 MarketQueryResponseVO res = new MarketQueryResponseVO();
                 if (Find(request.UserID) == null)
                     return Fail(res, "用户不存在");
-                res.MarketInfoList.Add(new MarketInfo { MarketID = marketID });
+                res.MarkeInfoList.Add(new MarkeInfo { MarketID = marketID });
                 return res;
             }
         }

@@ -77,7 +77,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         /// 查询市场信息
         /// </summary>
         /// <param name="request">请求参数</param>
-        /// <returns>市场编号 -> MarketInfo，出错时为空表</returns>
+        /// <returns>市场编号 -> MarkeInfo，出错时为空表</returns>
         public Hashtable QueryMarketInfo(MarketQueryRequestVO request)
         {
             Hashtable ht = new Hashtable();
@@ -89,7 +89,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
                     WriteLog.WriteMsg("市场详细信息查询错误：" + response.RetMessage);
                     return ht;
                 }
-                foreach (MarketInfo info in response.MarketInfoList)
+                foreach (MarkeInfo info in response.MarkeInfoList)
                 {
                     ht[info.MarketID] = info;
                 }

@@ -269,7 +269,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Manager
             // When RetCode is 0, nothing is added and MarketHT is replaced with an empty table.
             if (mpvo.RetCode != 0L)
             {
-                List<MarketInfo> list = mpvo.MarketInfoList;
+                List<MarkeInfo> list = mpvo.MarkeInfoList;
 
                 for (int i = 0; i < list.Count; i++)
                 {
