@@ -18,7 +18,7 @@ namespace GoldOutApp.Lib
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        public delegate void CommodityInfoEventHandler(Object sender, CommodityInfoEventArgs e);
+        public delegate void CommodityInfoEventHander(Object sender, CommodityInfoEventArgs e);
 
         /// <summary>
         /// 商品信息事件参数类

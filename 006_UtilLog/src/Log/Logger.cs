@@ -39,7 +39,7 @@ namespace UtilLog.Log
             {
                 // The enum member's name selects the XML section, so renaming a member changes
                 // which settings are read.
-                Configuration config = new Configuration(EnvironmentUtil.GetFullPath(Constants.UTILLOG_XMLNAME));
+                Configuration config = new Configuration(EnvironmentUtil.GetFullPath(Constans.UTILLOG_XMLNAME));
                 System.Collections.Hashtable hashTable = config.GetSection(logIdentity.ToString());
 
                 if (hashTable == null || hashTable.Count < 0) return;
@@ -61,8 +61,8 @@ namespace UtilLog.Log
                 {
                     // Both values are reset together when either is missing, so a path is never
                     // paired with a default name or the reverse.
-                    filePath = Constants.UTILLOG_FILEPATH;
-                    fileName = Constants.UTILLOG_FILENAME;
+                    filePath = Constans.UTILLOG_FILEPATH;
+                    fileName = Constans.UTILLOG_FILENAME;
                 }
 
                 //log文件类型

@@ -3,7 +3,7 @@ namespace UtilLog
     /// <summary>
     /// 常量声明
     /// </summary>
-    public class Constants
+    public class Constans
     {
         //配置文件名称
         public const string UTILLOG_XMLNAME = "UtilLog.xml";
