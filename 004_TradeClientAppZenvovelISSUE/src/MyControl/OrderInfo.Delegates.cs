@@ -21,7 +21,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         public delegate void StringObjCallback(Object obj);
         public delegate void LinkageCallBack(CommodityInfoEventArgs e);
 
-        private delegate void CommdityInfoCallback(CommodityInfo commodityInfo);
+        private delegate void CommodityInfoCallback(CommodityInfo commodityInfo);
         private delegate void NumericQtyInfoCallback(CommodityInfo commodityInfo, long TradeNum, long ltimes);
         /// <summary>
         /// Private callback signatures used to marshal trading results, quantities and fund data

@@ -130,15 +130,15 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
 		private void GetComS(object o)
 		{
-            CommodityInfo T = operationManager.orderOperator.GetCommodityInfo((string)o);
+            CommodityInfo info = operationManager.orderOperator.GetCommodityInfo((string)o);
             // Each lookup keeps its own delegate, so a buy lookup running at the same time cannot
             // send this result to the buy handler.
-            CommdityInfoCallback commdityInfo = CommdityInfoS;
+            CommodityInfoCallback callback = ShowCommodityInfoS;
             HandleCreated();
-            if (!this.IsDisposed) this.Invoke(commdityInfo, new object[] { T });
+            if (!this.IsDisposed) this.Invoke(callback, new object[] { info });
 		}
 
-		private void CommdityInfoS(CommodityInfo commodityInfo)
+		private void ShowCommodityInfoS(CommodityInfo commodityInfo)
 		{
             if (commodityInfo != null)
             {
@@ -176,11 +176,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
 		private void GetCom(object o)
 		{
-			CommodityInfo T = operationManager.orderOperator.GetCommodityInfo((string)o);
+			CommodityInfo info = operationManager.orderOperator.GetCommodityInfo((string)o);
             // Runs on a pool thread only; cobComCodeB_TextChanged calls the handler itself.
-            CommdityInfoCallback commdityInfo = CommdityInfo;
+            CommodityInfoCallback callback = ShowCommodityInfo;
             HandleCreated();
-			if (!this.IsDisposed) this.Invoke(commdityInfo, new object[] { T });
+			if (!this.IsDisposed) this.Invoke(callback, new object[] { info });
 		}
 
         private void HandleCreated()
@@ -193,7 +193,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
         }
 
-		private void CommdityInfo(CommodityInfo commodityInfo)
+		private void ShowCommodityInfo(CommodityInfo commodityInfo)
 		{
 			string commodity = string.Empty;
 			if (commodityInfo != null)
@@ -617,7 +617,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
 			//加载双边报价商品名称
 			currentCobComCode = (sender as ComboBox).Text;
-			CommdityInfoS(operationManager.orderOperator.GetCommodityInfo(currentCobComCode));
+			ShowCommodityInfoS(operationManager.orderOperator.GetCommodityInfo(currentCobComCode));
 
 			RefreshGN();
 			timerRefreshCount = 0;
@@ -817,7 +817,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
 			//加载双边报价商品名称
 			currentCobComCode = (sender as ComboBox).Text;
-			CommdityInfo(operationManager.orderOperator.GetCommodityInfo(currentCobComCode));
+			ShowCommodityInfo(operationManager.orderOperator.GetCommodityInfo(currentCobComCode));
 
 			RefreshGN();
 			timerRefreshCount = 0;
