@@ -203,22 +203,21 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// 设置NumericUpDown的选中文字范围
         /// 左右方法时移动到文字范围的左右方
         /// </summary>
-        /// <param name="NudPriceB">资金面板中的价格输入框对象</param>
+        /// <param name="nud">资金面板中的价格输入框对象</param>
         /// <param name="keyData">键盘事件对象</param>
-        private void SetPosition(NumericUpDown NudPriceB, Keys keyData)
+        private void SetPosition(NumericUpDown nud, Keys keyData)
         {
             int Position = 0;
-            if (NudPriceB != null)
+            if (nud != null)
             {
-                NumericUpDown Nud = NudPriceB;
                 // Assumes the NumericUpDown's inner edit box is Controls[1]; if the child order
                 // differs, this cast throws.
-                TextBox Textbox = (TextBox)Nud.Controls[1];
+                TextBox Textbox = (TextBox)nud.Controls[1];
                 // When the whole text is selected, as after focus entry, the caret counts as being
                 // at the end, so Left moves it to one before the last character.
-                if (Textbox.SelectedText == Nud.Text)
+                if (Textbox.SelectedText == nud.Text)
                 {
-                    Position = Convert.ToInt32(Nud.Text.Length);
+                    Position = Convert.ToInt32(nud.Text.Length);
                 }
                 else
                 {
@@ -229,9 +228,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     // Clamped to the text length so Right at the end stays at the end; e.g. text
                     // "12.5" keeps the caret at 4.
                     Position += 1;
-                    if (Position > NudPriceB.Text.Length)
+                    if (Position > nud.Text.Length)
                     {
-                        Position = NudPriceB.Text.Length;
+                        Position = Convert.ToInt32(nud.Text.Length);
                     }
                 }
                 else if (keyData == Keys.Left)
@@ -243,7 +242,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     }
                 }
                 // A zero-length selection places the caret without selecting text.
-                Nud.Select(Position, 0);
+                nud.Select(Position, 0);
             }
         }
 #endregion

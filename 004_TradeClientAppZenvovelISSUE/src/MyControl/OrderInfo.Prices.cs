@@ -56,17 +56,17 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private double GrowDegree(TradeInterface.Zenvovel.ISSUE.DataVO.CommData  commData)
         {
-            double comData = 0;
+            double growDegree = 0;
 
             if (commData.PrevClear != 0)
             {
-                comData = (commData.Last - commData.PrevClear) / commData.PrevClear;
+                growDegree = (commData.Last - commData.PrevClear) / commData.PrevClear;
             }
             if (commData.Last == 0)
             {
-                comData = 0;
+                growDegree = 0;
             }
-            return comData;
+            return growDegree;
 
         }
 

@@ -330,14 +330,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 			short B_SType = 2;
 			short O_LType = 2;
 
-			Hashtable hastable = new Hashtable();
-			hastable.Add("Commodity", operationManager.orderOperator.GetCommodityID(CobComCodeS.Text));
-			hastable.Add("B_SType", B_SType);
-			hastable.Add("O_LType", O_LType);
-			hastable.Add("numericPrice", Convert.ToDouble(NudPriceS.Value));
-			hastable.Add("tbTranc_comboTranc", Global.UserID + "00");
-			hastable.Add("Times", querytimeR);
-			ThreadPool.QueueUserWorkItem(new WaitCallback(QtyS), hastable);
+			Hashtable hashtable = new Hashtable();
+			hashtable.Add("Commodity", operationManager.orderOperator.GetCommodityID(CobComCodeS.Text));
+			hashtable.Add("B_SType", B_SType);
+			hashtable.Add("O_LType", O_LType);
+			hashtable.Add("numericPrice", Convert.ToDouble(NudPriceS.Value));
+			hashtable.Add("tbTranc_comboTranc", Global.UserID + "00");
+			hashtable.Add("Times", querytimeR);
+			ThreadPool.QueueUserWorkItem(new WaitCallback(QtyS), hashtable);
 
 		}
 
@@ -467,15 +467,15 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 				this.B_SType = 2;
 			}
 
-			Hashtable hastable = new Hashtable();
-			hastable.Add("Commodity", operationManager.orderOperator.GetCommodityID(cobComCodeB.Text));
-			hastable.Add("B_SType", B_SType);
-			hastable.Add("O_LType", O_LType);
-			hastable.Add("numericPrice", Convert.ToDouble(NudPriceB.Value));
-			hastable.Add("tbTranc_comboTranc", Global.UserID + "00");
-			hastable.Add("Times", querytimeL);
+			Hashtable hashtable = new Hashtable();
+			hashtable.Add("Commodity", operationManager.orderOperator.GetCommodityID(cobComCodeB.Text));
+			hashtable.Add("B_SType", B_SType);
+			hashtable.Add("O_LType", O_LType);
+			hashtable.Add("numericPrice", Convert.ToDouble(NudPriceB.Value));
+			hashtable.Add("tbTranc_comboTranc", Global.UserID + "00");
+			hashtable.Add("Times", querytimeL);
 
-			ThreadPool.QueueUserWorkItem(new WaitCallback(Qty), hastable);
+			ThreadPool.QueueUserWorkItem(new WaitCallback(Qty), hashtable);
 		}
 
 
@@ -714,18 +714,18 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 		private void UpdateNum()
 		{
             //当状态为买入的时候
-            ToolStripItemClickedEventArgs contextMenuStripNum_ItemClickedE = null;
+            ToolStripItemClickedEventArgs clickArgs = null;
             if (this.State == (int)PanelState.Buy || this.State == (int)PanelState.Cancel)
             {
                 // The setting is used directly as a menu item index, so it must lie within
                 // contextMenuStripNum.Items.
-                contextMenuStripNum_ItemClickedE = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultBuyCount]);
-                contextMenuStripNum_ItemClicked(null, contextMenuStripNum_ItemClickedE);
+                clickArgs = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultBuyCount]);
+                contextMenuStripNum_ItemClicked(null, clickArgs);
             }
             else if (this.State == (int)PanelState.Sell)
             {
-                contextMenuStripNum_ItemClickedE = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]);
-                contextMenuStripNum_ItemClicked(null, contextMenuStripNum_ItemClickedE);
+                clickArgs = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]);
+                contextMenuStripNum_ItemClicked(null, clickArgs);
             }
             else
             {
@@ -736,7 +736,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
 		private void UpdateNumCallBack(long maxNum)
 		{
-            ToolStripItemClickedEventArgs contextMenuStripNum_ItemClickedE = null;
+            ToolStripItemClickedEventArgs clickArgs = null;
 			if (State == (int)PanelState.Buy || State == (int)PanelState.Cancel)
 			{
 				int i = IniData.GetInstance().DefaultBuyCount;
@@ -753,8 +753,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 				}
 				if (i > 7)
 				{
-					contextMenuStripNum_ItemClickedE = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultBuyCount]);
-					conMenStripNum_ItemClicked(null, contextMenuStripNum_ItemClickedE);
+					clickArgs = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultBuyCount]);
+					conMenStripNum_ItemClicked(null, clickArgs);
 				}
 				
 			}
@@ -769,24 +769,24 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 				}
 				if (i > 7)
 				{
-					contextMenuStripNum_ItemClickedE = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]);
-					conMenStripNum_ItemClicked(null, contextMenuStripNum_ItemClickedE);
+					clickArgs = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]);
+					conMenStripNum_ItemClicked(null, clickArgs);
 				}
 			}
 		}
 
 		private void UpdateNumS()
 		{
-			ToolStripItemClickedEventArgs contextMenuStripNum_ItemClickedE = null;
+			ToolStripItemClickedEventArgs clickArgs = null;
 			// The default sell count indexes the sell-side menu, so it must be a valid item index
 			// there.
-			contextMenuStripNum_ItemClickedE = new ToolStripItemClickedEventArgs(contextMenuStripNumS.Items[IniData.GetInstance().DefaultSellCount]);
-			contextMenuStripNumS_ItemClicked_1(null, contextMenuStripNum_ItemClickedE);
+			clickArgs = new ToolStripItemClickedEventArgs(contextMenuStripNumS.Items[IniData.GetInstance().DefaultSellCount]);
+			contextMenuStripNumS_ItemClicked_1(null, clickArgs);
 
 		}
 		private void UpdateNumSCallBack(long maxNum)
 		{
-		    ToolStripItemClickedEventArgs contextMenuStripNum_ItemClickedE = null;
+		    ToolStripItemClickedEventArgs clickArgs = null;
 			if (State == (int)PanelState.Buy)
 			{
 				int i = IniData.GetInstance().DefaultSellCount;
@@ -799,8 +799,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 				if (i > 7)
 				{
 					// This indexes the buy-side menu, not contextMenuStripNumS.
-					contextMenuStripNum_ItemClickedE = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]);
-					contextMenuStripNumS_ItemClicked(null, contextMenuStripNum_ItemClickedE);
+					clickArgs = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]);
+					contextMenuStripNumS_ItemClicked(null, clickArgs);
 				}
 			}
 		}

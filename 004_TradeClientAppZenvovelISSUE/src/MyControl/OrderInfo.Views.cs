@@ -795,12 +795,13 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void SetOrderFundInfo(Hashtable htFundInfo)
         {
             //提交手动交易更改后，立即请求，得到应答赋值
-            lbEnableUseFunds.Text = string.Format("{0:F}", htFundInfo["UsableFund"]) + hk;
+            lbEnableUseFunds.Text = string.Format("{0:F}", htFundInfo["UsableFund"]) + fundSuffix;
             // {0:F} uses the current culture's default of two decimals, so 1234.5 shows as
-            // "1234.50" with hk appended. A missing key formats as an empty string followed by hk.
-            lbEnableFunds.Text = string.Format("{0:F}", htFundInfo["DesirableFund"]) + hk;
-            lbHoldFunds.Text = string.Format("{0:F}", htFundInfo["MarketValue"]) + hk;
-            lbSumFunds.Text = string.Format("{0:F}", htFundInfo["SumValue"]) + hk;
+            // "1234.50" with fundSuffix appended. A missing key formats as an empty string
+            // followed by fundSuffix.
+            lbEnableFunds.Text = string.Format("{0:F}", htFundInfo["DesirableFund"]) + fundSuffix;
+            lbHoldFunds.Text = string.Format("{0:F}", htFundInfo["MarketValue"]) + fundSuffix;
+            lbSumFunds.Text = string.Format("{0:F}", htFundInfo["SumValue"]) + fundSuffix;
 
         }
         #endregion

@@ -34,7 +34,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         bool isRefreshFlag = true;//是否刷新商品信息 
         bool isPanelBBorder = false;
         bool isPanelSBorder = false;
-        String hk = "";
+        String fundSuffix = "";
 
         List<ToolStripMenuItem> ListItemS = new List<ToolStripMenuItem>();
         List<ToolStripMenuItem> ListItem = new List<ToolStripMenuItem>();
