@@ -40,7 +40,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             // fixed entries survive a rebuild.
             for (int i1 = 0; i1 < this.ListItemS.Count; i1++)
             {
-                this.contextMenuStripNumS.Items.Remove((ToolStripItem) this.ListItemS[i1]);
+                this.contextMenuStripNumS.Items.Remove(this.ListItemS[i1]);
             }
             this.ListItemS.Clear();
             for (int i = 0; i < Global.list.Count; i++)
@@ -86,7 +86,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             for (int i1 = 0; i1 < this.ListItem.Count; i1++)
             {
-                this.contextMenuStripNum.Items.Remove((ToolStripItem) this.ListItem[i1]);
+                this.contextMenuStripNum.Items.Remove(this.ListItem[i1]);
             }
             this.ListItem.Clear();
             for (int i = 0; i < Global.list.Count; i++)
@@ -375,11 +375,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             // and returns to 255 on release. The three-argument FromArgb also sets alpha to 255.
             if (button.ForeColor.R % 2 == 0)
             {
-                button.ForeColor = Color.FromArgb(button.ForeColor.R + 1, (int) button.ForeColor.G, (int) button.ForeColor.B);
+                button.ForeColor = Color.FromArgb(button.ForeColor.R + 1, button.ForeColor.G, button.ForeColor.B);
             }
             else
             {
-                button.ForeColor = Color.FromArgb(button.ForeColor.R - 1, (int) button.ForeColor.G, (int) button.ForeColor.B);
+                button.ForeColor = Color.FromArgb(button.ForeColor.R - 1, button.ForeColor.G, button.ForeColor.B);
             }
         }
 
@@ -388,11 +388,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             button.BackgroundImage.RotateFlip(RotateFlipType.Rotate180FlipX);
             if (button.ForeColor.R % 2 == 0)
             {
-                button.ForeColor = Color.FromArgb(button.ForeColor.R + 1, (int) button.ForeColor.G, (int) button.ForeColor.B);
+                button.ForeColor = Color.FromArgb(button.ForeColor.R + 1, button.ForeColor.G, button.ForeColor.B);
             }
             else
             {
-                button.ForeColor = Color.FromArgb(button.ForeColor.R - 1, (int) button.ForeColor.G, (int) button.ForeColor.B);
+                button.ForeColor = Color.FromArgb(button.ForeColor.R - 1, button.ForeColor.G, button.ForeColor.B);
             }
         }
 

@@ -295,7 +295,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 				// KeyValue % 48 turns a top-row digit key into its digit, e.g. '5' is 53, and 53 %
 				// 48 = 5. When the field holds just that one typed digit, the caret moves after it
 				// so the next digits append.
-				if ((decimal)(e.KeyValue % 48) == nud.Value)
+				if (e.KeyValue % 48 == nud.Value)
 				{
 					nud.Select(nud.Value.ToString().Length, 0);
 				}
@@ -777,10 +777,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
 		private void UpdateNumS()
 		{
-			ToolStripItemClickedEventArgs clickArgs = null;
 			// The default sell count indexes the sell-side menu, so it must be a valid item index
 			// there.
-			clickArgs = new ToolStripItemClickedEventArgs(contextMenuStripNumS.Items[IniData.GetInstance().DefaultSellCount]);
+			ToolStripItemClickedEventArgs clickArgs = new ToolStripItemClickedEventArgs(contextMenuStripNumS.Items[IniData.GetInstance().DefaultSellCount]);
 			contextMenuStripNumS_ItemClicked_1(null, clickArgs);
 
 		}

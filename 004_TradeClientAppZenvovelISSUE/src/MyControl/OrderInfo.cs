@@ -259,18 +259,17 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         void lbmain_Click(object sender, EventArgs e)
         {
-            ListBox lb = lbmain;
             if (lbmain.SelectedItems.Count == 0)
             {
                 return;
             }
 
             string item = lbmain.SelectedItem.ToString();
-            lb.Text = item;
+            lbmain.Text = item;
             // The text is copied to currentComboBox only when it exactly matches an entry in the
             // list. Focus is moved before Text is set, so the combo has focus when its text
             // changes.
-            if (lb.FindStringExact(item) != -1)
+            if (lbmain.FindStringExact(item) != -1)
             {
                 currentComboBox.Focus();
                 currentComboBox.Text = item;
