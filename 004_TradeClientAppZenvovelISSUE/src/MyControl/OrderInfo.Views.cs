@@ -536,19 +536,19 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void labComOrderB_Click(object sender, EventArgs e)
         {
             // Clicking the buy or sell caption switches side only when DoubleSwith is 0. It works
-            // by sending a key press and release, with flag 2 marking the key-up. 113 is the F2
-            // key and 112 is the F1 key, so the hotkey handlers do the actual switch.
+            // by sending a key press and release, with flag 2 marking the key-up, of F2 or F1, so
+            // the hotkey handlers do the actual switch.
             if (IniData.GetInstance().DoubleSwith == 0)
             {
                 if (labComOrderB.Text == Global.M_ResourceManager.GetString("TradeStr_BuyCommodity"))
                 {
-                    keybd_event(113, 0, 0, 0); //按F2键
-                    keybd_event(113, 0, 2, 0);
+                    keybd_event((byte)Keys.F2, 0, 0, 0); //按F2键
+                    keybd_event((byte)Keys.F2, 0, 2, 0);
                 }
                 if (labComOrderB.Text == Global.M_ResourceManager.GetString("TradeStr_SellCommodity"))
                 {
-                    keybd_event(112, 0, 0, 0); //按F1键
-                    keybd_event(112, 0, 2, 0);
+                    keybd_event((byte)Keys.F1, 0, 0, 0); //按F1键
+                    keybd_event((byte)Keys.F1, 0, 2, 0);
                 }
             }
         }
