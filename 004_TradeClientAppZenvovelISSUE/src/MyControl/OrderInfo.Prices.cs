@@ -286,7 +286,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         }
 
 
-        // Methods
         private void BtnResetS_Click(object sender, EventArgs e)
         {
             this.BtnResetS.FlatAppearance.BorderColor = Color.FromArgb(240, 240, 240);
