@@ -929,7 +929,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.panelB.Size = new System.Drawing.Size(189, 215);
             this.panelB.TabIndex = 10;
             this.panelB.Paint += new System.Windows.Forms.PaintEventHandler(this.panelB_Paint);
-            this.panelB.Enter += new System.EventHandler(this.panel2_Click);
+            this.panelB.Enter += new System.EventHandler(this.panelB_Click);
             // 
             // checkBox_Anon
             // 
@@ -1171,7 +1171,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.panelS.Size = new System.Drawing.Size(190, 215);
             this.panelS.TabIndex = 11;
             this.panelS.Paint += new System.Windows.Forms.PaintEventHandler(this.panelS_Paint);
-            this.panelS.Enter += new System.EventHandler(this.panel6_Click);
+            this.panelS.Enter += new System.EventHandler(this.panelS_Click);
             // 
             // panelLSale
             // 

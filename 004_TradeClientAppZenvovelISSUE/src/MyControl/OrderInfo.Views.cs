@@ -98,12 +98,12 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             // sets currentCobComCode.
             if (isPanelSBorder == false)
             {
-                panel2_Click(panelB, null);
+                panelB_Click(panelB, null);
 
             }
             else
             {
-                panel6_Click(panelS, null);
+                panelS_Click(panelS, null);
             }
 
             // The quantity menu check comes from the saved default only when CustomNum is off.
@@ -563,7 +563,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// Gives the buy panel the red border and clears the border on panelS. isPanelBBorder and
         /// isPanelSBorder are always set as a pair, so exactly one of them is true.
         /// </summary>
-        public void panel2_Click(object sender, EventArgs e)
+        public void panelB_Click(object sender, EventArgs e)
         {
                 //买入交易颜色填充
                 isPanelBBorder = true;
@@ -600,10 +600,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         }
 
         /// <summary>
-        /// This is the sell-side counterpart of panel2_Click. Here RefreshGN runs after the
+        /// This is the sell-side counterpart of panelB_Click. Here RefreshGN runs after the
         /// commodity handler instead of before it.
         /// </summary>
-        public void panel6_Click(object sender, EventArgs e)
+        public void panelS_Click(object sender, EventArgs e)
         {
                 //卖出交易颜色填充
                 isPanelBBorder = false;

@@ -451,11 +451,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
             // Removing with a new delegate instance works because delegate equality compares
             // target and method, not the instance.
-            panelB.Enter -= new EventHandler(panel2_Click);
-            panelS.Enter -= new EventHandler(panel6_Click);
+            panelB.Enter -= new EventHandler(panelB_Click);
+            panelS.Enter -= new EventHandler(panelS_Click);
 
-            panelB.Click -= new EventHandler(panel2_Click);
-            panelS.Click -= new EventHandler(panel6_Click);
+            panelB.Click -= new EventHandler(panelB_Click);
+            panelS.Click -= new EventHandler(panelS_Click);
         }
 
         /// <summary>
@@ -468,11 +468,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             labComOrderB.MouseLeave -= new EventHandler(labFiveS_MouseLeave);
             labComOrderB.Click -= new EventHandler(labComOrderB_Click);
 
-            panelB.Enter -= new EventHandler(panel2_Click);
-            panelS.Enter -= new EventHandler(panel6_Click);
+            panelB.Enter -= new EventHandler(panelB_Click);
+            panelS.Enter -= new EventHandler(panelS_Click);
 
-            panelB.Click -= new EventHandler(panel2_Click);
-            panelS.Click -= new EventHandler(panel6_Click);
+            panelB.Click -= new EventHandler(panelB_Click);
+            panelS.Click -= new EventHandler(panelS_Click);
         }
 
         private void SetPreControlText()
@@ -498,17 +498,17 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             labComOrderB.MouseLeave -= new EventHandler(labFiveS_MouseLeave);
             labComOrderB.Click -= new EventHandler(labComOrderB_Click);
 
-            panelB.Enter -= new EventHandler(panel2_Click);
-            panelS.Enter -= new EventHandler(panel6_Click);
+            panelB.Enter -= new EventHandler(panelB_Click);
+            panelS.Enter -= new EventHandler(panelS_Click);
 
-            panelB.Click -= new EventHandler(panel2_Click);
-            panelS.Click -= new EventHandler(panel6_Click);
+            panelB.Click -= new EventHandler(panelB_Click);
+            panelS.Click -= new EventHandler(panelS_Click);
 
-            panelB.Enter += new EventHandler(panel2_Click);
-            panelS.Enter += new EventHandler(panel6_Click);
+            panelB.Enter += new EventHandler(panelB_Click);
+            panelS.Enter += new EventHandler(panelS_Click);
 
-            panelB.Click += new EventHandler(panel2_Click);
-            panelS.Click += new EventHandler(panel6_Click);
+            panelB.Click += new EventHandler(panelB_Click);
+            panelS.Click += new EventHandler(panelS_Click);
         }
 
         /// <summary>
