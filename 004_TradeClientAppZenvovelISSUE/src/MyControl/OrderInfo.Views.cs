@@ -553,8 +553,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
         }
 
-        //买入交易切换到Panel2
-        public void Panel2_Click()
+        //买入交易切换到panelB
+        public void PanelB_Click()
         {
             cobComCodeB.Focus();
         }
@@ -593,8 +593,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             
         }
 
-        //卖出交易切换到Panel6
-        public void Panel6_Click()
+        //卖出交易切换到panelS
+        public void PanelS_Click()
         {
             CobComCodeS.Focus();
         }

@@ -55,7 +55,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
         /// </summary>
         public void GetF1()
         {
-            this.orderInfo.Panel2_Click();
+            this.orderInfo.PanelB_Click();
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
         /// </summary>
         public void GetF2()
         {
-            this.orderInfo.Panel6_Click();
+            this.orderInfo.PanelS_Click();
         }
 
         public void GetKey(Keys keyData)
