@@ -64,10 +64,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             // Matching is by Name, which holds the position name. A click whose Name equals no
             // position name does nothing here. With duplicate names every match is applied and the
             // last one wins.
-            string temp = e.ClickedItem.Name;
+            string itemName = e.ClickedItem.Name;
             for (int i = 0; i < Global.list.Count; i++)
             {
-                if (temp == Global.list[i].Split(new char[] { ' ' })[0])
+                if (itemName == Global.list[i].Split(new char[] { ' ' })[0])
                 {
                     double xNum = double.Parse(Global.list[i].Split(new char[] { ' ' })[1].Split(new char[] { '/' })[0]);
                     double yNum = double.Parse(Global.list[i].Split(new char[] { ' ' })[1].Split(new char[] { '/' })[1]);
@@ -104,10 +104,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         private void conMenStripNum_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            string temp = e.ClickedItem.Name;
+            string itemName = e.ClickedItem.Name;
             for (int i = 0; i < Global.list.Count; i++)
             {
-                if (temp == Global.list[i].Split(new char[] { ' ' })[0])
+                if (itemName == Global.list[i].Split(new char[] { ' ' })[0])
                 {
                     this.CustomNum = false;
                     double xNum = double.Parse(Global.list[i].Split(new char[] { ' ' })[1].Split(new char[] { '/' })[0]);

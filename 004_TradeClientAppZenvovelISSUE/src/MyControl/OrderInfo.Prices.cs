@@ -36,16 +36,16 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private System.Drawing.Color ColorSet(double value, double PrevClear)
         {
-            Color temp = new Color();
+            Color color = new Color();
 
             if (value > PrevClear)
-                temp = Library.Global.HighColor;
+                color = Library.Global.HighColor;
             else if (value < PrevClear)
-                temp = Library.Global.LowColor;
+                color = Library.Global.LowColor;
             else
-                temp = Library.Global.EqualsColor;
+                color = Library.Global.EqualsColor;
 
-            return temp;
+            return color;
         }
 
 
@@ -573,7 +573,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            bool temp = false;
+            bool handled = false;
             if (!this.lbmain.Visible)
             {
                 switch (keyData)
@@ -581,22 +581,22 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     case Keys.Return:
                     case Keys.Up:
                     case Keys.Down:
-                        temp = this.SetFocus(ref msg, keyData);
+                        handled = this.SetFocus(ref msg, keyData);
                         break;
                     case Keys.Right:
-                        temp = this.SetFocus(ref msg, keyData);
+                        handled = this.SetFocus(ref msg, keyData);
                         break;
                     case Keys.Left:
-                        temp = this.SetFocus(ref msg, keyData);
+                        handled = this.SetFocus(ref msg, keyData);
                         break;
                     default:
                         switch (keyData)
                         {
                             case Keys.Tab:
-                                temp = this.SetFocus(ref msg, keyData);
+                                handled = this.SetFocus(ref msg, keyData);
                                 break;
                             default:
-                                temp = base.ProcessCmdKey(ref msg, keyData);
+                                handled = base.ProcessCmdKey(ref msg, keyData);
                                 break;
                         }
                         break;
@@ -609,9 +609,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 else if (this.cobComNameB.Focused) cobComNameB_KeyDown(null, keyEvent);
                 else if (this.CobComCodeS.Focused) CobComCodeS_KeyDown(null, keyEvent);
                 else if (this.cobComNameS.Focused) cobComNameS_KeyDown(null, keyEvent);
-                temp = keyEvent.Handled || base.ProcessCmdKey(ref msg, keyData);
+                handled = keyEvent.Handled || base.ProcessCmdKey(ref msg, keyData);
             }
-            return temp;
+            return handled;
         }
 
     }
