@@ -34,7 +34,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         bool isRefreshFlag = true;//是否刷新商品信息 
         bool isPanelBBorder = false;
         bool isPanelSBorder = false;
-        String hk = "";
+        String fundSuffix = "";
 
         List<ToolStripMenuItem> ListItemS = new List<ToolStripMenuItem>();
         List<ToolStripMenuItem> ListItem = new List<ToolStripMenuItem>();
@@ -259,18 +259,17 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         void lbmain_Click(object sender, EventArgs e)
         {
-            ListBox lb = lbmain;
             if (lbmain.SelectedItems.Count == 0)
             {
                 return;
             }
 
             string item = lbmain.SelectedItem.ToString();
-            lb.Text = item;
+            lbmain.Text = item;
             // The text is copied to currentComboBox only when it exactly matches an entry in the
             // list. Focus is moved before Text is set, so the combo has focus when its text
             // changes.
-            if (lb.FindStringExact(item) != -1)
+            if (lbmain.FindStringExact(item) != -1)
             {
                 currentComboBox.Focus();
                 currentComboBox.Text = item;
@@ -452,11 +451,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
             // Removing with a new delegate instance works because delegate equality compares
             // target and method, not the instance.
-            panelB.Enter -= new EventHandler(panel2_Click);
-            panelS.Enter -= new EventHandler(panel6_Click);
+            panelB.Enter -= new EventHandler(panelB_Click);
+            panelS.Enter -= new EventHandler(panelS_Click);
 
-            panelB.Click -= new EventHandler(panel2_Click);
-            panelS.Click -= new EventHandler(panel6_Click);
+            panelB.Click -= new EventHandler(panelB_Click);
+            panelS.Click -= new EventHandler(panelS_Click);
         }
 
         /// <summary>
@@ -469,11 +468,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             labComOrderB.MouseLeave -= new EventHandler(labFiveS_MouseLeave);
             labComOrderB.Click -= new EventHandler(labComOrderB_Click);
 
-            panelB.Enter -= new EventHandler(panel2_Click);
-            panelS.Enter -= new EventHandler(panel6_Click);
+            panelB.Enter -= new EventHandler(panelB_Click);
+            panelS.Enter -= new EventHandler(panelS_Click);
 
-            panelB.Click -= new EventHandler(panel2_Click);
-            panelS.Click -= new EventHandler(panel6_Click);
+            panelB.Click -= new EventHandler(panelB_Click);
+            panelS.Click -= new EventHandler(panelS_Click);
         }
 
         private void SetPreControlText()
@@ -499,17 +498,17 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             labComOrderB.MouseLeave -= new EventHandler(labFiveS_MouseLeave);
             labComOrderB.Click -= new EventHandler(labComOrderB_Click);
 
-            panelB.Enter -= new EventHandler(panel2_Click);
-            panelS.Enter -= new EventHandler(panel6_Click);
+            panelB.Enter -= new EventHandler(panelB_Click);
+            panelS.Enter -= new EventHandler(panelS_Click);
 
-            panelB.Click -= new EventHandler(panel2_Click);
-            panelS.Click -= new EventHandler(panel6_Click);
+            panelB.Click -= new EventHandler(panelB_Click);
+            panelS.Click -= new EventHandler(panelS_Click);
 
-            panelB.Enter += new EventHandler(panel2_Click);
-            panelS.Enter += new EventHandler(panel6_Click);
+            panelB.Enter += new EventHandler(panelB_Click);
+            panelS.Enter += new EventHandler(panelS_Click);
 
-            panelB.Click += new EventHandler(panel2_Click);
-            panelS.Click += new EventHandler(panel6_Click);
+            panelB.Click += new EventHandler(panelB_Click);
+            panelS.Click += new EventHandler(panelS_Click);
         }
 
         /// <summary>

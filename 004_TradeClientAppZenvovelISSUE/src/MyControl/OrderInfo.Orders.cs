@@ -40,7 +40,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             // fixed entries survive a rebuild.
             for (int i1 = 0; i1 < this.ListItemS.Count; i1++)
             {
-                this.contextMenuStripNumS.Items.Remove((ToolStripItem) this.ListItemS[i1]);
+                this.contextMenuStripNumS.Items.Remove(this.ListItemS[i1]);
             }
             this.ListItemS.Clear();
             for (int i = 0; i < Global.list.Count; i++)
@@ -64,10 +64,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             // Matching is by Name, which holds the position name. A click whose Name equals no
             // position name does nothing here. With duplicate names every match is applied and the
             // last one wins.
-            string temp = e.ClickedItem.Name;
+            string itemName = e.ClickedItem.Name;
             for (int i = 0; i < Global.list.Count; i++)
             {
-                if (temp == Global.list[i].Split(new char[] { ' ' })[0])
+                if (itemName == Global.list[i].Split(new char[] { ' ' })[0])
                 {
                     double xNum = double.Parse(Global.list[i].Split(new char[] { ' ' })[1].Split(new char[] { '/' })[0]);
                     double yNum = double.Parse(Global.list[i].Split(new char[] { ' ' })[1].Split(new char[] { '/' })[1]);
@@ -86,7 +86,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             for (int i1 = 0; i1 < this.ListItem.Count; i1++)
             {
-                this.contextMenuStripNum.Items.Remove((ToolStripItem) this.ListItem[i1]);
+                this.contextMenuStripNum.Items.Remove(this.ListItem[i1]);
             }
             this.ListItem.Clear();
             for (int i = 0; i < Global.list.Count; i++)
@@ -104,10 +104,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         private void conMenStripNum_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            string temp = e.ClickedItem.Name;
+            string itemName = e.ClickedItem.Name;
             for (int i = 0; i < Global.list.Count; i++)
             {
-                if (temp == Global.list[i].Split(new char[] { ' ' })[0])
+                if (itemName == Global.list[i].Split(new char[] { ' ' })[0])
                 {
                     this.CustomNum = false;
                     double xNum = double.Parse(Global.list[i].Split(new char[] { ' ' })[1].Split(new char[] { '/' })[0]);
@@ -375,11 +375,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             // and returns to 255 on release. The three-argument FromArgb also sets alpha to 255.
             if (button.ForeColor.R % 2 == 0)
             {
-                button.ForeColor = Color.FromArgb(button.ForeColor.R + 1, (int) button.ForeColor.G, (int) button.ForeColor.B);
+                button.ForeColor = Color.FromArgb(button.ForeColor.R + 1, button.ForeColor.G, button.ForeColor.B);
             }
             else
             {
-                button.ForeColor = Color.FromArgb(button.ForeColor.R - 1, (int) button.ForeColor.G, (int) button.ForeColor.B);
+                button.ForeColor = Color.FromArgb(button.ForeColor.R - 1, button.ForeColor.G, button.ForeColor.B);
             }
         }
 
@@ -388,11 +388,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             button.BackgroundImage.RotateFlip(RotateFlipType.Rotate180FlipX);
             if (button.ForeColor.R % 2 == 0)
             {
-                button.ForeColor = Color.FromArgb(button.ForeColor.R + 1, (int) button.ForeColor.G, (int) button.ForeColor.B);
+                button.ForeColor = Color.FromArgb(button.ForeColor.R + 1, button.ForeColor.G, button.ForeColor.B);
             }
             else
             {
-                button.ForeColor = Color.FromArgb(button.ForeColor.R - 1, (int) button.ForeColor.G, (int) button.ForeColor.B);
+                button.ForeColor = Color.FromArgb(button.ForeColor.R - 1, button.ForeColor.G, button.ForeColor.B);
             }
         }
 

@@ -130,15 +130,15 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
 		private void GetComS(object o)
 		{
-            CommodityInfo T = operationManager.orderOperator.GetCommodityInfo((string)o);
+            CommodityInfo info = operationManager.orderOperator.GetCommodityInfo((string)o);
             // Each lookup keeps its own delegate, so a buy lookup running at the same time cannot
             // send this result to the buy handler.
-            CommdityInfoCallback commdityInfo = CommdityInfoS;
+            CommodityInfoCallback callback = ShowCommodityInfoS;
             HandleCreated();
-            if (!this.IsDisposed) this.Invoke(commdityInfo, new object[] { T });
+            if (!this.IsDisposed) this.Invoke(callback, new object[] { info });
 		}
 
-		private void CommdityInfoS(CommodityInfo commodityInfo)
+		private void ShowCommodityInfoS(CommodityInfo commodityInfo)
 		{
             if (commodityInfo != null)
             {
@@ -176,11 +176,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
 		private void GetCom(object o)
 		{
-			CommodityInfo T = operationManager.orderOperator.GetCommodityInfo((string)o);
+			CommodityInfo info = operationManager.orderOperator.GetCommodityInfo((string)o);
             // Runs on a pool thread only; cobComCodeB_TextChanged calls the handler itself.
-            CommdityInfoCallback commdityInfo = CommdityInfo;
+            CommodityInfoCallback callback = ShowCommodityInfo;
             HandleCreated();
-			if (!this.IsDisposed) this.Invoke(commdityInfo, new object[] { T });
+			if (!this.IsDisposed) this.Invoke(callback, new object[] { info });
 		}
 
         private void HandleCreated()
@@ -193,7 +193,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
         }
 
-		private void CommdityInfo(CommodityInfo commodityInfo)
+		private void ShowCommodityInfo(CommodityInfo commodityInfo)
 		{
 			string commodity = string.Empty;
 			if (commodityInfo != null)
@@ -295,7 +295,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 				// KeyValue % 48 turns a top-row digit key into its digit, e.g. '5' is 53, and 53 %
 				// 48 = 5. When the field holds just that one typed digit, the caret moves after it
 				// so the next digits append.
-				if ((decimal)(e.KeyValue % 48) == nud.Value)
+				if (e.KeyValue % 48 == nud.Value)
 				{
 					nud.Select(nud.Value.ToString().Length, 0);
 				}
@@ -330,14 +330,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 			short B_SType = 2;
 			short O_LType = 2;
 
-			Hashtable hastable = new Hashtable();
-			hastable.Add("Commodity", operationManager.orderOperator.GetCommodityID(CobComCodeS.Text));
-			hastable.Add("B_SType", B_SType);
-			hastable.Add("O_LType", O_LType);
-			hastable.Add("numericPrice", Convert.ToDouble(NudPriceS.Value));
-			hastable.Add("tbTranc_comboTranc", Global.UserID + "00");
-			hastable.Add("Times", querytimeR);
-			ThreadPool.QueueUserWorkItem(new WaitCallback(QtyS), hastable);
+			Hashtable hashtable = new Hashtable();
+			hashtable.Add("Commodity", operationManager.orderOperator.GetCommodityID(CobComCodeS.Text));
+			hashtable.Add("B_SType", B_SType);
+			hashtable.Add("O_LType", O_LType);
+			hashtable.Add("numericPrice", Convert.ToDouble(NudPriceS.Value));
+			hashtable.Add("tbTranc_comboTranc", Global.UserID + "00");
+			hashtable.Add("Times", querytimeR);
+			ThreadPool.QueueUserWorkItem(new WaitCallback(QtyS), hashtable);
 
 		}
 
@@ -467,15 +467,15 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 				this.B_SType = 2;
 			}
 
-			Hashtable hastable = new Hashtable();
-			hastable.Add("Commodity", operationManager.orderOperator.GetCommodityID(cobComCodeB.Text));
-			hastable.Add("B_SType", B_SType);
-			hastable.Add("O_LType", O_LType);
-			hastable.Add("numericPrice", Convert.ToDouble(NudPriceB.Value));
-			hastable.Add("tbTranc_comboTranc", Global.UserID + "00");
-			hastable.Add("Times", querytimeL);
+			Hashtable hashtable = new Hashtable();
+			hashtable.Add("Commodity", operationManager.orderOperator.GetCommodityID(cobComCodeB.Text));
+			hashtable.Add("B_SType", B_SType);
+			hashtable.Add("O_LType", O_LType);
+			hashtable.Add("numericPrice", Convert.ToDouble(NudPriceB.Value));
+			hashtable.Add("tbTranc_comboTranc", Global.UserID + "00");
+			hashtable.Add("Times", querytimeL);
 
-			ThreadPool.QueueUserWorkItem(new WaitCallback(Qty), hastable);
+			ThreadPool.QueueUserWorkItem(new WaitCallback(Qty), hashtable);
 		}
 
 
@@ -617,7 +617,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
 			//加载双边报价商品名称
 			currentCobComCode = (sender as ComboBox).Text;
-			CommdityInfoS(operationManager.orderOperator.GetCommodityInfo(currentCobComCode));
+			ShowCommodityInfoS(operationManager.orderOperator.GetCommodityInfo(currentCobComCode));
 
 			RefreshGN();
 			timerRefreshCount = 0;
@@ -714,18 +714,18 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 		private void UpdateNum()
 		{
             //当状态为买入的时候
-            ToolStripItemClickedEventArgs contextMenuStripNum_ItemClickedE = null;
+            ToolStripItemClickedEventArgs clickArgs = null;
             if (this.State == (int)PanelState.Buy || this.State == (int)PanelState.Cancel)
             {
                 // The setting is used directly as a menu item index, so it must lie within
                 // contextMenuStripNum.Items.
-                contextMenuStripNum_ItemClickedE = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultBuyCount]);
-                contextMenuStripNum_ItemClicked(null, contextMenuStripNum_ItemClickedE);
+                clickArgs = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultBuyCount]);
+                contextMenuStripNum_ItemClicked(null, clickArgs);
             }
             else if (this.State == (int)PanelState.Sell)
             {
-                contextMenuStripNum_ItemClickedE = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]);
-                contextMenuStripNum_ItemClicked(null, contextMenuStripNum_ItemClickedE);
+                clickArgs = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]);
+                contextMenuStripNum_ItemClicked(null, clickArgs);
             }
             else
             {
@@ -736,7 +736,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
 		private void UpdateNumCallBack(long maxNum)
 		{
-            ToolStripItemClickedEventArgs contextMenuStripNum_ItemClickedE = null;
+            ToolStripItemClickedEventArgs clickArgs = null;
 			if (State == (int)PanelState.Buy || State == (int)PanelState.Cancel)
 			{
 				int i = IniData.GetInstance().DefaultBuyCount;
@@ -753,8 +753,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 				}
 				if (i > 7)
 				{
-					contextMenuStripNum_ItemClickedE = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultBuyCount]);
-					conMenStripNum_ItemClicked(null, contextMenuStripNum_ItemClickedE);
+					clickArgs = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultBuyCount]);
+					conMenStripNum_ItemClicked(null, clickArgs);
 				}
 				
 			}
@@ -769,24 +769,23 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 				}
 				if (i > 7)
 				{
-					contextMenuStripNum_ItemClickedE = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]);
-					conMenStripNum_ItemClicked(null, contextMenuStripNum_ItemClickedE);
+					clickArgs = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]);
+					conMenStripNum_ItemClicked(null, clickArgs);
 				}
 			}
 		}
 
 		private void UpdateNumS()
 		{
-			ToolStripItemClickedEventArgs contextMenuStripNum_ItemClickedE = null;
 			// The default sell count indexes the sell-side menu, so it must be a valid item index
 			// there.
-			contextMenuStripNum_ItemClickedE = new ToolStripItemClickedEventArgs(contextMenuStripNumS.Items[IniData.GetInstance().DefaultSellCount]);
-			contextMenuStripNumS_ItemClicked_1(null, contextMenuStripNum_ItemClickedE);
+			ToolStripItemClickedEventArgs clickArgs = new ToolStripItemClickedEventArgs(contextMenuStripNumS.Items[IniData.GetInstance().DefaultSellCount]);
+			contextMenuStripNumS_ItemClicked_1(null, clickArgs);
 
 		}
 		private void UpdateNumSCallBack(long maxNum)
 		{
-		    ToolStripItemClickedEventArgs contextMenuStripNum_ItemClickedE = null;
+		    ToolStripItemClickedEventArgs clickArgs = null;
 			if (State == (int)PanelState.Buy)
 			{
 				int i = IniData.GetInstance().DefaultSellCount;
@@ -799,8 +798,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 				if (i > 7)
 				{
 					// This indexes the buy-side menu, not contextMenuStripNumS.
-					contextMenuStripNum_ItemClickedE = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]);
-					contextMenuStripNumS_ItemClicked(null, contextMenuStripNum_ItemClickedE);
+					clickArgs = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]);
+					contextMenuStripNumS_ItemClicked(null, clickArgs);
 				}
 			}
 		}
@@ -817,7 +816,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
 			//加载双边报价商品名称
 			currentCobComCode = (sender as ComboBox).Text;
-			CommdityInfo(operationManager.orderOperator.GetCommodityInfo(currentCobComCode));
+			ShowCommodityInfo(operationManager.orderOperator.GetCommodityInfo(currentCobComCode));
 
 			RefreshGN();
 			timerRefreshCount = 0;

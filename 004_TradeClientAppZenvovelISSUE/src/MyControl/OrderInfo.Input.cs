@@ -203,35 +203,34 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// 设置NumericUpDown的选中文字范围
         /// 左右方法时移动到文字范围的左右方
         /// </summary>
-        /// <param name="NudPriceB">资金面板中的价格输入框对象</param>
+        /// <param name="nud">资金面板中的价格输入框对象</param>
         /// <param name="keyData">键盘事件对象</param>
-        private void SetPosition(NumericUpDown NudPriceB, Keys keyData)
+        private void SetPosition(NumericUpDown nud, Keys keyData)
         {
             int Position = 0;
-            if (NudPriceB != null)
+            if (nud != null)
             {
-                NumericUpDown Nud = NudPriceB;
                 // Assumes the NumericUpDown's inner edit box is Controls[1]; if the child order
                 // differs, this cast throws.
-                TextBox Textbox = (TextBox)Nud.Controls[1];
+                TextBox Textbox = (TextBox)nud.Controls[1];
                 // When the whole text is selected, as after focus entry, the caret counts as being
                 // at the end, so Left moves it to one before the last character.
-                if (Textbox.SelectedText == Nud.Text)
+                if (Textbox.SelectedText == nud.Text)
                 {
-                    Position = Convert.ToInt32(Nud.Text.Length);
+                    Position = nud.Text.Length;
                 }
                 else
                 {
-                    Position = Convert.ToInt32(Textbox.SelectionStart);
+                    Position = Textbox.SelectionStart;
                 }
                 if (keyData == Keys.Right)
                 {
                     // Clamped to the text length so Right at the end stays at the end; e.g. text
                     // "12.5" keeps the caret at 4.
                     Position += 1;
-                    if (Position > NudPriceB.Text.Length)
+                    if (Position > nud.Text.Length)
                     {
-                        Position = NudPriceB.Text.Length;
+                        Position = nud.Text.Length;
                     }
                 }
                 else if (keyData == Keys.Left)
@@ -243,7 +242,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     }
                 }
                 // A zero-length selection places the caret without selecting text.
-                Nud.Select(Position, 0);
+                nud.Select(Position, 0);
             }
         }
 #endregion
@@ -625,7 +624,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 // The price passed in is the current value of NudPriceB, so the largest quantity
                 // depends on the price being entered before a fraction is clicked; a zero price is
                 // passed through unchanged.
-                tradeNum = operationManager.orderOperator.CalculatLargestTradeNum(ci, (double)Convert.ToDouble(this.NudPriceB.Value), operType, orderType, 0, Global.MarketID, Global.UserID + "00");
+                tradeNum = operationManager.orderOperator.CalculatLargestTradeNum(ci, Convert.ToDouble(this.NudPriceB.Value), operType, orderType, 0, Global.MarketID, Global.UserID + "00");
             }
             else
             {
@@ -635,7 +634,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 CommodityInfo ci = this.operationManager.orderOperator.GetCommodityInfo(this.operationManager.orderOperator.GetCommodityID(this.CobComCodeS.Text));
                 // The sell side always uses type 2 for both operation and order type, whatever the
                 // State.
-                tradeNum = operationManager.orderOperator.CalculatLargestTradeNum(ci, (double)Convert.ToDouble(this.NudPriceS.Value), operType, orderType, 0, Global.MarketID, Global.UserID + "00");
+                tradeNum = operationManager.orderOperator.CalculatLargestTradeNum(ci, Convert.ToDouble(this.NudPriceS.Value), operType, orderType, 0, Global.MarketID, Global.UserID + "00");
             }
             return tradeNum;
         }

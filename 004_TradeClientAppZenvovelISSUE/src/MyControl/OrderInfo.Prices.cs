@@ -36,16 +36,16 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private System.Drawing.Color ColorSet(double value, double PrevClear)
         {
-            Color temp = new Color();
+            Color color = new Color();
 
             if (value > PrevClear)
-                temp = Library.Global.HighColor;
+                color = Library.Global.HighColor;
             else if (value < PrevClear)
-                temp = Library.Global.LowColor;
+                color = Library.Global.LowColor;
             else
-                temp = Library.Global.EqualsColor;
+                color = Library.Global.EqualsColor;
 
-            return temp;
+            return color;
         }
 
 
@@ -56,17 +56,17 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private double GrowDegree(TradeInterface.Zenvovel.ISSUE.DataVO.CommData  commData)
         {
-            double comData = 0;
+            double growDegree = 0;
 
             if (commData.PrevClear != 0)
             {
-                comData = (commData.Last - commData.PrevClear) / commData.PrevClear;
+                growDegree = (commData.Last - commData.PrevClear) / commData.PrevClear;
             }
             if (commData.Last == 0)
             {
-                comData = 0;
+                growDegree = 0;
             }
-            return comData;
+            return growDegree;
 
         }
 
@@ -286,7 +286,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         }
 
 
-        // Methods
         private void BtnResetS_Click(object sender, EventArgs e)
         {
             this.BtnResetS.FlatAppearance.BorderColor = Color.FromArgb(240, 240, 240);
@@ -574,7 +573,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            bool temp = false;
+            bool handled = false;
             if (!this.lbmain.Visible)
             {
                 switch (keyData)
@@ -582,22 +581,22 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     case Keys.Return:
                     case Keys.Up:
                     case Keys.Down:
-                        temp = this.SetFocus(ref msg, keyData);
+                        handled = this.SetFocus(ref msg, keyData);
                         break;
                     case Keys.Right:
-                        temp = this.SetFocus(ref msg, keyData);
+                        handled = this.SetFocus(ref msg, keyData);
                         break;
                     case Keys.Left:
-                        temp = this.SetFocus(ref msg, keyData);
+                        handled = this.SetFocus(ref msg, keyData);
                         break;
                     default:
                         switch (keyData)
                         {
                             case Keys.Tab:
-                                temp = this.SetFocus(ref msg, keyData);
+                                handled = this.SetFocus(ref msg, keyData);
                                 break;
                             default:
-                                temp = base.ProcessCmdKey(ref msg, keyData);
+                                handled = base.ProcessCmdKey(ref msg, keyData);
                                 break;
                         }
                         break;
@@ -610,9 +609,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 else if (this.cobComNameB.Focused) cobComNameB_KeyDown(null, keyEvent);
                 else if (this.CobComCodeS.Focused) CobComCodeS_KeyDown(null, keyEvent);
                 else if (this.cobComNameS.Focused) cobComNameS_KeyDown(null, keyEvent);
-                temp = keyEvent.Handled || base.ProcessCmdKey(ref msg, keyData);
+                handled = keyEvent.Handled || base.ProcessCmdKey(ref msg, keyData);
             }
-            return temp;
+            return handled;
         }
 
     }

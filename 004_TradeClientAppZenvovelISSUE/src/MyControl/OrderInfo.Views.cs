@@ -98,12 +98,12 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             // sets currentCobComCode.
             if (isPanelSBorder == false)
             {
-                panel2_Click(panelB, null);
+                panelB_Click(panelB, null);
 
             }
             else
             {
-                panel6_Click(panelS, null);
+                panelS_Click(panelS, null);
             }
 
             // The quantity menu check comes from the saved default only when CustomNum is off.
@@ -536,25 +536,25 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void labComOrderB_Click(object sender, EventArgs e)
         {
             // Clicking the buy or sell caption switches side only when DoubleSwith is 0. It works
-            // by sending a key press and release, with flag 2 marking the key-up. 113 is the F2
-            // key and 112 is the F1 key, so the hotkey handlers do the actual switch.
+            // by sending a key press and release, with flag 2 marking the key-up, of F2 or F1, so
+            // the hotkey handlers do the actual switch.
             if (IniData.GetInstance().DoubleSwith == 0)
             {
                 if (labComOrderB.Text == Global.M_ResourceManager.GetString("TradeStr_BuyCommodity"))
                 {
-                    keybd_event(113, 0, 0, 0); //按F2键
-                    keybd_event(113, 0, 2, 0);
+                    keybd_event((byte)Keys.F2, 0, 0, 0); //按F2键
+                    keybd_event((byte)Keys.F2, 0, 2, 0);
                 }
                 if (labComOrderB.Text == Global.M_ResourceManager.GetString("TradeStr_SellCommodity"))
                 {
-                    keybd_event(112, 0, 0, 0); //按F1键
-                    keybd_event(112, 0, 2, 0);
+                    keybd_event((byte)Keys.F1, 0, 0, 0); //按F1键
+                    keybd_event((byte)Keys.F1, 0, 2, 0);
                 }
             }
         }
 
-        //买入交易切换到Panel2
-        public void Panel2_Click()
+        //买入交易切换到panelB
+        public void PanelB_Click()
         {
             cobComCodeB.Focus();
         }
@@ -563,7 +563,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// Gives the buy panel the red border and clears the border on panelS. isPanelBBorder and
         /// isPanelSBorder are always set as a pair, so exactly one of them is true.
         /// </summary>
-        public void panel2_Click(object sender, EventArgs e)
+        public void panelB_Click(object sender, EventArgs e)
         {
                 //买入交易颜色填充
                 isPanelBBorder = true;
@@ -593,17 +593,17 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             
         }
 
-        //卖出交易切换到Panel6
-        public void Panel6_Click()
+        //卖出交易切换到panelS
+        public void PanelS_Click()
         {
             CobComCodeS.Focus();
         }
 
         /// <summary>
-        /// This is the sell-side counterpart of panel2_Click. Here RefreshGN runs after the
+        /// This is the sell-side counterpart of panelB_Click. Here RefreshGN runs after the
         /// commodity handler instead of before it.
         /// </summary>
-        public void panel6_Click(object sender, EventArgs e)
+        public void panelS_Click(object sender, EventArgs e)
         {
                 //卖出交易颜色填充
                 isPanelBBorder = false;
@@ -795,12 +795,13 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void SetOrderFundInfo(Hashtable htFundInfo)
         {
             //提交手动交易更改后，立即请求，得到应答赋值
-            lbEnableUseFunds.Text = string.Format("{0:F}", htFundInfo["UsableFund"]) + hk;
+            lbEnableUseFunds.Text = string.Format("{0:F}", htFundInfo["UsableFund"]) + fundSuffix;
             // {0:F} uses the current culture's default of two decimals, so 1234.5 shows as
-            // "1234.50" with hk appended. A missing key formats as an empty string followed by hk.
-            lbEnableFunds.Text = string.Format("{0:F}", htFundInfo["DesirableFund"]) + hk;
-            lbHoldFunds.Text = string.Format("{0:F}", htFundInfo["MarketValue"]) + hk;
-            lbSumFunds.Text = string.Format("{0:F}", htFundInfo["SumValue"]) + hk;
+            // "1234.50" with fundSuffix appended. A missing key formats as an empty string
+            // followed by fundSuffix.
+            lbEnableFunds.Text = string.Format("{0:F}", htFundInfo["DesirableFund"]) + fundSuffix;
+            lbHoldFunds.Text = string.Format("{0:F}", htFundInfo["MarketValue"]) + fundSuffix;
+            lbSumFunds.Text = string.Format("{0:F}", htFundInfo["SumValue"]) + fundSuffix;
 
         }
         #endregion
