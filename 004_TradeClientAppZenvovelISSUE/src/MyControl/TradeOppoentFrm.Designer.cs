@@ -30,7 +30,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.lbTradeNO = new System.Windows.Forms.Label();
             this.lbTime = new System.Windows.Forms.Label();
             this.lbCommodityID = new System.Windows.Forms.Label();
-            this.lbCommdityName = new System.Windows.Forms.Label();
+            this.lbCommodityName = new System.Windows.Forms.Label();
             this.lbBuySell = new System.Windows.Forms.Label();
             this.lbTradePrice = new System.Windows.Forms.Label();
             this.lbNumber = new System.Windows.Forms.Label();
@@ -41,7 +41,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.lbOpponentName = new System.Windows.Forms.Label();
             this.lbTradeNOOne = new System.Windows.Forms.Label();
             this.lbCommodityIDOne = new System.Windows.Forms.Label();
-            this.lbCommdityNameOne = new System.Windows.Forms.Label();
+            this.lbCommodityNameOne = new System.Windows.Forms.Label();
             this.lbTradePriceOne = new System.Windows.Forms.Label();
             this.lbTransferPLOne = new System.Windows.Forms.Label();
             this.lbOpponentIDOne = new System.Windows.Forms.Label();
@@ -83,15 +83,15 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.lbCommodityID.TabIndex = 2;
             this.lbCommodityID.Text = "商品代码：";
             // 
-            // lbCommdityName
+            // lbCommodityName
             // 
-            this.lbCommdityName.AutoSize = true;
-            this.lbCommdityName.Font = new System.Drawing.Font("宋体", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lbCommdityName.Location = new System.Drawing.Point(12, 111);
-            this.lbCommdityName.Name = "lbCommdityName";
-            this.lbCommdityName.Size = new System.Drawing.Size(77, 14);
-            this.lbCommdityName.TabIndex = 3;
-            this.lbCommdityName.Text = "商品名称：";
+            this.lbCommodityName.AutoSize = true;
+            this.lbCommodityName.Font = new System.Drawing.Font("宋体", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lbCommodityName.Location = new System.Drawing.Point(12, 111);
+            this.lbCommodityName.Name = "lbCommodityName";
+            this.lbCommodityName.Size = new System.Drawing.Size(77, 14);
+            this.lbCommodityName.TabIndex = 3;
+            this.lbCommodityName.Text = "商品名称：";
             // 
             // lbBuySell
             // 
@@ -193,15 +193,15 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.lbCommodityIDOne.TabIndex = 13;
             this.lbCommodityIDOne.Text = "1";
             // 
-            // lbCommdityNameOne
+            // lbCommodityNameOne
             // 
-            this.lbCommdityNameOne.AutoSize = true;
-            this.lbCommdityNameOne.Font = new System.Drawing.Font("宋体", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lbCommdityNameOne.Location = new System.Drawing.Point(105, 111);
-            this.lbCommdityNameOne.Name = "lbCommdityNameOne";
-            this.lbCommdityNameOne.Size = new System.Drawing.Size(14, 14);
-            this.lbCommdityNameOne.TabIndex = 14;
-            this.lbCommdityNameOne.Text = "1";
+            this.lbCommodityNameOne.AutoSize = true;
+            this.lbCommodityNameOne.Font = new System.Drawing.Font("宋体", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lbCommodityNameOne.Location = new System.Drawing.Point(105, 111);
+            this.lbCommodityNameOne.Name = "lbCommodityNameOne";
+            this.lbCommodityNameOne.Size = new System.Drawing.Size(14, 14);
+            this.lbCommodityNameOne.TabIndex = 14;
+            this.lbCommodityNameOne.Text = "1";
             // 
             // lbTradePriceOne
             // 
@@ -307,7 +307,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.Controls.Add(this.lbOpponentIDOne);
             this.Controls.Add(this.lbTransferPLOne);
             this.Controls.Add(this.lbTradePriceOne);
-            this.Controls.Add(this.lbCommdityNameOne);
+            this.Controls.Add(this.lbCommodityNameOne);
             this.Controls.Add(this.lbCommodityIDOne);
             this.Controls.Add(this.lbTradeNOOne);
             this.Controls.Add(this.lbOpponentName);
@@ -318,7 +318,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.Controls.Add(this.lbNumber);
             this.Controls.Add(this.lbTradePrice);
             this.Controls.Add(this.lbBuySell);
-            this.Controls.Add(this.lbCommdityName);
+            this.Controls.Add(this.lbCommodityName);
             this.Controls.Add(this.lbCommodityID);
             this.Controls.Add(this.lbTime);
             this.Controls.Add(this.lbTradeNO);
@@ -339,7 +339,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private System.Windows.Forms.Label lbTradeNO;
         private System.Windows.Forms.Label lbTime;
         private System.Windows.Forms.Label lbCommodityID;
-        private System.Windows.Forms.Label lbCommdityName;
+        private System.Windows.Forms.Label lbCommodityName;
         private System.Windows.Forms.Label lbBuySell;
         private System.Windows.Forms.Label lbTradePrice;
         private System.Windows.Forms.Label lbNumber;
@@ -350,7 +350,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private System.Windows.Forms.Label lbOpponentName;
         private System.Windows.Forms.Label lbTradeNOOne;
         private System.Windows.Forms.Label lbCommodityIDOne;
-        private System.Windows.Forms.Label lbCommdityNameOne;
+        private System.Windows.Forms.Label lbCommodityNameOne;
         private System.Windows.Forms.Label lbTradePriceOne;
         private System.Windows.Forms.Label lbTransferPLOne;
         private System.Windows.Forms.Label lbOpponentIDOne;

@@ -49,7 +49,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             if (this.opponentInfo != null)
             {
                 this.lbTradeNOOne.Text = this.opponentInfo.TradeNO.ToString();
-                this.lbCommdityNameOne.Text = this.opponentInfo.CommdityName.ToString();
+                this.lbCommodityNameOne.Text = this.opponentInfo.CommdityName.ToString();
                 this.lbCommodityIDOne.Text = this.opponentInfo.CommdityID.ToString();
                 this.lbTradePriceOne.Text = this.opponentInfo.TradePrice.ToString();
                 this.lbTransferPLOne.Text = this.opponentInfo.TransferPL.ToString();
