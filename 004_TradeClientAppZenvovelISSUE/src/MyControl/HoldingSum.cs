@@ -127,7 +127,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             //先删除原有的合计行
             this.DataViewAddHoldingSum(dataView.Table.DefaultView);
             this.dgTraderGather.DataSource = dataView.Table;
-            HjF5HoldingCollect(this.dgTraderGather);
+            SetProfitLossColors(this.dgTraderGather);
         }
 
         #region 增加合计行
@@ -203,7 +203,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 // Hidden mapping keeps AutoID out of XML output written from this table.
                 dataView.Table.Columns["AutoID"].ColumnMapping = MappingType.Hidden;
                 dataView.Sort = " AutoID ASC,  TransactionsCode ASC,  CommodityID ASC ";
-                this.HjF5(this.dgTraderGather);
+                this.SetSumRowStyle(this.dgTraderGather);
             }
         }
         #endregion
@@ -216,7 +216,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// uses its NewPriceLP sum and gets a pink background; other rows use the LPRatio
         /// percentage.
         /// </summary>
-        private void HjF5HoldingCollect(System.Windows.Forms.DataGridView dg)//订货汇总表格样式设置
+        private void SetProfitLossColors(System.Windows.Forms.DataGridView dg)//订货汇总表格样式设置
         {
             if (dg.RowCount > 0)
             {
@@ -257,7 +257,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// Gives the totals row a pink background and makes it read-only. When it is not last,
         /// every row is scanned and the other rows are reset to white.
         /// </summary>
-        private void HjF5(System.Windows.Forms.DataGridView dg)//订货汇总表格样式设置
+        private void SetSumRowStyle(System.Windows.Forms.DataGridView dg)//订货汇总表格样式设置
         {
             if ((dg.RowCount > 1) && (dg.Rows[dg.RowCount - 1].Cells[0].Value.ToString().Trim() == "合计"))
             {
@@ -307,8 +307,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
 
             columnHeaderClickSort(this.dgTraderGather, e);
-            this.HjF5(this.dgTraderGather);
-            this.HjF5HoldingCollect(this.dgTraderGather);
+            this.SetSumRowStyle(this.dgTraderGather);
+            this.SetProfitLossColors(this.dgTraderGather);
         }
         #region 
         private void columnHeaderClickSort(System.Windows.Forms.DataGridView dg, System.Windows.Forms.DataGridViewCellMouseEventArgs e)
@@ -492,7 +492,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private void HoldingSum_Paint(object sender, PaintEventArgs e)
         {
-            HjF5HoldingCollect(dgTraderGather);
+            SetProfitLossColors(dgTraderGather);
         }
 
         #region Windows 窗体设计器生成的代码

@@ -113,7 +113,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 {
                     this.dgTrade.Sort(dgTrade.Columns["TradeNo"], ListSortDirection.Descending);
                 }
-                this.HjF4();//排序后重设合计行样式
+                this.SetSumRowStyle();//排序后重设合计行样式
             }
         }
         #region 增加合计行
@@ -176,7 +176,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 dr["AutoID"] = 1000000;
                 dr.EndEdit();
                 dataView.Table.Columns["AutoID"].ColumnMapping = MappingType.Hidden;
-                this.HjF4();
+                this.SetSumRowStyle();
             }
         }
         #endregion
@@ -186,7 +186,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// 成交表格样式设置
         /// </summary>
 
-        private void HjF4()
+        private void SetSumRowStyle()
         {
             // This assumes the totals label shows in the second grid column, so Time must be
             // configured second.
@@ -250,7 +250,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     Global.m_order = " ASC ";
                 }
             }
-            this.HjF4();//排序后重设合计行样式
+            this.SetSumRowStyle();//排序后重设合计行样式
         }
 
         /// <summary>
@@ -258,7 +258,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private void dgTrade_DataBindingComplete(object sender, System.Windows.Forms.DataGridViewBindingCompleteEventArgs e)
         {
-            this.HjF4();
+            this.SetSumRowStyle();
 
         }
 
