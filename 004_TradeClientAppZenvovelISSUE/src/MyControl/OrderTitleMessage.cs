@@ -21,7 +21,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// <summary>
         /// 委托
         /// </summary>
-        private OpponentInfoDateSetCallback dgTradeOrderOpponentFill;
+        private OpponentInfoDataSetCallback dgTradeOrderOpponentFill;
         DataProcess dataProcess = new DataProcess();
         AllTradeOrderOpponentItemInfo allTradeOrderOpponentItemInfo;
         OrderOpponentInfo info = new OrderOpponentInfo();
@@ -111,7 +111,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// <param name="_allTradeOrderOpponentRequestVO"></param>
         public void QueryAllTradeOrderOpponentInfo(object _allTradeOrderOpponentRequestVO)
         {
-            dgTradeOrderOpponentFill = new OpponentInfoDateSetCallback(AllTradeOrderOpponentInfoFill);
+            dgTradeOrderOpponentFill = new OpponentInfoDataSetCallback(AllTradeOrderOpponentInfoFill);
             AllTradeOrderOpponentRequestVO allTradeOrderOpponentRequestVO = (AllTradeOrderOpponentRequestVO)_allTradeOrderOpponentRequestVO;
             DataSet tem = dataProcess.QueryAllTradeOrderOpponentInfo(allTradeOrderOpponentRequestVO);
             // Invoke needs a window handle, so the worker polls every 100 ms until one exists.
@@ -253,7 +253,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// 便于异步调用 数据集填充
         /// </summary>
         /// <param name="DataSet"></param>
-        private delegate void OpponentInfoDateSetCallback(DataSet DataSet);
+        private delegate void OpponentInfoDataSetCallback(DataSet DataSet);
         #endregion 委托
 
         #region 其他
