@@ -495,7 +495,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                             // FirmStatusStrArr, so every status value the server sends must fall
                             // inside that array. An index outside it throws and ends this refresh
                             // through the catch, leaving the rows filled so far.
-                            viewItem.SubItems.Add(Library.Global.FirmStatusStrArr[(int)firmInfoResponseVO.Status]);
+                            viewItem.SubItems.Add(Library.Global.FirmStatusStrArr[firmInfoResponseVO.Status]);
                         }
                         if (arr[j].Equals("Cur_Open"))
                         {

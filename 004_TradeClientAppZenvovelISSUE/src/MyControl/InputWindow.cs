@@ -49,7 +49,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 			this.CreateHandle();
 			this.Text = "摘牌数量";
 			InputLabel.Text = "请输入数量：";
-			if (ordersss.BuyOrSell == (short)1)
+			if (ordersss.BuyOrSell == 1)
 			{
 				labMaxNum.ForeColor = Global.LightColor;
 				labMaxNum.Text = "参考可摘牌数量：";
@@ -88,7 +88,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
 			// Taking an order means trading the opposite side. BuyOrSell 2 is queried as buy (1);
 			// any other value is queried as sell (2).
-			if (buyOrSell == (short)2)
+			if (buyOrSell == 2)
 			{
 				bstype = 1;
 				oltype = 1;//买开
@@ -199,13 +199,13 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 			QOV.IsAnonymous = this.infos.IsAnonymous;
 
 			// Opposite side of the taken order, as in getNum.
-			if (this.ordersssin.BuyOrSell == (short)2)
+			if (this.ordersssin.BuyOrSell == 2)
 			{
-				QOV.BuySell = (short)1;
+				QOV.BuySell = 1;
 			}
 			else
 			{
-				QOV.BuySell = (short)2;
+				QOV.BuySell = 2;
 			}
 
 
@@ -215,47 +215,47 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 			// If parsing fails, quantity stays 0, and the Quantity check below rejects it.
 			long.TryParse(this.InputBox.Text, out quantity);
 			QOV.Quantity = quantity;
-			QOV.OperType = (short)2;
+			QOV.OperType = 2;
 			QOV.TargetOrderNO = this.ordersssin.TargetOrderNO;
 			QOV.TargetFirmID = this.ordersssin.TargetFirmID;
 
 			//平仓方式
-			if (QOV.BuySell == (short)1)
+			if (QOV.BuySell == 1)
 			{
-				QOV.SettleBasis = (short)1;
+				QOV.SettleBasis = 1;
 			}
-			if (QOV.BuySell == (short)2)
+			if (QOV.BuySell == 2)
 			{
-				QOV.SettleBasis = (short)2;
+				QOV.SettleBasis = 2;
 				if (IniData.GetInstance().CloseMode == 2)
 				{
-					QOV.CloseMode = (short)2;
+					QOV.CloseMode = 2;
 				}
 				else
 				{
 					if (IniData.GetInstance().CloseMode == 3)
 					{
-						QOV.CloseMode = (short)3;
+						QOV.CloseMode = 3;
 					}
 					else
 					{
-						QOV.CloseMode = (short)1;
+						QOV.CloseMode = 1;
 					}
 				}
 			}
-			QOV.BillType = (short)0;
+			QOV.BillType = 0;
 			if (QOV.Quantity>0)
 			{
 				string strMsg = string.Empty;
 				strMsg += Global.M_ResourceManager.GetString("TradeStr_CommodityID") + "：" + QOV.CommodityID + "\r\n" +
 					Global.M_ResourceManager.GetString("TradeStr_Commodity") + "价格：" + QOV.Price + "   " +
 					Global.M_ResourceManager.GetString("TradeStr_Commodity") + "数量:" + QOV.Quantity + "\r\n" +
-					"买卖方式：" + Global.BuySellStrArr[(int)QOV.BuySell] + "   " + "\r\n　　　" + "确定跟此单成交吗？";
+					"买卖方式：" + Global.BuySellStrArr[QOV.BuySell] + "   " + "\r\n　　　" + "确定跟此单成交吗？";
 				// ShowDialog 0 asks for confirmation first. Any other value places the order at
 				// once.
 				if (IniData.GetInstance().ShowDialog == 0)
 				{
-					MessageForm msg = new MessageForm("摘牌信息", strMsg, (short)0);
+					MessageForm msg = new MessageForm("摘牌信息", strMsg, 0);
 					if (QOV.BuySell==1)
 					{
 						msg.ForeColor = Color.Red;
@@ -286,7 +286,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 			else
 			{
 				// The dialog stays open so a quantity can be entered.
-				MessageForm msg = new MessageForm("摘牌信息", "数量不能为零", (short)1);
+				MessageForm msg = new MessageForm("摘牌信息", "数量不能为零", 1);
 				msg.ForeColor = Color.Red;
 				msg.ShowDialog();
 			}

@@ -100,8 +100,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             allTradeOrderOpponentRequestVO.BuySell = info.buySell;
             // dataProcess runs on a pool thread so the dialog stays responsive, and the result
             // returns to the UI thread through Invoke.
-            WaitCallback asyncGTCQGZInfo = new WaitCallback(QueryAllTradeOrderOpponentInfo);
-            ThreadPool.QueueUserWorkItem(asyncGTCQGZInfo, allTradeOrderOpponentRequestVO);
+            ThreadPool.QueueUserWorkItem(new WaitCallback(QueryAllTradeOrderOpponentInfo), allTradeOrderOpponentRequestVO);
             #endregion
         }
         #region 查询可成交点即时数据
@@ -154,7 +153,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     dgvShowTradeInfo.Columns[i].MinimumWidth = item.width;
                     // With fill sizing, columns share the width in proportion to FillWeight.
                     // Widths 60 and 120 give the second column twice the share of the first.
-                    dgvShowTradeInfo.Columns[i].FillWeight = (float)item.width;
+                    dgvShowTradeInfo.Columns[i].FillWeight = item.width;
                     dgvShowTradeInfo.Columns[i].DefaultCellStyle.Format = item.format;
 
                     if (item.sortID == 1)

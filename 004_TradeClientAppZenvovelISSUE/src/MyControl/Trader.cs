@@ -308,7 +308,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                         ColItemInfo colItemInfo = (ColItemInfo)operationManager.tradeItemInfo.m_htItemInfo[itemName[i]];
                         this.dgTrade.Columns.Add(itemName[i], colItemInfo.name);                        //列名和列标题文本
                         this.dgTrade.Columns[itemName[i]].MinimumWidth = colItemInfo.width;                  // 宽度                  
-                        this.dgTrade.Columns[itemName[i]].FillWeight = (float)colItemInfo.width;
+                        this.dgTrade.Columns[itemName[i]].FillWeight = colItemInfo.width;
                         this.dgTrade.Columns[itemName[i]].DefaultCellStyle.Format = colItemInfo.format;     // 格式化文本的格式
                         this.dgTrade.Columns[itemName[i]].DataPropertyName = itemName[i];                   //数据列名绑定
                         wid += colItemInfo.width;
