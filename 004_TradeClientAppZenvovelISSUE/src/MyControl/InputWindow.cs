@@ -22,7 +22,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 		/// a worker thread queries, and it caps the input at that maximum.
 		/// </summary>
 		private OperationManager operationManager = OperationManager.GetInstance();
-		private AppointInputOrder ordersssin;
+		private AppointInputOrder appointOrder;
 		private AppointTradeInfo infos = new AppointTradeInfo();
 		private NumericQtyInfoInputCallback numericQtyInfoInput;
 		private System.Windows.Forms.Label InputLabel;
@@ -37,19 +37,19 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 		/// <summary>
 		/// 构造函数
 		/// </summary>
-		public InputWindow(AppointInputOrder ordersss, AppointTradeInfo info)
+		public InputWindow(AppointInputOrder appointOrder, AppointTradeInfo info)
 		{
 			InitializeComponent();
-			this.ordersssin = ordersss;
+			this.appointOrder = appointOrder;
 			this.infos = info;
             // The query runs on a thread-pool worker. That worker waits in HandleCreated until
             // CreateHandle below has run, so its Invoke has a window to marshal to.
-            getNum(ordersss.BuyOrSell,ordersss.CommodityID,ordersss.Price);//查可售数量
+            getNum(appointOrder.BuyOrSell,appointOrder.CommodityID,appointOrder.Price);//查可售数量
 			//解决TradeNum事件中TradeNum.Handle未创建问题
 			this.CreateHandle();
 			this.Text = "摘牌数量";
 			InputLabel.Text = "请输入数量：";
-			if (ordersss.BuyOrSell == 1)
+			if (appointOrder.BuyOrSell == 1)
 			{
 				labMaxNum.ForeColor = Global.LightColor;
 				labMaxNum.Text = "参考可摘牌数量：";
@@ -64,7 +64,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 			lbMaxNumber.Text = this.MaxTradeNum.ToString();
 			// Setting Text fires InputBox_TextChanged, which caps the value at whatever
 			// lbMaxNumber shows at that moment.
-			InputBox.Text = ordersss.Number.ToString();
+			InputBox.Text = appointOrder.Number.ToString();
 			InputBox.Focus();
 		}
 		/// <summary>
@@ -174,7 +174,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
             // Reassigning the text reruns the cap against the new maximum. It also replaces
             // anything typed before the result arrived.
-            this.InputBox.Text = this.ordersssin.Number.ToString();
+            this.InputBox.Text = this.appointOrder.Number.ToString();
         }
 
 		private void HandleCreated()
@@ -194,12 +194,12 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 		{
 			OrderRequestVO QOV = new OrderRequestVO();
 			QOV.UserID = Global.UserID;
-			QOV.CustomerID = this.ordersssin.CustomerID;
+			QOV.CustomerID = this.appointOrder.CustomerID;
 			QOV.MarketID = Global.MarketID;
 			QOV.IsAnonymous = this.infos.IsAnonymous;
 
 			// Opposite side of the taken order, as in getNum.
-			if (this.ordersssin.BuyOrSell == 2)
+			if (this.appointOrder.BuyOrSell == 2)
 			{
 				QOV.BuySell = 1;
 			}
@@ -209,15 +209,15 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 			}
 
 
-			QOV.CommodityID = GetCommodityID(this.ordersssin.CommodityID);
-            QOV.Price = this.ordersssin.Price;
+			QOV.CommodityID = GetCommodityID(this.appointOrder.CommodityID);
+            QOV.Price = this.appointOrder.Price;
 			long quantity;
 			// If parsing fails, quantity stays 0, and the Quantity check below rejects it.
 			long.TryParse(this.InputBox.Text, out quantity);
 			QOV.Quantity = quantity;
 			QOV.OperType = 2;
-			QOV.TargetOrderNO = this.ordersssin.TargetOrderNO;
-			QOV.TargetFirmID = this.ordersssin.TargetFirmID;
+			QOV.TargetOrderNO = this.appointOrder.TargetOrderNO;
+			QOV.TargetFirmID = this.appointOrder.TargetFirmID;
 
 			//平仓方式
 			if (QOV.BuySell == 1)
