@@ -419,7 +419,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         }
         #endregion
 
-        private string SetValue(DataGridViewCellEventArgs e)
+        private string GetEnabledCommodityID(DataGridViewCellEventArgs e)
         {
             string commodityId = null; //商品
             if (Global.ht_EnableCommodityInfo != null)
@@ -449,7 +449,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 // throws and is logged by the catch.
                 if (dgTraderGather[0, e.RowIndex].Value.ToString().Trim() == "合计")
                     return;
-                string merGoodsId = SetValue(e);
+                string merGoodsId = GetEnabledCommodityID(e);
                 Hashtable ht = new Hashtable();
                 if (operationManager.CurrentPage == TreeOperator.OrderTwoWay)
                 {
