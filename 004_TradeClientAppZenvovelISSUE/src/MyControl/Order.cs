@@ -79,7 +79,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// <summary>
         /// 撤销最后一笔委托
         /// </summary>
-        public void CancelLastBil()
+        public void CancelLastBill()
         {
             CancelOrders(0, true);
         }

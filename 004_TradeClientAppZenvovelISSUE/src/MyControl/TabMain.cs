@@ -83,7 +83,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     this.mainPageR.CancelSell();
                     break;
                 case Keys.V://撤上一笔
-                    this.mainPageR.CancelLastBil();
+                    this.mainPageR.CancelLastBill();
                     break;
                 default:
                     break;
@@ -187,7 +187,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void BtnRevokeLast_Click(object sender, EventArgs e)
         {
             this.BtnRevokeLast.FlatAppearance.BorderColor = Color.FromArgb(240, 240, 240);
-            this.mainPageR.CancelLastBil();
+            this.mainPageR.CancelLastBill();
         }
         /// <summary>
         /// Tab 页刷新事件
