@@ -278,7 +278,7 @@ namespace Tests
                 WaitFor(() => revocable.Rows.Count == 3);
                 Action<Keys, string> press = (key, text) =>
                 {
-                    tabs.ChangTabSelect(key);
+                    tabs.ChangeTabSelect(key);
                     WaitFor(() => result.Text == text);
                 };
                 press(Keys.V, "--" + last + "撤单成功");

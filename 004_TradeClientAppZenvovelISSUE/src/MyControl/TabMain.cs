@@ -30,7 +30,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.mainPageR = new Order();
             this.mainPageW = new FundInfo();
             
-            // Page index order must match ChangTabSelect and the SelectedIndexChanged switch: 0
+            // Page index order must match ChangeTabSelect and the SelectedIndexChanged switch: 0
             // holdings, 1 trade summary, 2 orders, 3 funds.
             this.tabControlEx1.TabPages[3].Controls.Add(this.mainPageW);
             this.tabControlEx1.TabPages[1].Controls.Add(this.mainPageE);
@@ -52,7 +52,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// 改变tabControl.SelectIndex
         /// </summary>
         /// <param name="keyData"></param>
-        public void ChangTabSelect(Keys keyData)
+        public void ChangeTabSelect(Keys keyData)
         {
 
             // Keys with no mapping fall to default and do nothing, so callers can pass any key

@@ -68,7 +68,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
 
         public void GetKey(Keys keyData)
         {
-            this.tabMain.ChangTabSelect(keyData);
+            this.tabMain.ChangeTabSelect(keyData);
         }
 
         private void SetControlDock()
