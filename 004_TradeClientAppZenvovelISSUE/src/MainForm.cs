@@ -324,7 +324,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
             lockControl.Visible = false;
             this.Controls.Add(lockControl);
             lockControl.lockFormCallBack = new LockControl.LockFormCallBack(LockForm);
-            lockControl.programeExitCallBack = new LockControl.ProgrameExitCallBack(Exit);
+            lockControl.programExitCallBack = new LockControl.ProgramExitCallBack(Exit);
         }
 
         /// <summary>
@@ -332,7 +332,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
         /// </summary>
         private void Exit()
         {
-            // Called by the lock control through programeExitCallBack. It shows the lock control's
+            // Called by the lock control through programExitCallBack. It shows the lock control's
             // wrong-password message, then exits the application.
             MessageForm fm = new MessageForm("错误提示", this.lockControl.SecretWrongMessage, 1);
             fm.ShowDialog();

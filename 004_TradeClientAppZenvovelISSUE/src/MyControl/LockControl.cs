@@ -26,8 +26,8 @@ namespace TradeClientApp.MyControl
         /// <summary>
         /// 密码输错次数过多，退出程序
         /// </summary>
-        public delegate void ProgrameExitCallBack();
-        public ProgrameExitCallBack programeExitCallBack;
+        public delegate void ProgramExitCallBack();
+        public ProgramExitCallBack programExitCallBack;
 
         /// <summary>
         /// 退出程序时的提示
@@ -107,9 +107,9 @@ namespace TradeClientApp.MyControl
             if (this.wrongCount >= MaxWrongCount)
             {
                 this.labInfo.Text = this.SecretWrongMessage;
-                if (this.programeExitCallBack != null)
+                if (this.programExitCallBack != null)
                 {
-                    this.programeExitCallBack();
+                    this.programExitCallBack();
                 }
                 return;
             }
