@@ -330,7 +330,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 		/// </summary>
 		/// <param name="_string"></param>
 		/// <returns></returns>
-		public static bool isNumberic(string _string)
+		public static bool isNumeric(string _string)
 		{
 			if (string.IsNullOrEmpty(_string))
 				return false;

@@ -120,10 +120,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             // Booleans are written by ToString as "True" or "False"; BSFormSet is written as its
             // integer text.
-            IniFile CgfFile = new IniFile(Global.ConfigPath + "ISSUE_Trade.ini");
-            CgfFile.IniWriteValue("Set", "TwoAsync", Global.TwoAsync.ToString());
-            CgfFile.IniWriteValue("Set", "BSFormSet", IniData.GetInstance().BSFormSet.ToString());
-            CgfFile.IniWriteValue("Set", "WithHQChange", Global.WithHQChange.ToString());
+            IniFile CfgFile = new IniFile(Global.ConfigPath + "ISSUE_Trade.ini");
+            CfgFile.IniWriteValue("Set", "TwoAsync", Global.TwoAsync.ToString());
+            CfgFile.IniWriteValue("Set", "BSFormSet", IniData.GetInstance().BSFormSet.ToString());
+            CfgFile.IniWriteValue("Set", "WithHQChange", Global.WithHQChange.ToString());
         }
 
         /// <summary>

@@ -292,7 +292,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             string failID = string.Empty;
             string succID = string.Empty;
             List<OrderRequestVO> successRequestVOList = new List<OrderRequestVO>();
-            List<OrderRequestVO> faildRequestVOList = new List<OrderRequestVO>();
+            List<OrderRequestVO> failedRequestVOList = new List<OrderRequestVO>();
             ArrayList idArr = new ArrayList();
             ArrayList _orders = (ArrayList)_orderArr;
             ResponseVO[] respon = new ResponseVO[_orders.Count];
@@ -314,20 +314,20 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 {
                     //不成功预埋ID
                     failID = failID + "预埋单号" + idColumns[i];
-                    faildRequestVOList.Add(orderRequestVO);
+                    failedRequestVOList.Add(orderRequestVO);
                 }
             }
             
             // These three cases are mutually exclusive. No message appears when the list is empty.
-            if (successRequestVOList.Count>0 && faildRequestVOList.Count > 0)
+            if (successRequestVOList.Count>0 && failedRequestVOList.Count > 0)
             {
                 this.Invoke(messageCallBack, succID + "委托成功\r\n" + failID + "委托失败");
             }
-            if (successRequestVOList.Count>0 && faildRequestVOList.Count == 0)
+            if (successRequestVOList.Count>0 && failedRequestVOList.Count == 0)
             {
                 this.Invoke(messageCallBack, succID + "委托成功");
             }
-            if (faildRequestVOList.Count>0 && successRequestVOList.Count==0)
+            if (failedRequestVOList.Count>0 && successRequestVOList.Count==0)
             {
                 this.Invoke(messageCallBack, failID + "委托失败");
             }
