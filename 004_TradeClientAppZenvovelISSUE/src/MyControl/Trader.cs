@@ -287,7 +287,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
         }
         #region 添加列方法
-        private void MainPageE_Load(object sender, EventArgs e)
+        private void Trader_Load(object sender, EventArgs e)
         {
             this.AddTradeColumn();
 
@@ -402,7 +402,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.Controls.Add(this.dgTrade);
             this.Name = "Trader";
             this.Size = new System.Drawing.Size(769, 268);
-            this.Load += new System.EventHandler(this.MainPageE_Load);
+            this.Load += new System.EventHandler(this.Trader_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgTrade)).EndInit();
             this.ResumeLayout(false);
 
