@@ -78,7 +78,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void chbClear_CheckedChanged(object sender, EventArgs e)
+        private void chkClear_CheckedChanged(object sender, EventArgs e)
         {
             // Stored as 1 or 0; on load only 1 counts as checked.
             if (chkClear.Checked)
@@ -253,7 +253,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             chkClear.TabIndex = 4;
             chkClear.Text = "委托后不清空";
             chkClear.UseVisualStyleBackColor = false;
-            chkClear.CheckedChanged += new EventHandler(chbClear_CheckedChanged);
+            chkClear.CheckedChanged += new EventHandler(chkClear_CheckedChanged);
             // 
             // chkHQ
             // 
