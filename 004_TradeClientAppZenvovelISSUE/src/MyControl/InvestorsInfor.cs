@@ -28,7 +28,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 			InitializeComponent();
 			// Assigning replaces any earlier callback, so only the most recently built panel
 			// receives investor data.
-			operationManager.selectInvestorInfo.invsetorCallBack = new SelectInvestorInfo.InvestorCallBack(FillInvestorInfo);
+			operationManager.selectInvestorInfo.investorCallBack = new SelectInvestorInfo.InvestorCallBack(FillInvestorInfo);
 			// Invoke in FillInvestorInfo needs a handle even before the control is shown.
 			this.CreateHandle();
 		}

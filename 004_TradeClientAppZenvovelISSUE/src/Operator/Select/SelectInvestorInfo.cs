@@ -6,7 +6,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Select
 {
     public class SelectInvestorInfo
     {
-        public InvestorCallBack invsetorCallBack;
+        public InvestorCallBack investorCallBack;
 
 
         /// <summary>
@@ -28,8 +28,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Select
         {
             // The state argument is unused; the data layer call takes no user ID.
             InvestorInfoResponseVO entity = OperationManager.GetInstance().dataProcess.GetInvestorInfo();
-            if (this.invsetorCallBack != null)
-                this.invsetorCallBack(entity);
+            if (this.investorCallBack != null)
+                this.investorCallBack(entity);
         }
 
         /// <summary>
