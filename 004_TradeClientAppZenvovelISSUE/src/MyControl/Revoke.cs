@@ -41,7 +41,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.AddColumns(operationManager.allOrderItemInfo.m_strItems, operationManager.allOrderItemInfo.m_htItemInfo);
             this.BtnSelAll.Text = Global.M_ResourceManager.GetString("TradeStr_SelAll");
             this.BtnNoAll.Text = Global.M_ResourceManager.GetString("TradeStr_MainFormF3_AllNotCheck");
-            this.revokeOrder = operationManager.revoKeOrder;
+            this.revokeOrder = operationManager.revokeOrder;
             this.revokeOrder.showResultCallBack = new RevokeOrder.ShowResultCallBack(ShowResultInvoke);
             this.revokeOrder.drawOrderReferech = new RevokeOrder.DrawOrderReferech(RevokeRefresh);
             operationManager.selectOrder.revokeCallBack = new SelectOrder.RevokeCallBack(FillRevokeInfo);

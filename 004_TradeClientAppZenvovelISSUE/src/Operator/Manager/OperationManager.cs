@@ -48,7 +48,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Manager
         /// <summary>
         /// 撤单
         /// </summary>
-        public RevokeOrder revoKeOrder;
+        public RevokeOrder revokeOrder;
 
         /// <summary>
         /// 当前刷新信息
@@ -157,7 +157,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Manager
             selectPreDelegate = new SelectPreDelegate();
             selectTrade = new SelectTrade();
             selectInvestorInfo = new SelectInvestorInfo();
-            revoKeOrder = new RevokeOrder();
+            revokeOrder = new RevokeOrder();
             orderOperator = new OrderOperate();
 
             // Both checks are needed. Contains alone still allows a stored null value, and calling
