@@ -32,7 +32,7 @@ namespace Tests
             server = LogOn("1001", "111111");
             iniText = File.ReadAllText(Global.ConfigPath + "ISSUE_Trade.ini");
             // 新的操作管理类：回调登记到本测试的下单面板
-            OperationManager.GetInstance().DispostOperationManager();
+            OperationManager.GetInstance().DisposeOperationManager();
             form = new MainForm();
             form.FloatFormEvent += delegate { };
             form.Show();

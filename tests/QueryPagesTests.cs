@@ -29,7 +29,7 @@ namespace Tests
         {
             server = ClientSession.LogOn("1001", "111111");
             // 每个测试用新的操作管理类：已关闭的页面不再登记在查询回调上
-            OperationManager.GetInstance().DispostOperationManager();
+            OperationManager.GetInstance().DisposeOperationManager();
             manager = OperationManager.GetInstance();
             manager.dataProcess.GetFirmInfoList();
         }

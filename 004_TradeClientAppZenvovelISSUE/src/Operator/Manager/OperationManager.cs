@@ -171,7 +171,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Manager
         /// <summary>
         /// 为下一次使用环境做清理工作
         /// </summary>
-        public void DispostOperationManager()
+        public void DisposeOperationManager()
         {
             // Only the static reference is cleared, so the next GetInstance builds a fresh
             // manager. Anything still holding this instance keeps using it.
