@@ -404,7 +404,7 @@ namespace Tests
             string result = null;
             int refreshed = 0;
             revokeOrder.showResultCallBack = text => result = text;
-            revokeOrder.drawOrderReferech = () => refreshed++;
+            revokeOrder.drawOrderRefresh = () => refreshed++;
             Func<long[], string> revoke = orderNos =>
             {
                 result = null;

@@ -35,7 +35,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.Controls.Add(this.labResult);
             this.AddColumns(operationManager.allOrderItemInfo.m_strItems, operationManager.allOrderItemInfo.m_htItemInfo);
             this.revokeOrder.showResultCallBack = new RevokeOrder.ShowResultCallBack(ShowResultInvoke);
-            this.revokeOrder.drawOrderReferech = new RevokeOrder.DrawOrderReferech(RevokeRefresh);
+            this.revokeOrder.drawOrderRefresh = new RevokeOrder.DrawOrderRefresh(RevokeRefresh);
             operationManager.selectOrder.allOrderCallBack = new SelectOrder.AllOrderCallBack(FillAllOrderInfo);
             // 先创建句柄，查询线程才能 Invoke
             this.CreateHandle();

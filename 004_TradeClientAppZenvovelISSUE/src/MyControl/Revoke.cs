@@ -43,7 +43,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.BtnNoAll.Text = Global.M_ResourceManager.GetString("TradeStr_MainFormF3_AllNotCheck");
             this.revokeOrder = operationManager.revokeOrder;
             this.revokeOrder.showResultCallBack = new RevokeOrder.ShowResultCallBack(ShowResultInvoke);
-            this.revokeOrder.drawOrderReferech = new RevokeOrder.DrawOrderReferech(RevokeRefresh);
+            this.revokeOrder.drawOrderRefresh = new RevokeOrder.DrawOrderRefresh(RevokeRefresh);
             operationManager.selectOrder.revokeCallBack = new SelectOrder.RevokeCallBack(FillRevokeInfo);
             // 先创建句柄，查询线程才能 Invoke
             this.CreateHandle();

@@ -16,8 +16,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
         /// <summary>
         /// 更新 查询撤单
         /// </summary>
-        public DrawOrderReferech drawOrderReferech;
-        public delegate void DrawOrderReferech();
+        public DrawOrderRefresh drawOrderRefresh;
+        public delegate void DrawOrderRefresh();
         /// <summary>
         /// 撤单回调
         /// </summary>
@@ -103,9 +103,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
             }
 
             // The refresh runs after the result message, whether the revokes succeeded or failed.
-            if (this.drawOrderReferech != null)
+            if (this.drawOrderRefresh != null)
             {
-                this.drawOrderReferech();
+                this.drawOrderRefresh();
             }
         }
 
