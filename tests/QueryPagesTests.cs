@@ -413,11 +413,11 @@ namespace Tests
                 refreshed = 0;
                 return result;
             };
-            Global.Revorke = false;
+            Global.Revoked = false;
             Assert.Equal("--" + filled + "撤单失败", revoke(new[] { filled }));
-            Assert.False(Global.Revorke);
+            Assert.False(Global.Revoked);
             Assert.Equal("--" + resting + "撤单成功--" + filled + "撤单失败", revoke(new[] { resting, filled }));
-            Assert.True(Global.Revorke);
+            Assert.True(Global.Revoked);
         }
     }
 }

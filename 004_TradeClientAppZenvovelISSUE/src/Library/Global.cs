@@ -246,7 +246,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         /// <summary>
         /// 是否撤过单
         /// </summary>
-        public static bool Revorke = false;
+        public static bool Revoked = false;
         /// <summary>
         /// 最后一次键盘鼠标操作时间
         /// </summary>

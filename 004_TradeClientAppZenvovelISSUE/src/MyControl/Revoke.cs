@@ -77,13 +77,13 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         }
 
         /// <summary>
-        /// 撤单成功后（Global.Revorke）委托、持仓和资金都变了，相关页面下次显示时重新查询
+        /// 撤单成功后（Global.Revoked）委托、持仓和资金都变了，相关页面下次显示时重新查询
         /// </summary>
         internal static void SetRevokeRefresh()
         {
-            if (Global.Revorke)
+            if (Global.Revoked)
             {
-                Global.Revorke = false;
+                Global.Revoked = false;
                 Global.IsOrderRefresh = true;
                 Global.IsDayOrderRefresh = true;
                 Global.IsRevokeRefresh = true;

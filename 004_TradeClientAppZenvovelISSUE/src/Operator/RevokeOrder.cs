@@ -82,7 +82,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
             {
                 // The flag is only set when at least one revoke succeeded; it is never cleared
                 // here.
-                Global.Revorke = true;
+                Global.Revoked = true;
             }
 
             // Exactly one of these three branches matches whenever the list is non-empty, because
