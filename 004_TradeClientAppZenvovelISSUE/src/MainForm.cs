@@ -699,8 +699,8 @@ namespace TradeClientApp.Zenvovel.ISSUE
                         }
                         if (response.TradeMessageList != null && response.TradeMessageList.Count > 0 && response.TradeMessageList[0].OrderNO > 0)
                         {
-                            Global.IsRefrshOrderInfoBuffer = true;
-                            Global.IsRefrshTradeInfoBuffer = true;
+                            Global.IsRefreshOrderInfoBuffer = true;
+                            Global.IsRefreshTradeInfoBuffer = true;
                             // CurOrderNum counts the trade messages received since the last full
                             // order reload. CurOrderTime marks when the first of them arrived.
                             if (CurOrderNum == 0)

@@ -238,11 +238,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         /// <summary>
         /// 委托缓存是否需要刷新
         /// </summary>
-        public static bool IsRefrshOrderInfoBuffer = false;
+        public static bool IsRefreshOrderInfoBuffer = false;
         /// <summary>
         /// 成交缓存是否需要刷新
         /// </summary>
-        public static bool IsRefrshTradeInfoBuffer = false;
+        public static bool IsRefreshTradeInfoBuffer = false;
         /// <summary>
         /// 是否撤过单
         /// </summary>

@@ -86,7 +86,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 				if (responseInfo.OrderNo > 0)
 				{
 					//通知刷新地址买单列表
-					Global.IsRefrshOrderInfoBuffer = true;
+					Global.IsRefreshOrderInfoBuffer = true;
 				}
 
 				//通知刷新主面板的挂单信息
