@@ -278,7 +278,7 @@ namespace Tests
         public void LargestQuantityFollowsFundsMarginAndFeeOrTheHolding(string code, double price, short side, int largest)
         {
             CommodityInfo info = (CommodityInfo)Global.ht_CommodityInfo[code];
-            Assert.Equal(largest, OperationManager.GetInstance().orderOperator.CalculatLargestTradeNum(info, price, side, side, 0, Global.MarketID, "100100"));
+            Assert.Equal(largest, OperationManager.GetInstance().orderOperator.CalculateLargestTradeNum(info, price, side, side, 0, Global.MarketID, "100100"));
         }
 
         [Fact]

@@ -132,7 +132,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
             try
             {
-                LargestTradeNum = operationManager.orderOperator.CalculatLargestTradeNum(commodityInfo, (Double)hashInput["numericPrice"],
+                LargestTradeNum = operationManager.orderOperator.CalculateLargestTradeNum(commodityInfo, (Double)hashInput["numericPrice"],
                     (short)hashInput["B_SType"], (short)hashInput["O_LType"], 0, Global.MarketID, (string)hashInput["tbTranc_comboTranc"]);//委托方式
 
                 this.MaxTradeNum = LargestTradeNum;

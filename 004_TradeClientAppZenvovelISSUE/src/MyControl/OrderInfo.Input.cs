@@ -624,7 +624,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 // The price passed in is the current value of NudPriceB, so the largest quantity
                 // depends on the price being entered before a fraction is clicked; a zero price is
                 // passed through unchanged.
-                tradeNum = operationManager.orderOperator.CalculatLargestTradeNum(ci, Convert.ToDouble(this.NudPriceB.Value), operType, orderType, 0, Global.MarketID, Global.UserID + "00");
+                tradeNum = operationManager.orderOperator.CalculateLargestTradeNum(ci, Convert.ToDouble(this.NudPriceB.Value), operType, orderType, 0, Global.MarketID, Global.UserID + "00");
             }
             else
             {
@@ -634,7 +634,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 CommodityInfo ci = this.operationManager.orderOperator.GetCommodityInfo(this.operationManager.orderOperator.GetCommodityID(this.CobComCodeS.Text));
                 // The sell side always uses type 2 for both operation and order type, whatever the
                 // State.
-                tradeNum = operationManager.orderOperator.CalculatLargestTradeNum(ci, Convert.ToDouble(this.NudPriceS.Value), operType, orderType, 0, Global.MarketID, Global.UserID + "00");
+                tradeNum = operationManager.orderOperator.CalculateLargestTradeNum(ci, Convert.ToDouble(this.NudPriceS.Value), operType, orderType, 0, Global.MarketID, Global.UserID + "00");
             }
             return tradeNum;
         }

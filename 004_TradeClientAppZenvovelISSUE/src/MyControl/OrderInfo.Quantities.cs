@@ -360,7 +360,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             // quantity.
             if ((double)hashtable["numericPrice"] <= info.SpreadUp && (double)hashtable["numericPrice"] >= info.SpreadDown && IniData.GetInstance().CalculationBuyCountYN == 0)   //用来启用自动计算开仓可买数量
             {
-                maxnum = operationManager.orderOperator.CalculatLargestTradeNum(info, (double)hashtable["numericPrice"], (short)hashtable["B_SType"], (short)hashtable["O_LType"], 0, Global.MarketID, (string)hashtable["tbTranc_comboTranc"]);
+                maxnum = operationManager.orderOperator.CalculateLargestTradeNum(info, (double)hashtable["numericPrice"], (short)hashtable["B_SType"], (short)hashtable["O_LType"], 0, Global.MarketID, (string)hashtable["tbTranc_comboTranc"]);
                 // Cached for use outside this reply; it is only updated when a calculation
                 // actually ran.
                 maxNumberR = maxnum;
@@ -494,7 +494,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 			}
             if ((double)hashtable["numericPrice"] <= info.SpreadUp && (double)hashtable["numericPrice"] >= info.SpreadDown && IniData.GetInstance().CalculationBuyCountYN == 0)   //用来启用自动计算开仓可买数量
             {
-                maxnum = operationManager.orderOperator.CalculatLargestTradeNum(info, (double)hashtable["numericPrice"], (short)hashtable["B_SType"], (short)hashtable["O_LType"], 0, Global.MarketID, (string)hashtable["tbTranc_comboTranc"]);
+                maxnum = operationManager.orderOperator.CalculateLargestTradeNum(info, (double)hashtable["numericPrice"], (short)hashtable["B_SType"], (short)hashtable["O_LType"], 0, Global.MarketID, (string)hashtable["tbTranc_comboTranc"]);
                 maxNumberL = maxnum;
             }
             NumericQtyInfoCallback numericQtyInfo = NumericQtyInfo;

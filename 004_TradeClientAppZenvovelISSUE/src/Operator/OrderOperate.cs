@@ -887,7 +887,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
         /// <param name="MarketID">市场代码</param>
         /// <param name="CustomerID">投资者号</param>
         /// <returns></returns>
-        public int CalculatLargestTradeNum(CommodityInfo commodityInfo, double price, short B_SType, short O_LType, int prevClear, string MarketID, string CustomerID)
+        public int CalculateLargestTradeNum(CommodityInfo commodityInfo, double price, short B_SType, short O_LType, int prevClear, string MarketID, string CustomerID)
         {
             double maxValue = 0;
             //开仓最大手数
