@@ -48,7 +48,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         /// <summary>
         /// 买卖方向（1 买，2 卖）
         /// </summary>
-        public short bySell;
+        public short buySell;
         /// <summary>
         /// 平仓时间标志（1 平今仓，2 平历史仓）
         /// </summary>

@@ -500,14 +500,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 }
                 // The buy side is states 0, 3 and 4, plus state 10 with radPrePayB checked. The
                 // sell side is states 1 and 5, plus state 10 with radPrePayS checked. Any other
-                // state leaves bySell at OrderConfig's starting value.
+                // state leaves buySell at OrderConfig's starting value.
                 if (((this.State == 0) || (this.State == 3)) || ((this.State == 4) || ((this.State == 10) && this.radPrePayB.Checked)))
                 {
-                    order.bySell = 1;
+                    order.buySell = 1;
                 }
                 if (((this.State == 1) || (this.State == 5)) || ((this.State == 10) && this.radPrePayS.Checked))
                 {
-                    order.bySell = 2;
+                    order.buySell = 2;
                 }
                 order.IsAnonymous = 0;
                 if (this.checkBox_Anon.Checked)
@@ -556,7 +556,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 order.price = (double) this.NudPriceS.Value;
                 order.number = (int) this.NudNumS.Value;
                 order.LPrice = (double) this.NudAssignPriceS.Value;
-                order.bySell = 2;
+                order.buySell = 2;
                 if (this.rbTodaySR.Checked)
                 {
                     order.timeFlag = 1;

@@ -206,12 +206,12 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                                         string transactionsCode = orderConfig.CustomerID;
                                         string commodityCode = GetCommodityID(orderConfig.commodityID);
                                         string commodityName = orderConfig.commodityName;
-                                        short B_S = orderConfig.bySell;
-                                        // O_L is filled from bySell, so the open/close text is
+                                        short B_S = orderConfig.buySell;
+                                        // O_L is filled from buySell, so the open/close text is
                                         // looked up with the buy/sell code. Both array indexes at
-                                        // ColumnValue depend on bySell being a valid index into
+                                        // ColumnValue depend on buySell being a valid index into
                                         // BuySellStrArr and SettleBasisStrArr.
-                                        short O_L = orderConfig.bySell;
+                                        short O_L = orderConfig.buySell;
                                         string price = orderConfig.price.ToString();
                                         string qty = orderConfig.number.ToString();
                                         string LPrice = orderConfig.LPrice.ToString();
@@ -300,12 +300,12 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                                         short BillType = 0;	//0：普通委托	1：FOK	3：FAK	4：止损(盈)
 
                                         //生成确认消息
-                                        if (orderConfig.bySell == 1)
+                                        if (orderConfig.buySell == 1)
                                         {
                                             message += Global.M_ResourceManager.GetString("TradeStr_CommodityID") + "：" + GetCommodityID(orderConfig.commodityID) + "\r\n"
                                                       + Global.M_ResourceManager.GetString("TradeStr_CommodityBuy") + "价格：" + orderConfig.price + "   "
                                                       + Global.M_ResourceManager.GetString("TradeStr_CommodityBuy") + "数量:" + orderConfig.number
-                                                      + "\r\n买卖方式：" + Global.BuySellStrArr[orderConfig.bySell]
+                                                      + "\r\n买卖方式：" + Global.BuySellStrArr[orderConfig.buySell]
                                                       + "   \r\n　　　确定下委托单吗？";
                                         }
                                         else
@@ -313,14 +313,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                                             message += Global.M_ResourceManager.GetString("TradeStr_CommodityID") + "：" + GetCommodityID(orderConfig.commodityID) + "\r\n"
                                                       + Global.M_ResourceManager.GetString("TradeStr_CommoditySell") + "价格：" + orderConfig.price + "   "
                                                       + Global.M_ResourceManager.GetString("TradeStr_CommoditySell") + "数量:" + orderConfig.number
-                                                      + "\r\n买卖方式：" + Global.BuySellStrArr[orderConfig.bySell]
+                                                      + "\r\n买卖方式：" + Global.BuySellStrArr[orderConfig.buySell]
                                                       + "   \r\n　　　确定下委托单吗？";
                                         }
 
                                         if (IniData.GetInstance().ShowDialog == 0)
                                         {
                                             MessageForm form1 = new MessageForm("委托单信息", message, 0);
-                                            if (orderConfig.bySell == 1)
+                                            if (orderConfig.buySell == 1)
                                                 form1.ForeColor = Color.Red;
                                             else
                                                 form1.ForeColor = Color.Green;
@@ -332,7 +332,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                                                 orderRequestVO.UserID = Global.UserID;
                                                 orderRequestVO.CustomerID = orderConfig.CustomerID;
                                                 orderRequestVO.MarketID = Global.MarketID;
-                                                orderRequestVO.BuySell = orderConfig.bySell;
+                                                orderRequestVO.BuySell = orderConfig.buySell;
                                                 orderRequestVO.CommodityID = GetCommodityID(orderConfig.commodityID);
                                                 orderRequestVO.Price = orderConfig.price;
                                                 orderRequestVO.Quantity = orderConfig.number;
@@ -395,7 +395,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                                             orderRequestVO.UserID = Global.UserID;
                                             orderRequestVO.CustomerID = orderConfig.CustomerID;
                                             orderRequestVO.MarketID = Global.MarketID;
-                                            orderRequestVO.BuySell = orderConfig.bySell;
+                                            orderRequestVO.BuySell = orderConfig.buySell;
                                             orderRequestVO.CommodityID = GetCommodityID(orderConfig.commodityID);
                                             orderRequestVO.Price = orderConfig.price;
                                             orderRequestVO.Quantity = orderConfig.number;
@@ -466,7 +466,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
             appointTradeInfo.UserID = Global.UserID;
             appointTradeInfo.CustomerID = Global.FirmID + "00";
             appointTradeInfo.CommodityID = orderConfig.commodityID;
-            if (orderConfig.bySell == 1)
+            if (orderConfig.buySell == 1)
             {
                 appointTradeInfo.buySell = 2;
             }
@@ -609,7 +609,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
             orderRequestVO.UserID = Global.UserID;
             orderRequestVO.CustomerID = orderConfig.CustomerID;
             orderRequestVO.MarketID = Global.MarketID;
-            orderRequestVO.BuySell = orderConfig.bySell;
+            orderRequestVO.BuySell = orderConfig.buySell;
             orderRequestVO.CommodityID = GetCommodityID(orderConfig.commodityID);
             orderRequestVO.Price = orderConfig.price;
             orderRequestVO.Quantity = orderConfig.number;
