@@ -32,7 +32,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         /// <summary>
         /// 涨停价
         /// </summary>
-        public double GropPrice;
+        public double GrowPrice;
         /// <summary>
         /// 卖一价
         /// </summary>

@@ -467,11 +467,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 }
                 if (!this.labGrowStop.Text.Equals("-"))
                 {
-                    order.GropPrice = double.Parse(this.labGrowStop.Text);
+                    order.GrowPrice = double.Parse(this.labGrowStop.Text);
                 }
                 else
                 {
-                    order.GropPrice = 0.0;
+                    order.GrowPrice = 0.0;
                 }
                 // timeFlag is 1 when rbTodayS is checked and 2 for any other choice.
                 if (this.rbTodayS.Checked)
@@ -583,11 +583,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 }
                 if (!this.labGrowStop.Text.Equals("-"))
                 {
-                    order.GropPrice = double.Parse(this.labGrowStop.Text);
+                    order.GrowPrice = double.Parse(this.labGrowStop.Text);
                 }
                 else
                 {
-                    order.GropPrice = 0.0;
+                    order.GrowPrice = 0.0;
                 }
                 if (!this.labDownStop.Text.Equals("-"))
                 {
