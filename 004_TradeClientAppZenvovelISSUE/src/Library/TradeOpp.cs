@@ -12,11 +12,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         /// <summary>
         /// 商品名称
         /// </summary>
-        public string CommdityName = string.Empty;
+        public string CommodityName = string.Empty;
         /// <summary>
         /// 商品编号
         /// </summary>
-        public string CommdityID = string.Empty;
+        public string CommodityID = string.Empty;
         /// <summary>
         /// 成交价格
         /// </summary>

@@ -49,8 +49,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             if (this.opponentInfo != null)
             {
                 this.lbTradeNOOne.Text = this.opponentInfo.TradeNO.ToString();
-                this.lbCommodityNameOne.Text = this.opponentInfo.CommdityName.ToString();
-                this.lbCommodityIDOne.Text = this.opponentInfo.CommdityID.ToString();
+                this.lbCommodityNameOne.Text = this.opponentInfo.CommodityName.ToString();
+                this.lbCommodityIDOne.Text = this.opponentInfo.CommodityID.ToString();
                 this.lbTradePriceOne.Text = this.opponentInfo.TradePrice.ToString();
                 this.lbTransferPLOne.Text = this.opponentInfo.TransferPL.ToString();
                 this.lbTimeOne.Text = this.opponentInfo.Time.ToString();
