@@ -386,7 +386,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
                 case "Revoke":
                     //显示撤单页面
                     operationManager.CurrentPage = TreeOperator.OrderRevoke;
-                    treeNodeChange.ChangeToInvoke();
+                    treeNodeChange.ChangeToRevoke();
                     // A page reloads when its refresh flag is set, or when treeViewWaitTime has
                     // reached MaxIdleOnMoudel; that limit defaults to 5 if it is missing or not a
                     // number. treeViewWaitTime counts timerTrade ticks of 1000 ms, so the default

@@ -143,7 +143,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
         }
 
         //撤单
-        public void ChangeToInvoke()
+        public void ChangeToRevoke()
         {
             // The revoke view shows only the tab panel, without the order panel.
             this.PanelControlClear();
