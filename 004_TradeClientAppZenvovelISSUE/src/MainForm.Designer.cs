@@ -299,7 +299,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
             this.TsmHide.Text = "隐藏";
             this.TsmHide.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.TsmHide.Visible = false;
-            this.TsmHide.Click += new System.EventHandler(this.toolStripMenuExit_Click);
+            this.TsmHide.Click += new System.EventHandler(this.TsmHide_Click);
             // 
             // TsmLock
             // 

@@ -934,9 +934,9 @@ namespace TradeClientApp.Zenvovel.ISSUE
         }
 
         /// <summary>
-        /// 退出系统选项菜单动作
+        /// 隐藏选项菜单动作
         /// </summary>
-        private void toolStripMenuExit_Click(object sender, EventArgs e)
+        private void TsmHide_Click(object sender, EventArgs e)
         {
             if (LockFormEvent != null)
             {
