@@ -526,17 +526,17 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
         /// <param name="o"></param>
         public bool ThreadO_CommodityInfoNew(object o)
         {
-            bool isOrdcess = false;
+            bool isSuccess = false;
             CommodityInfo commodityInfo = GetCommodityInfo((string)o);
             if (commodityInfo != null)
             {
-                isOrdcess = ButOrderCommNew(commodityInfo);
+                isSuccess = ButOrderCommNew(commodityInfo);
             }
             else
             {
-                isOrdcess = ButOrderCommNew(new CommodityInfo());
+                isSuccess = ButOrderCommNew(new CommodityInfo());
             }
-            return isOrdcess;
+            return isSuccess;
         }
 
         /// <summary>
@@ -753,7 +753,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
         /// <returns></returns>
         private bool CheckCommodity(string commodityCode)
         {
-            bool isExit = false;
+            bool isExist = false;
             // With more than one market loaded, the code must match in the current MarketID as
             // well. With one market, or none, a matching code alone is enough.
             if (Global.MarketHT.Count > 1)
@@ -776,7 +776,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                     }
                 }
             }
-            return isExit;
+            return isExist;
         }
 
         /// <summary>

@@ -45,8 +45,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
         private void WithDrawOrder(object _withDrawOrderRequestVO)
         {
             string failedOrderNos = string.Empty;
-            string sucessOrderNos = string.Empty;
-            List<ResponseVO> sucessResponseVOList = new List<ResponseVO>();
+            string successOrderNos = string.Empty;
+            List<ResponseVO> successResponseVOList = new List<ResponseVO>();
             List<ResponseVO> failedResponseVOList = new List<ResponseVO>();
             // The argument must be an ArrayList of WithDrawOrderRequestVO; any other type throws
             // InvalidCastException on the worker thread.
@@ -65,10 +65,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                 ResponseVO responseVO = OperationManager.GetInstance().dataProcess.WithDrawOrder(withOrder);
                 if (responseVO.RetCode == 0)
                 {
-                    sucessResponseVOList.Add(responseVO);
+                    successResponseVOList.Add(responseVO);
                     // Each order number is prefixed with "--", so orders 12 and 15 succeeding give
                     // "--12--15".
-                    sucessOrderNos = sucessOrderNos + "--" + withOrder.OrderNo.ToString();
+                    successOrderNos = successOrderNos + "--" + withOrder.OrderNo.ToString();
                 }
                 else
                 {
@@ -78,7 +78,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
 
             }
 
-            if (sucessResponseVOList.Count >= 1)
+            if (successResponseVOList.Count >= 1)
             {
                 // The flag is only set when at least one revoke succeeded; it is never cleared
                 // here.
@@ -87,17 +87,17 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
 
             // Exactly one of these three branches matches whenever the list is non-empty, because
             // every order lands in one of the two lists.
-            if (sucessResponseVOList.Count > 0 && failedResponseVOList.Count > 0)
+            if (successResponseVOList.Count > 0 && failedResponseVOList.Count > 0)
             {
                 // showResultCallBack is called without a null check and must be assigned before
                 // WithDrawOrderLoad is used.
-                this.showResultCallBack(sucessOrderNos + "撤单成功" + failedOrderNos + "撤单失败");
+                this.showResultCallBack(successOrderNos + "撤单成功" + failedOrderNos + "撤单失败");
             }
-            if (sucessResponseVOList.Count > 0 && failedResponseVOList.Count == 0)
+            if (successResponseVOList.Count > 0 && failedResponseVOList.Count == 0)
             {
-                this.showResultCallBack(sucessOrderNos + "撤单成功");
+                this.showResultCallBack(successOrderNos + "撤单成功");
             }
-            if (failedResponseVOList.Count > 0 && sucessResponseVOList.Count == 0)
+            if (failedResponseVOList.Count > 0 && successResponseVOList.Count == 0)
             {
                 this.showResultCallBack(failedOrderNos + "撤单失败");
             }
