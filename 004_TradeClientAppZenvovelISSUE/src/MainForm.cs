@@ -1058,7 +1058,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
             this.TsmHide.Visible = false;
             this.TsmSimp.Visible = true;
             this.menuStrip.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
-            this.menuStrip.BackgroundImage = this.menuStrip.BackgroundImage = ((Image)(new System.ComponentModel.ComponentResourceManager(typeof(MainForm)).GetObject("menuStrip.BackgroundImage")));
+            this.menuStrip.BackgroundImage = ((Image)(new System.ComponentModel.ComponentResourceManager(typeof(MainForm)).GetObject("menuStrip.BackgroundImage")));
         }
 
         /// <summary>
@@ -1247,10 +1247,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
                 this.timerTrade.Enabled = false;
                 this.treeNodeChange.orderInfo.timerRefreshHQ.Enabled = false;
 
-                string title = this.title;
-
-
-                if (MessageBoxEx.Show("连接中断，请检查网络状态，重新登录！", title ?? "", MessageBoxButtons.OKCancel,
+                if (MessageBoxEx.Show("连接中断，请检查网络状态，重新登录！", this.title ?? "", MessageBoxButtons.OKCancel,
                     new string[] { "重新登录(&O)", "取消(&C)" }, System.Windows.Forms.MessageBoxIcon.Asterisk) == DialogResult.OK)
                 {
                     LogonRequestVO request = new LogonRequestVO();

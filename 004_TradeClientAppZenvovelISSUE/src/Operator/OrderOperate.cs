@@ -156,7 +156,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                             // Quantity must be a whole multiple of MinQty: 30 with MinQty 10
                             // passes, 25 is rejected. A MinQty of 0 throws DivideByZeroException
                             // here.
-                            if (Convert.ToInt32(orderConfig.number) % Convert.ToInt32(commodityInfo.MinQty) != 0)
+                            if (orderConfig.number % Convert.ToInt32(commodityInfo.MinQty) != 0)
                             {
                                 if (lr == "left")
                                 {
@@ -710,7 +710,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
             // treated as an error message and shown to the user.
             if (strResultMessage.Equals("true"))
             {
-                SetConOrderPre("添加预埋委托成功！".ToString(), Global.RightColor);
+                SetConOrderPre("添加预埋委托成功！", Global.RightColor);
             }
             else
             {
