@@ -172,7 +172,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                                 // State 10 stores the order locally as a pending order and sends
                                 // nothing to the server. Any other value goes down the normal
                                 // order path below.
-                                if (State == 10)
+                                if (State == (int)PanelState.PreGoods)
                                 {
                                     // Orders above BillCountUp fall through without any callback,
                                     // so the user gets no message for an oversized quantity.
