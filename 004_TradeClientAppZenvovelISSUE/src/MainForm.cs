@@ -8,7 +8,7 @@ using System.Resources;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml; // 添加引用
+using System.Xml;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using static TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
 using TradeClientApp.Zenvovel.ISSUE.MyControl;
