@@ -22,7 +22,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         #region 变量定义
         /// <summary>
-        /// 0 is buy, 1 is sell, and 2 is hidden, which is set by ChangeToInvoke.
+        /// 0 is buy, 1 is sell, and 2 is hidden, which is set by ChangeToRevoke.
         /// </summary>
         private short State;//状态   0:买  1:卖  2：调用板类中的隐藏状态
         short B_SType;
@@ -589,7 +589,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             SetBuyEventL();
 
             // State selects the mode for the rest of the class: 0 is buy, 1 is sell, 2 is the
-            // hidden state set by ChangeToInvoke.
+            // hidden state set by ChangeToRevoke.
             this.State = 0;//设置买状态
             // Records the code showing in the left combo before RefreshGN runs, so the refresh
             // works from the current selection.
@@ -696,7 +696,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// <summary>
         /// 可交易品种变动时调用
         /// </summary>
-        public void ChangeToInvoke()
+        public void ChangeToRevoke()
         {
             // Hides the panel without changing its inputs or layout. It also clears
             // Global.isFirstLogin, so the next buy or sell switch may reset the inputs under

@@ -150,7 +150,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
             this.PanelTabControlClear();
             this.panelTab.Controls.Add(revoke);
             this.splitContainer.Panel2.Controls.Add(panelTab);
-            this.orderInfo.ChangeToInvoke();
+            this.orderInfo.ChangeToRevoke();
         }
 
         //双向交易
